@@ -1,0 +1,67 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using MIROVIA.AF.Persistence;
+using HT.Util;
+using Utility;
+using MIROVIA.Enums;
+using MIROVIA.Services;
+
+namespace Lanletia
+{
+    public partial class Friendlink_Add : System.Web.UI.Page
+    {
+        /// <summary>
+        /// Rights are checked before any handler runs.
+        /// </summary>
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            AdminUtility.CheckAdmin();
+            if (!SystemAdminService.CheckAdminPower(AdminPowerType.Add_Friendlink))
+            {
+                Response.Redirect("err.htm");
+            }
+        }
+
+        protected void btnAdd_Click(object sender, EventArgs e)
+        {
+            // Only the site name and address are required; the other text fields are saved exactly
+            // as typed.
+            if (string.IsNullOrEmpty(txtWebName.Text))
+            {
+                Utility.Jscript.Alert("网站名称 不能为空！", this.Page);
+                return;
+            }
+            if (string.IsNullOrEmpty(txtURL.Text))
+            {
+                Utility.Jscript.Alert("网站地址 不能为空！", this.Page);
+                return;
+            }
+
+            DomainModel.Entities.Friendlink fl = new DomainModel.Entities.Friendlink();
+            // The deleted and new flags come straight from the two checkboxes.
+            fl.IsDel = chxIsDel.Checked;
+            fl.IsNew = cbxIsNes.Checked;
+            fl.QQMsn = txtQQMsn.Text;
+            // The rank box must hold an integer, because int.Parse throws on anything else.
+            fl.Rank = int.Parse(txtRank.Text.ToString());
+            fl.Tel = txtTel.Text;
+            fl.Title = txtTitle.Text;
+            fl.URL = txtURL.Text;
+            fl.UserName = txtUserName.Text;
+            fl.WebName = txtWebName.Text;
+            FriendlinkService.Instance().Save(fl);
+            Utility.Jscript.AlertAndRedirect("添加成功！", "Friendlink_Index.aspx");
+            // Stops the page from rendering any further after the alert-and-redirect call.
+            Response.End();
+        }
+
+        protected void btnCancel_Click(object sender, EventArgs e)
+        {
+            // Cancel reopens an empty add form.
+            Response.Redirect("Friendlink_Add.aspx");
+            Response.End();
+        }
+    }
+}

@@ -1,0 +1,164 @@
+using System;
+using System.Collections;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using Utility;
+using System.Collections.Generic;
+using MIROVIA.Services;
+using MIROVIA.Enums;
+using DomainModel.Entities;
+using MIROVIA.AF.Persistence;
+
+namespace Lanletia
+{
+    public partial class Friendlink_Index :System.Web.UI.Page
+    {
+        #region 属性
+        private int PageSize = 20; //假设每面20条
+        #endregion
+
+        #region 初始化
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            AdminUtility.CheckAdmin();
+            if (!SystemAdminService.CheckAdminPower(AdminPowerType.FriendLink))
+            {
+                Response.Redirect("err.htm");
+            }
+
+            if (!Page.IsPostBack)
+            {
+                DataFill(1);
+            }
+        }
+        #endregion
+
+        #region 数据绑定
+        private void DataFill(int currentPage)
+        {
+            int totalCount = 0;
+            string strHQL = "From Friendlink f Where 1=1";
+            string strOrder = " Order by f.IsNew desc,f.Rank desc, f.ID desc";
+            //获取友情链接列表
+            IList ilist = FriendlinkService.Instance().Find(currentPage, PageSize, ref totalCount,  strHQL, strOrder);
+            this.DL_Friendlink_List.DataSource = ilist;
+            DL_Friendlink_List.DataBind();
+
+            lblTotalRecord.Text = totalCount.ToString();
+            lblPageInfo.Text = Math.Ceiling((double)totalCount / PageSize).ToString();
+            lblCurrentPage.Text = currentPage.ToString();
+            txtJumpTo.Text = lblCurrentPage.Text;
+
+            if (DL_Friendlink_List.Items.Count == 0 || lblPageInfo.Text == "1")
+            {
+                lnkbtnFirstPage.Enabled = false;
+                lnkbtnUpPage.Enabled = false;
+                lnkbtnNextPage.Enabled = false;
+                lnkbtnLastPage.Enabled = false;
+            }
+            else
+            {
+                lnkbtnFirstPage.Enabled = true;
+                lnkbtnUpPage.Enabled = true;
+                lnkbtnNextPage.Enabled = true;
+                lnkbtnLastPage.Enabled = true;
+            }
+        }
+
+        #endregion
+
+        #region 操作
+        protected void btnFind_Click(object sender, EventArgs e)
+        {
+            DataFill(1);
+        }
+        protected void lnkbtnFirstPage_Click(object sender, EventArgs e)
+        {
+            DataFill(1);
+        }
+
+        protected void lnkbtnUpPage_Click(object sender, EventArgs e)
+        {
+            int currentPage = Convert.ToInt32(lblCurrentPage.Text);
+            if (currentPage == 1)
+            {
+                DataFill(1);
+            }
+            else
+            {
+                DataFill(currentPage - 1);
+            }
+        }
+        protected void lnkbtnNextPage_Click(object sender, EventArgs e)
+        {
+            int currentPage = Convert.ToInt32(lblCurrentPage.Text);
+            if (currentPage == Convert.ToInt32(lblPageInfo.Text))
+            {
+                DataFill(currentPage);
+            }
+            else
+            {
+                DataFill(currentPage + 1);
+            }
+        }
+        protected void lnkbtnLastPage_Click(object sender, EventArgs e)
+        {
+            DataFill(Convert.ToInt32(lblPageInfo.Text));
+        }
+        protected void btnGo_Click(object sender, EventArgs e)
+        {
+            if (Utility.Utility.IsNum(txtJumpTo.Text.Trim()))
+            {
+                int goPage = Convert.ToInt32(txtJumpTo.Text.Trim());
+                if (goPage > Convert.ToInt32(lblPageInfo.Text) || goPage <= 0)
+                {
+                    txtJumpTo.Text = lblCurrentPage.Text;
+                }
+                else
+                {
+                    DataFill(goPage);
+                }
+            }
+            else
+            {
+                DataFill(1);
+            }
+        }
+        protected void Button1_Click(object sender, EventArgs e)
+        {
+             DataFill(1);
+        }
+        #endregion
+
+        #region 判断新旧
+        /// <summary>
+        /// 判断新旧
+        /// </summary>
+        /// <param name="isnew"></param>
+        /// <returns></returns>
+        protected string GetIsNewName(object isnew)
+        {
+            if (isnew == null)
+            {
+                return string.Empty;
+            }
+            else
+            {
+                if (isnew.ToString().ToLower().Trim() == "true")
+                {
+                    return "<font style=\"color:red;\">新</font>";
+                }
+                else
+                {
+                    return string.Empty;
+                }
+            }
+
+        }
+        #endregion
+       
+    }
+}

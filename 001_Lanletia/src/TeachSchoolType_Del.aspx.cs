@@ -1,0 +1,42 @@
+using System;
+using MIROVIA.Enums;
+using MIROVIA.Services;
+using DomainModel.Entities;
+using MIROVIA.AF.Persistence;
+
+using Utility;
+
+public partial class Lanletia_TeachSchoolType_Del : System.Web.UI.Page
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        Utility.AdminUtility.CheckAdmin();
+        if (!SystemAdminService.CheckAdminPower(AdminPowerType.教学类型))
+        {
+            Response.Redirect("err.htm");
+        }
+        if (!this.Page.IsPostBack)
+        {
+            if (Request.QueryString["id"] != null)
+            {
+                if (Utility.Utility.IsNum(Request.QueryString["id"].ToString()))
+                {
+                    TeachSchoolType teachschooltype = new TeachSchoolType();
+                    PersistenceService.Instance().Del<TeachSchoolType>(teachschooltype, int.Parse(Utility.Utility.SqlIn(Request.QueryString["id"].ToString())));
+                    Utility.Jscript.AlertAndRedirect("删除成功!", "TeachSchoolType_Index.aspx");
+                    Response.End();
+                }
+                else
+                {
+                    Utility.Jscript.AlertAndRedirect("参数出错!", "TeachSchoolType_Index.aspx");
+                    Response.End();
+                }
+            }
+            else
+            {
+                Utility.Jscript.AlertAndRedirect("参数出错!", "TeachSchoolType_Index.aspx");
+                Response.End();
+            }
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Web.AdminSite
+{
+    public class Student_Order_Del
+    {
+    }
+}

@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Generic;
+using System.Xml.Serialization;
+namespace DomainModel.Entities
+{
+    /// <summary>
+    /// 实体类BaiXing。
+    /// </summary>
+    [Serializable]
+    [XmlInclude(typeof(List<BaiXing>))]
+    public class BaiXing
+    {
+        /// <summary>
+        /// Same shape as the other listing types, but it has no URL field. It is marked for binary
+        /// and XML serialization.
+        /// </summary>
+        public BaiXing()
+        {
+            _title = string.Empty;
+            _userName = string.Empty;
+            _address = string.Empty;
+            _price = 0;
+            _content = string.Empty;
+            _telorPhone = string.Empty;
+            // Local time at construction. A deserialized object gets the stored values instead.
+            _createdate = DateTime.Now;
+            _lastModified = DateTime.Now;
+            _isDel = false;
+        }
+
+        int _id;
+        public int ID
+        {
+            get { return _id; }
+            set { _id = value; }
+        }
+
+        string _title;
+        public string Title
+        {
+            get { return _title; }
+            set { _title = value; }
+        }
+
+        string _userName;
+        public string UserName
+        {
+            get { return _userName; }
+            set { _userName = value; }
+        }
+
+        string _address;
+
+        public string Address
+        {
+            get { return _address; }
+            set { _address = value; }
+        }
+        int _price;
+
+        public int Price
+        {
+            get { return _price; }
+            set { _price = value; }
+        }
+        string _content;
+
+        public string Content
+        {
+            get { return _content; }
+            set { _content = value; }
+        }
+        string _telorPhone;
+
+        public string TelOrPhone
+        {
+            get { return _telorPhone; }
+            set { _telorPhone = value; }
+        }
+        DateTime _createdate;
+
+        public DateTime CreateDate
+        {
+            get { return _createdate; }
+            set { _createdate = value; }
+        }
+        DateTime _lastModified;
+
+        public DateTime LastModified
+        {
+            get { return _lastModified; }
+            set { _lastModified = value; }
+        }
+        bool _isDel;
+
+        public bool IsDel
+        {
+            get { return _isDel; }
+            set { _isDel = value; }
+        }
+
+    }
+}

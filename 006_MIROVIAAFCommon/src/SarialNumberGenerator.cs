@@ -1,0 +1,62 @@
+using System;
+
+namespace MIROVIA.AF.Common
+{
+    public class SarialNumberGenerator
+    {
+        static SarialNumberGenerator _instance = null;
+
+        static int _counter;
+
+        static readonly object _counterLock = new object();
+
+        public static SarialNumberGenerator Instance()
+        {
+            if (_instance == null)
+            {
+                _instance = new SarialNumberGenerator();
+            }
+            return _instance;
+        }
+
+        private SarialNumberGenerator()
+        {
+
+        }
+        /// <summary>
+        /// Longer input keeps its first min characters; shorter input is left-padded with plus.
+        /// </summary>
+        string KeepLength(string input, int min, char plus)
+        {
+            if (input.Length - min > 0)
+            {
+                return input.Substring(0, min);
+            }
+            input = input.PadLeft(min, plus);
+            return input;
+        }
+        public int Counter
+        {
+            get
+            {
+                lock (_counterLock)
+                {
+                    // Each read advances the counter and returns 0 through 998, then wraps to 0,
+                    // so it always fits three digits.
+                    if (_counter >= 999)
+                    {
+                        _counter = 0;
+                    }
+                    return _counter++;
+                }
+            }
+        }
+
+        public string GetSarialNumber()
+        {
+            // Twelve digits of local time plus three counter digits: counter 7 becomes "007",
+            // giving a 15-character serial.
+            return DateTime.Now.ToString("yyMMddHHmmss") + KeepLength(Counter.ToString(), 3, '0');
+        }
+    }
+}

@@ -1,0 +1,57 @@
+namespace MIROVIA.Services
+{
+    using System;
+    using System.Web;
+
+    public sealed class Cookie
+    {
+        public bool setCookie(string strName, string strValue, int strDay)
+        {
+            bool isSetCookie;
+            try
+            {
+                HttpCookie testCookie = new HttpCookie(strName);
+                testCookie.Expires = DateTime.Now.AddDays(strDay);
+                testCookie.Value = strValue;
+                HttpContext.Current.Response.Cookies.Add(testCookie);
+                isSetCookie = true;
+            }
+            catch
+            {
+                isSetCookie = false;
+            }
+            return isSetCookie;
+        }
+
+        public string getCookie(string strName)
+        {
+            HttpCookie myCookie = HttpContext.Current.Request.Cookies[strName];
+            if (myCookie != null)
+            {
+                if (myCookie.Value == null)
+                {
+                    return string.Empty;
+                }
+                return myCookie.Value.ToString();
+            }
+            return null;
+        }
+
+        public bool delCookie(string strName)
+        {
+            bool isSetCookie;
+            try
+            {
+                HttpCookie testCookie = new HttpCookie(strName);
+                testCookie.Expires = DateTime.Now.AddDays(-1.0);
+                HttpContext.Current.Response.Cookies.Add(testCookie);
+                isSetCookie = true;
+            }
+            catch
+            {
+                isSetCookie = false;
+            }
+            return isSetCookie;
+        }
+    }
+}

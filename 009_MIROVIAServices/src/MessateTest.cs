@@ -1,0 +1,22 @@
+using System;
+using NUnit.Framework;
+
+namespace MIROVIA.Services
+{
+    [TestFixture]
+    public class MessateTest
+    {
+        [Test]
+        public void TestGetDetail()
+        {
+            // The test depends on this absolute path existing on the machine.
+            string filter = @"D:\Work\WebSite\HomeTeach\Web\XML\MessageXML\Teachermessage.xml";
+            MessageTemplate msg = new MessageTemplate();
+            msg.ID = 2;
+            msg.FliePath = filter;
+            bool result = msg.GetDetail();
+            // The result is only printed, so the test passes whether or not a template is found.
+            System.Console.WriteLine(result);
+        }
+    }
+}

@@ -1,0 +1,57 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using MIROVIA.Services;
+using DomainModel.Entities;
+using MIROVIA.Enums;
+using Utility;
+
+namespace Web.Controls
+{
+    public class RegisterRight : System.Web.UI.UserControl
+    {
+        protected Literal ltNews1;
+        protected Literal ltNews3;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!this.Page.IsPostBack)
+            {
+                BindRegisterRigth();
+            }
+        }
+
+        #region Public
+        protected void BindRegisterRigth()
+        {
+            System.Collections.IList list = null;
+            System.Text.StringBuilder temp = null;
+
+            list = NewsService.Instance().GetNews(7, NewsType.每日更新);
+            if (list != null && list.Count > 0)
+            {
+                temp = new System.Text.StringBuilder();
+                foreach (News item in list)
+                {
+                    temp.AppendFormat(@"<li><a href=""/News_{0}.htm"" title=""{2}"">{1}</a></li>", item.ID, Utility.Utility.LeftStr(item.Title, 11), string.Empty);
+                }
+                ltNews1.Text = temp.ToString();
+            }
+
+            list = NewsService.Instance().GetNews(4, NewsType.通知公告);
+            if (list != null && list.Count > 0)
+            {
+                temp = new System.Text.StringBuilder();
+                foreach (News item in list)
+                {
+                    temp.AppendFormat(@"<li><a href=""/News_{0}.htm"" title=""{2}"">{1}</a></li>", item.ID, Utility.Utility.LeftStr(item.Title, 11), string.Empty);
+                }
+                ltNews3.Text = temp.ToString();
+            }
+        }
+        #endregion
+    }
+}

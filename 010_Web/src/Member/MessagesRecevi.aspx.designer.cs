@@ -1,0 +1,16 @@
+namespace Web.Member
+{
+    public partial class MessagesRecevi
+    {
+        protected global::System.Web.UI.WebControls.Literal ltMessages;
+        protected global::System.Web.UI.WebControls.Label lblTotalRecord;
+        protected global::System.Web.UI.WebControls.Label lblPageInfo;
+        protected global::System.Web.UI.WebControls.Label lblCurrentPage;
+        protected global::System.Web.UI.WebControls.LinkButton lnkbtnFirstPage;
+        protected global::System.Web.UI.WebControls.LinkButton lnkbtnUpPage;
+        protected global::System.Web.UI.WebControls.LinkButton lnkbtnNextPage;
+        protected global::System.Web.UI.WebControls.LinkButton lnkbtnLastPage;
+        protected global::System.Web.UI.WebControls.TextBox txtJumpTo;
+        protected global::System.Web.UI.WebControls.Button btnGo;
+    }
+}

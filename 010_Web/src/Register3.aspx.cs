@@ -1,0 +1,389 @@
+using System;
+using System.Data;
+using System.Collections;
+using System.Collections.Generic;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using MIROVIA.Enums;
+using DomainModel.Entities;
+using MIROVIA.AF.Persistence;
+using MIROVIA.Services;
+using MIROVIA.Services.Exceptions;
+using Utility;
+
+
+namespace Web
+{
+    public partial class Register3 : MIROVIA.PageBase.PageBase
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            SEOService.Instance().SetSEO(Page);
+            if (!Page.IsPostBack)
+            {
+                if (string.IsNullOrEmpty(UserService.Instance().GetUserIDCookies()))
+                {
+                    Jscript.AlertAndRedirect("请先填写用户名和密码，再来完成下面的内容！", "Register2.aspx");
+                    Response.End();
+                }
+
+                //判断是从家长返回的
+                int intUserID = 0;
+                if (int.TryParse(UserService.Instance().GetUserIDCookies(), out intUserID))
+                {
+                    Jscript.AlertAndRedirect("请先填写用户名和密码，再来完成下面的内容！", "Register2.aspx");
+                    Response.End();
+                }
+
+
+                ViewState["UserID"] = UserService.Instance().GetUserIDCookies();
+                Bind();
+            }
+        }
+
+        protected void Bind()
+        {
+            province_bind();
+
+            //目前的学历
+            IList<object> ls = PersistenceService.Instance().GetDataByHQL("from EducationDegree e");
+            if (ls != null)
+            {
+                ddlEducationDegree.DataSource = ls;
+                ddlEducationDegree.DataTextField = "EducationDegreeName";
+                ddlEducationDegree.DataValueField = "EducationDegreeName";
+                ddlEducationDegree.DataBind();
+            }
+            ddlEducationDegree.Items.Insert(0, new ListItem("-请选择目前学历-", ""));
+
+            IList<object> ls2 = PersistenceService.Instance().GetDataByHQL("from School s");
+            if (ls2 != null)
+            {
+                ddlSchool.DataSource = ls2;
+                ddlSchool.DataTextField = "SchoolName";
+                ddlSchool.DataValueField = "SchoolName";
+                ddlSchool.DataBind();
+            }
+            ddlSchool.Items.Insert(0, new ListItem("-请选择毕业/就读学校-", ""));
+
+
+            Teacher t = (Teacher)PersistenceService.Instance().Get(typeof(Teacher), ViewState["UserID"].ToString());
+            if (t == null)
+            {
+                Jscript.Alert("系统异常-register3 78");
+                return;
+            }
+            int valueStanding = (int)Enum.Parse(typeof(TeacherStanding), t.TeacherStanding.ToString());
+            UserStandin.Value = valueStanding.ToString();
+            //如果是其他，就显示
+            if (valueStanding == 4)
+            {
+                standing1.Visible = false;
+                standing2.Visible = true;
+                teacherSee.Visible = false;
+            }
+            else if (valueStanding == 2) //还是教师
+            {
+                standing1.Visible = true;
+                standing2.Visible = false;
+                teacherSee.Visible = true;
+
+                IList<object> ls3 = PersistenceService.Instance().GetDataByHQL("from Standing i Where i.TeacherStanding=" + valueStanding);
+                if (ls3 != null)
+                {
+                    ddlStanding.DataSource = ls3;
+                    ddlStanding.DataTextField = "StandingName";
+                    ddlStanding.DataValueField = "StandingName";
+                    ddlStanding.DataBind();
+                }
+                ddlStanding.Items.Insert(0, new ListItem("-请选择目前身份-", ""));
+
+
+                //绑定头衔与学校类型
+                BindTeachSchoolType();
+                BindProfessionalTitle();
+            }
+            else
+            {
+                standing1.Visible = true;
+                standing2.Visible = false;
+                teacherSee.Visible = false;
+                IList<object> ls3 = PersistenceService.Instance().GetDataByHQL("from Standing i Where i.TeacherStanding=" + valueStanding);
+                if (ls3 != null)
+                {
+                    ddlStanding.DataSource = ls3;
+                    ddlStanding.DataTextField = "StandingName";
+                    ddlStanding.DataValueField = "StandingName";
+                    ddlStanding.DataBind();
+                }
+                ddlStanding.Items.Insert(0, new ListItem("-请选择目前身份-", ""));
+            }
+
+        }
+
+        //绑定中学小学等学校类型
+        private void BindTeachSchoolType()
+        {
+            if (!string.IsNullOrEmpty(CityService.Instance().GetCurrentCityID()))
+            {
+                if (Utility.Utility.IsNum(CityService.Instance().GetCurrentCityID()))
+                {
+                    int the_CID = int.Parse(CityService.Instance().GetCurrentCityID());
+                    BindTeachSchoolTypeByCity(the_CID);
+                }
+                else
+                {
+                    BindTeachSchoolTypeByProvince();
+                }
+            }
+            else
+            {
+                BindTeachSchoolTypeByProvince();
+            }
+        }
+
+        //绑定市的学校类型
+        private void BindTeachSchoolTypeByCity(int the_CID)
+        {
+            bindTeachSchoolTypeByOther();
+        }
+
+        //绑定省的学校类型
+        private void BindTeachSchoolTypeByProvince()
+        {
+            bindTeachSchoolTypeByOther();
+        }
+
+        private void bindTeachSchoolTypeByOther()
+        {
+            ddlTeachSchoolType.Items.Clear();
+            string[] names = Enum.GetNames(typeof(TeachSchoolType));
+            foreach (string name in names)
+            {
+                ddlTeachSchoolType.Items.Add(new ListItem(name, ((int)Enum.Parse(typeof(TeachSchoolType), name)).ToString()));
+            }
+
+            ddlTeachSchoolType.Items.Insert(0, new ListItem("请选择学校类型", ""));
+        }
+
+        private void BindProfessionalTitle()
+        {
+            ddlProfessionalTitle.Items.Clear();
+            string[] names = Enum.GetNames(typeof(ProfessionalTitleType));
+            foreach (string name in names)
+            {
+                ddlProfessionalTitle.Items.Add(new ListItem(name, ((int)Enum.Parse(typeof(ProfessionalTitleType), name)).ToString()));
+            }
+            ddlProfessionalTitle.Items.Insert(0, new ListItem("-请选择职称等级-", ""));
+        }
+
+        private void province_bind()
+        {
+            AreaService areaService = AreaService.Instance();
+            string sql = "select provinceID,province from Area_province";
+            DataSet ds = areaService.GetDataSet(sql);
+            ddlProvince.AppendDataBoundItems = true;
+            ddlProvince.DataSource = ds;
+            ddlProvince.DataValueField = "provinceID";
+            ddlProvince.DataTextField = "province";
+            ddlProvince.DataBind();
+        }
+
+        protected void R3Submit_Click(object sender, ImageClickEventArgs e)
+        {
+            if (string.IsNullOrEmpty(RealName.Value.Trim()))
+            {
+                Jscript.Alert("请填写真实的用户名"); RealName.Focus(); return;
+            }
+
+            if (string.IsNullOrEmpty(Birthday.Value))
+            {
+                Jscript.Alert("请选择出生年份"); return;
+            }
+
+            if (string.IsNullOrEmpty(Profession.Value.Trim()))
+            {
+                Jscript.Alert("专业不能为空"); return;
+            }
+
+            if (string.IsNullOrEmpty(ddlEducationDegree.SelectedValue) || ddlEducationDegree.SelectedValue == "0")
+            {
+                Jscript.Alert("请选择您目前的学历"); return;
+            }
+
+            if (string.IsNullOrEmpty(IDCardNumber.Value))
+            {
+                Jscript.Alert("请填写身份证/护照"); return;
+            }
+
+            if (string.IsNullOrEmpty(ddlProvince.SelectedValue) || ddlProvince.SelectedValue == "0")
+            {
+                Jscript.Alert("请选择出生地省份"); return;
+            }
+
+            if (string.IsNullOrEmpty(UserStandin.Value))
+            {
+                Jscript.Alert("当前用户身份异常"); return;
+            }
+            if (int.Parse(UserStandin.Value) == (int)TeacherStanding.其他)
+            {
+                if (string.IsNullOrEmpty(txtStanding.Text.Trim()))
+                {
+                    Jscript.Alert("请填写您目前的学历"); return;
+                }
+            }
+            else
+            {
+                if (string.IsNullOrEmpty(ddlStanding.SelectedValue) || ddlStanding.SelectedValue == "0")
+                {
+                    Jscript.Alert("请选择目前身份"); return;
+                }
+            }
+
+            //如果是家教老师
+            if (int.Parse(UserStandin.Value) == (int)TeacherStanding.教师)
+            {
+                if (string.IsNullOrEmpty(ddlProfessionalTitle.SelectedValue))
+                {
+                    Jscript.Alert("请选择您好的职称"); return;
+                }
+
+                if (string.IsNullOrEmpty(ddlTeachSchoolType.SelectedValue))
+                {
+                    Jscript.Alert("请选择您任职的学校类型"); return;
+                }
+
+                if (string.IsNullOrEmpty(selTeachingAge.Value))
+                {
+                    Jscript.Alert("请选择您您的教龄"); return;
+                }
+                else
+                {
+                    if (!Utility.Utility.IsNum(selTeachingAge.Value))
+                    {
+                        Jscript.Alert("您的教龄，格式不正确！");
+                        return;
+                    }
+                }
+
+                if (string.IsNullOrEmpty(txtLastServiceSchool.Text))
+                {
+                    Jscript.Alert("请填写您最后的任职学校"); return;
+                }
+
+                if (string.IsNullOrEmpty(selTeachScience.Value.Trim()) || selTeachScience.Value == "0")
+                {
+                    Jscript.Alert("请选择任教学科"); return;
+                }
+
+            }
+
+            if (string.IsNullOrEmpty(LiveAddress.Value))
+            {
+                Jscript.Alert("请填写住所"); return;
+            }
+
+            if (string.IsNullOrEmpty(TelePhoneNumber.Value))
+            {
+                Jscript.Alert("请填写电话"); return;
+            }
+
+            if (string.IsNullOrEmpty(Email.Value))
+            {
+                Jscript.Alert("请填写Email"); return;
+            }
+
+            if (string.IsNullOrEmpty(Address.Value))
+            {
+                Jscript.Alert("请填写通信地址"); return;
+            }
+
+            Teacher t = new Teacher();
+            t = (Teacher)PersistenceService.Instance().Get(typeof(Teacher), ViewState["UserID"].ToString());
+            if (t == null)
+            {
+                Jscript.Alert("系统异常-register3 78");
+                return;
+            }
+            t.RealName = RealName.Value.Trim();
+            t.Gender = RbnGender.SelectedValue == "1" ? true : false;
+            t.Birthday = int.Parse(Birthday.Value);
+            t.IDCardNumber = IDCardNumber.Value;
+            t.PhoneNumber = PhoneNumber.Value;
+            t.TelePhoneNumber = TelePhoneNumber.Value;
+            t.QQNumber = QQNumber.Value;
+            t.Email = Email.Value;
+            t.Address = Address.Value;
+            t.Postcode = Postcode.Value;
+            t.EducationDegree = ddlEducationDegree.SelectedValue;
+            t.NativePlace = int.Parse(ddlProvince.SelectedValue);
+
+            //赋值目前身份
+            if (int.Parse(UserStandin.Value) == (int)TeacherStanding.其他)
+            {
+                t.Standing = "";
+                t.OtherStanding = txtStanding.Text;
+            }
+            else
+            {
+                t.OtherStanding = "";
+                t.Standing = ddlStanding.SelectedValue;
+            }
+
+            //头衔、教龄、学校类型、上一任职学校、任教学科
+
+            if (int.Parse(UserStandin.Value) == (int)TeacherStanding.教师)
+            {
+                t.ProfessionalTitle = ddlProfessionalTitle.SelectedValue.ToString();
+                t.TeachingAge = int.Parse(selTeachingAge.Value.ToString());
+                t.TeachSchoolType = ddlTeachSchoolType.SelectedValue.ToString();
+                t.LastServiceSchool = txtLastServiceSchool.Text.Trim();
+                t.TeachScience = selTeachScience.Value;
+            }
+            else
+            {
+                t.ProfessionalTitle = "";
+                t.TeachingAge = 0;
+                t.TeachSchoolType = "";
+                t.LastServiceSchool = "";
+                t.TeachScience = "";
+            }
+            t.School = ddlSchool.SelectedValue;
+            t.AddSchool = AddSchool.Value.Trim();
+            t.Profession = Profession.Value;
+
+            t.LiveAddress = LiveAddress.Value;
+            t.WorkAddress = "";
+            t.Address = Address.Value;
+            t.CanTeachScience = "";
+
+            t.OthersTeachScience = "";
+            t.Certification = "";
+            t.OnselfDescription = "";
+            t.CanTeachAddress = "";
+
+            t.CanTeachDetailsAddress = "";
+
+            t.TeachResume = "";
+            t.CanTeachType = "";
+            t.AskForMoney = "";
+            t.ResumeStatus = ResumeStatus.未完成;
+            t.WhereFrom = WhereFromState.老师后台;
+            t.IsDel = false;
+
+            PersistenceService.Instance().Update(t);
+
+            //写cookies
+            UserService.Instance().SetUserIDCookies(t.ID);
+
+            Response.Redirect("Register4.aspx");
+
+
+        }
+
+    }
+}

@@ -1,0 +1,16 @@
+namespace Web.SMember
+{
+    public partial class TeacherList
+    {
+        protected global::System.Web.UI.WebControls.Repeater rptTeacherList;
+        protected global::System.Web.UI.WebControls.Label lblTotalRecord;
+        protected global::System.Web.UI.WebControls.Label lblPageInfo;
+        protected global::System.Web.UI.WebControls.Label lblCurrentPage;
+        protected global::System.Web.UI.WebControls.LinkButton lnkbtnFirstPage;
+        protected global::System.Web.UI.WebControls.LinkButton lnkbtnUpPage;
+        protected global::System.Web.UI.WebControls.LinkButton lnkbtnNextPage;
+        protected global::System.Web.UI.WebControls.LinkButton lnkbtnLastPage;
+        protected global::System.Web.UI.WebControls.TextBox txtJumpTo;
+        protected global::System.Web.UI.WebControls.Button btnGo;
+    }
+}
