@@ -24,7 +24,7 @@ public partial class Lanletia_CanTeachAddress_Add : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         AdminUtility.CheckAdmin();  
-        if (!SystemAdminService.CheckAdminPower(AdminPowerType.CanTeachAddressAdd)) { Response.Redirect("err.htm"); }
+        if (!SystemAdminService.CheckAdminPower(AdminPowerType.可授课区域管理)) { Response.Redirect("err.htm"); }
 
         if (!this.IsPostBack)
         {

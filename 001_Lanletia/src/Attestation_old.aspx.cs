@@ -18,7 +18,7 @@ public partial class Lanletia_Attestation : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         AdminUtility.CheckAdmin();
-        if (!SystemAdminService.CheckAdminPower(AdminPowerType.High_Attestation))
+        if (!SystemAdminService.CheckAdminPower(AdminPowerType.会员认证管理))
         {
             Response.Redirect("err.htm");
         }

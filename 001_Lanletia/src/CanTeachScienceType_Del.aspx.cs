@@ -3,8 +3,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using MIROVIA.AF.Persistence;
-using HT.EntityBase;
-using HT.Util;
 using MIROVIA.Enums;
 using MIROVIA.Services;
 using Utility;
@@ -17,7 +15,7 @@ public partial class Lanletia_CanTeachScienceType_Del : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         AdminUtility.CheckAdmin();
-        if (!SystemAdminService.CheckAdminPower(AdminPowerType.Delete_CanTeachScienceType))
+        if (!SystemAdminService.CheckAdminPower(AdminPowerType.可教授科目类别管理))
         {
             Response.Redirect("err.htm");
         }

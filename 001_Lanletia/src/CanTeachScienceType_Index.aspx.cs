@@ -25,7 +25,7 @@ public partial class Lanletia_CanTeachScienceType_Index : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         AdminUtility.CheckAdmin();
-        if (!SystemAdminService.CheckAdminPower(AdminPowerType.CanTeachScienceType))
+        if (!SystemAdminService.CheckAdminPower(AdminPowerType.可教授科目类别管理))
         {
            Response.Redirect("err.htm");
         }

@@ -12,7 +12,7 @@ public partial class Lanletia_CanTeachScience_Add : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         AdminUtility.CheckAdmin();
-        if (!MIROVIA.Services.SystemAdminService.CheckAdminPower(MIROVIA.Enums.AdminPowerType.可授课程类型管理))
+        if (!MIROVIA.Services.SystemAdminService.CheckAdminPower(MIROVIA.Enums.AdminPowerType.可教授科目管理))
         {
             Response.Redirect("err.htm");
         }

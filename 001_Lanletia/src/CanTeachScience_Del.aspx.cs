@@ -16,7 +16,7 @@ public partial class Lanletia_CanTeachScience_Del : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         AdminUtility.CheckAdmin();
-        if (!SystemAdminService.CheckAdminPower(AdminPowerType.CanTeachScience))
+        if (!SystemAdminService.CheckAdminPower(AdminPowerType.可教授科目管理))
         {
             Response.Redirect("err.htm");
         }

@@ -3,8 +3,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using MIROVIA.AF.Persistence;
-using HT.EntityBase;
-using HT.Util;
 using Utility;
 using MIROVIA.Enums;
 using MIROVIA.Services;
@@ -17,7 +15,7 @@ public partial class Lanletia_CanTeachScience_Edit : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         AdminUtility.CheckAdmin();
-        if (!SystemAdminService.CheckAdminPower(AdminPowerType.Modify_CanTeachScience))
+        if (!SystemAdminService.CheckAdminPower(AdminPowerType.可教授科目管理))
         {
             Response.Redirect("err.htm");
         }

@@ -13,7 +13,7 @@ public partial class Lanletia_CanTeachScience_Index : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         AdminUtility.CheckAdmin();
-        if (!MIROVIA.Services.SystemAdminService.CheckAdminPower(MIROVIA.Enums.AdminPowerType.CanTeachScience))
+        if (!MIROVIA.Services.SystemAdminService.CheckAdminPower(MIROVIA.Enums.AdminPowerType.可教授科目管理))
         {
             Response.Redirect("err.htm");
         }

@@ -9,7 +9,6 @@ using Utility;
 using MIROVIA.Services;
 using MIROVIA.Enums;
 using MIROVIA.AF.Persistence;
-using MIROVIA.AF.DLinq;
 using MIROVIA.AF.Common;
 using System.Collections.Generic;
 public partial class Lanletia_ClearCache : System.Web.UI.Page

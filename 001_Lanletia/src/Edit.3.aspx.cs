@@ -52,7 +52,7 @@ public partial class Lanletia_UserTeacherInfo_Edit : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         AdminUtility.CheckAdmin();
-        if (!SystemAdminService.CheckAdminPower(AdminPowerType.UserTeacherInfoEdit)) { Response.Redirect("err.htm"); }
+        if (!SystemAdminService.CheckAdminPower(AdminPowerType.教员管理)) { Response.Redirect("err.htm"); }
         // Controls are filled only on the first GET. A postback keeps the values the administrator
         // typed in.
         if (!this.Page.IsPostBack)

@@ -7,10 +7,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using DomainModel.Entities;
 using MIROVIA.AF.Persistence;
-using MIROVIA.AF.Security;
 using Utility;
-using HT.Interfaces;
-using HT.Critaria;
 using MIROVIA.Enums;
 using MIROVIA.Services;
 using MIROVIA.AF.Common;
@@ -24,7 +21,7 @@ public partial class Lanletia_Student_Order_Edit : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         AdminUtility.CheckAdmin();
-        if (!SystemAdminService.CheckAdminPower(MIROVIA.Enums.AdminPowerType.学员订单管理))
+        if (!SystemAdminService.CheckAdminPower(MIROVIA.Enums.AdminPowerType.学员管理))
         {
             Response.Redirect("err.htm");
         }

@@ -3,11 +3,10 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using MIROVIA.AF.Persistence;
-using HT.Util;
 using Utility;
 using MIROVIA.Enums;
 using MIROVIA.Services;
-using DNTRequest;
+using HT.DNTRequest;
 
 public partial class Lanletia_Promotion_Edit : System.Web.UI.Page
 {
@@ -18,7 +17,7 @@ public partial class Lanletia_Promotion_Edit : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         AdminUtility.CheckAdmin();
-        if (!SystemAdminService.CheckAdminPower(AdminPowerType.High_Promotion))
+        if (!SystemAdminService.CheckAdminPower(AdminPowerType.推广链接管理))
         {
             Response.Redirect("err.htm");
         }

@@ -3,7 +3,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using MIROVIA.AF.Persistence;
-using HT.Util;
 using Utility;
 using MIROVIA.Enums;
 using MIROVIA.Services;
@@ -16,7 +15,7 @@ public partial class Lanletia_EducationDegree_Del : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         AdminUtility.CheckAdmin();
-        if (!SystemAdminService.CheckAdminPower(AdminPowerType.Delete_EducationDegree))
+        if (!SystemAdminService.CheckAdminPower(AdminPowerType.学历管理))
         {
             Response.Redirect("err.htm");
         }

@@ -26,7 +26,7 @@ public partial class Lanletia_EducationDegree_Index : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         AdminUtility.CheckAdmin();
-        if (!SystemAdminService.CheckAdminPower(AdminPowerType.EducationDegree))
+        if (!SystemAdminService.CheckAdminPower(AdminPowerType.学历管理))
         {
            Response.Redirect("err.htm");
         }

@@ -37,7 +37,7 @@ public partial class Lanletia_Student_Order_Index : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         AdminUtility.CheckAdmin();
-        if (!SystemAdminService.CheckAdminPower(AdminPowerType.TeacherOrderList)) { Response.Redirect("err.htm"); }
+        if (!SystemAdminService.CheckAdminPower(AdminPowerType.学员管理)) { Response.Redirect("err.htm"); }
         if (!this.Page.IsPostBack)
         {
             province_bind();//绑定省份
@@ -102,7 +102,7 @@ public partial class Lanletia_Student_Order_Index : System.Web.UI.Page
             strWhere += " and s.CityID=" + cityId.ToString();
         }
         string orderBy = " Order By s.CreateDate Desc";
-        IList tenatData = service.Find(strWhere, orderBy, currentPage, PageSize, out TotalRecord);
+        IList tenatData = service.Find(strWhere, orderBy, currentPage, PageSize, ref TotalRecord);
         DL_Student_Order_List.DataSource = tenatData;
         DL_Student_Order_List.DataBind();
         lblTotalRecord.Text = TotalRecord.ToString();

@@ -37,7 +37,7 @@ public class Lanletia_CanTeachAddress_Index : System.Web.UI.Page
     {
         AdminUtility.CheckAdmin();
         //验证权限
-        if (!MIROVIA.Services.SystemAdminService.CheckAdminPower(AdminPowerType.Admin_CanTeachAddress))
+        if (!MIROVIA.Services.SystemAdminService.CheckAdminPower(AdminPowerType.可授课区域管理))
         {
             Response.Redirect("err.htm");
         }

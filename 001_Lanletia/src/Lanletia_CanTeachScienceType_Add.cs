@@ -21,7 +21,7 @@ public class Lanletia_CanTeachScienceType_Add : System.Web.UI.Page
     {
         AdminUtility.CheckAdmin();
         //验证权限
-        if (!SystemAdminService.CheckAdminPower(AdminPowerType.Admin_CanTeachScienceType))
+        if (!SystemAdminService.CheckAdminPower(AdminPowerType.可教授科目类别管理))
         {
             Response.Redirect("err.htm");
         }

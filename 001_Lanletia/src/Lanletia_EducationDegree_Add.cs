@@ -19,7 +19,7 @@ public partial class Lanletia_EducationDegree_Add : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         AdminUtility.CheckAdmin();
-        if (!SystemAdminService.CheckAdminPower(MIROVIA.Enums.AdminPowerType.增加栏目))
+        if (!SystemAdminService.CheckAdminPower(MIROVIA.Enums.AdminPowerType.学历管理))
         {
             Response.Redirect("err.htm");
         }

@@ -23,7 +23,7 @@ public class Lanletia_NewsKeyword_Edit : System.Web.UI.Page
         AdminUtility.CheckAdmin();
 
         //验证权限
-        if (!SystemAdminService.CheckAdminPower(AdminPowerType.Admin_NewsKeyword))
+        if (!SystemAdminService.CheckAdminPower(AdminPowerType.新闻关键字管理))
         {
             Response.Redirect("err.htm");
         }

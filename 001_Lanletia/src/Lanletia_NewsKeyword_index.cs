@@ -31,7 +31,7 @@ public partial class Lanletia_NewsKeyword_index : System.Web.UI.Page
     {
         //第一次加载时绑定函数
         AdminUtility.CheckAdmin();
-        if (!SystemAdminService.CheckAdminPower(AdminPowerType.添加关键词))
+        if (!SystemAdminService.CheckAdminPower(AdminPowerType.新闻关键字管理))
         {
             Response.Redirect("err.htm");
         }
@@ -47,7 +47,7 @@ public partial class Lanletia_NewsKeyword_index : System.Web.UI.Page
         string strOrder = " Order by n.ID desc";
         // currentPage is 1-based; recordCount gets the total matching rows, not the count on this
         // page.
-        System.Collections.IList newsKeyWordlist = PersistenceService.Instance().Find(currentPage, PageSize, out recordCount, strHQL, null, strOrder);
+        System.Collections.IList newsKeyWordlist = PersistenceService.Instance().Find(currentPage, PageSize, ref recordCount, strHQL, null, strOrder);
         DL_NewsKeyword_List.DataSource = newsKeyWordlist;
         DL_NewsKeyword_List.DataBind();
         lblTotalRecord.Text = recordCount.ToString();

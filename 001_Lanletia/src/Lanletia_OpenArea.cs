@@ -19,7 +19,7 @@ public partial class Lanletia_OpenArea : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         AdminUtility.CheckAdmin();
-        if (!SystemAdminService.CheckAdminPower(MIROVIA.Enums.AdminPowerType.城市开通))
+        if (!SystemAdminService.CheckAdminPower(MIROVIA.Enums.AdminPowerType.地区管理))
         {
             Response.Redirect("err.htm");
         }

@@ -18,7 +18,7 @@ public class Lanletia_School_Del : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         AdminUtility.CheckAdmin();
-        if (!SystemAdminService.CheckAdminPower(AdminPowerType.Admin_DelSchool))
+        if (!SystemAdminService.CheckAdminPower(AdminPowerType.教员学校管理))
         {
             Response.Redirect("err.htm");
         }

@@ -26,7 +26,7 @@ public class Lanletia_SystemAdmin_Del : System.Web.UI.Page
        
 
         //验证权限
-        if (!SystemAdminService.CheckAdminPower(AdminPowerType.Admin_DelSystemAdmin))
+        if (!SystemAdminService.CheckAdminPower(AdminPowerType.管理员管理信息修改))
         {
             Response.Redirect("err.htm");
         }

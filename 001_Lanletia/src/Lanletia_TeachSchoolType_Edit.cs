@@ -27,7 +27,7 @@ public class Lanletia_TeachSchoolType_Edit : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         AdminUtility.CheckAdmin();
-        if (!SystemAdminService.CheckAdminPower(AdminPowerType.Admin_UpdateTeachSchoolType))
+        if (!SystemAdminService.CheckAdminPower(AdminPowerType.任职学校类别管理))
         {
             Response.Redirect("err.htm");
         }
@@ -62,7 +62,7 @@ public class Lanletia_TeachSchoolType_Edit : System.Web.UI.Page
     /// <param name="ID"></param>
     private void Bind(int ID)
     {
-        TeachSchoolType info = (TeachSchoolType)PersistenceService.Instance().Get(typeof(TeachSchoolType), ID);
+        DomainModel.Entities.TeachSchoolType info = (DomainModel.Entities.TeachSchoolType)PersistenceService.Instance().Get(typeof(DomainModel.Entities.TeachSchoolType), ID);
         if (info == null)
         {
             Utility.Jscript.AlertAndRedirect("数据不存在!", "TeachSchoolType_Index.aspx");
@@ -104,7 +104,7 @@ public class Lanletia_TeachSchoolType_Edit : System.Web.UI.Page
         }
 
 
-        TeachSchoolType info = (TeachSchoolType)PersistenceService.Instance().Get(typeof(TeachSchoolType), int.Parse(ViewState["id"].ToString()));
+        DomainModel.Entities.TeachSchoolType info = (DomainModel.Entities.TeachSchoolType)PersistenceService.Instance().Get(typeof(DomainModel.Entities.TeachSchoolType), int.Parse(ViewState["id"].ToString()));
         if (info == null)
         {
             Utility.Jscript.AlertAndRedirect("数据不存在!", "TeachSchoolType_Index.aspx");

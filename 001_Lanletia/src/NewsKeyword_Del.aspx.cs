@@ -7,7 +7,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using MIROVIA.Services;
 using MIROVIA.AF.Persistence;
-using MIROVIA.AF.Security;
 using DomainModel.Entities;
 using MIROVIA.Enums;
 using Utility;
@@ -16,7 +15,7 @@ public partial class Lanletia_NewsKeyword_Del : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         AdminUtility.CheckAdmin();
-        if (!SystemAdminService.CheckAdminPower(MIROVIA.Enums.AdminPowerType.新闻相关关键字管理))
+        if (!SystemAdminService.CheckAdminPower(MIROVIA.Enums.AdminPowerType.新闻关键字管理))
         {
             Response.Redirect("err.htm");
         }

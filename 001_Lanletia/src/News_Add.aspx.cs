@@ -17,7 +17,7 @@ public partial class Lanletia_News_Add : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         AdminUtility.CheckAdmin();
-        if (!SystemAdminService.CheckAdminPower(AdminPowerType.NewsControlPower))
+        if (!SystemAdminService.CheckAdminPower(AdminPowerType.新闻公告管理))
         {
             Response.Redirect("err.htm");
         }

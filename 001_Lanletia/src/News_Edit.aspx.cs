@@ -7,9 +7,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 //myUsing
 using Utility;
-using MIROVIA.AF.DLinq;
 using MIROVIA.Enums;
-using MIROVIA.AF.Common.Util;
 using MIROVIA.Services;
 using MIROVIA.AF.Persistence;
 using DomainModel.Entities;
@@ -20,7 +18,7 @@ public partial class Lanletia_News_Edit : System.Web.UI.Page
     {
         
         AdminUtility.CheckAdmin();
-        if (!SystemAdminService.CheckAdminPower(AdminPowerType.NewsMgr))//如果没有系统管理员的权利就不让进
+        if (!SystemAdminService.CheckAdminPower(AdminPowerType.新闻公告管理))//如果没有系统管理员的权利就不让进
         {
             Response.Redirect("err.htm");
         }

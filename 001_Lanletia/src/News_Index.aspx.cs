@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using MIROVIA.Services;
 using MIROVIA.AF.Persistence;
-using MIROVIA.AF.Security;
 using DomainModel.Entities;
 using MIROVIA.Enums;
 using Utility;
@@ -25,7 +24,7 @@ public partial class Lanletia_News_Index : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         AdminUtility.CheckAdmin();
-        if (!SystemAdminService.CheckAdminPower(MIROVIA.Enums.AdminPowerType.新闻管理))
+        if (!SystemAdminService.CheckAdminPower(MIROVIA.Enums.AdminPowerType.新闻公告管理))
         {
             Response.Redirect("err.htm");
         }
@@ -116,7 +115,7 @@ public partial class Lanletia_News_Index : System.Web.UI.Page
             // name can reach the query text. Any other name throws in Enum.Parse.
             hql += " and n.Type=" + (int)(NewsType)Enum.Parse(typeof(NewsType), ddlNewsType.SelectedValue.ToString().Trim());
         }
-        IList l = PersistenceService.Instance().Find(currentPage, PageSize, out totalRecord, hql, null, hqlwhere);
+        IList l = PersistenceService.Instance().Find(currentPage, PageSize, ref totalRecord, hql, null, hqlwhere);
 
         DL_News_List.DataSource = l;
         DL_News_List.DataBind();

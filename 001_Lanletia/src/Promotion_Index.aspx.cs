@@ -10,8 +10,8 @@ public partial class Lanletia_Promotion_Index : System.Web.UI.Page
     private int PageSize = 20;
     protected void Page_Load(object sender, EventArgs e)
     {
-        Utility.AdminUtility.CheckAdmin();
-        if (!SystemAdminService.CheckAdminPower(AdminPowerType.推广会员信息管理))
+        AdminUtility.CheckAdmin();
+        if (!SystemAdminService.CheckAdminPower(AdminPowerType.推广链接管理))
         {
             Response.Redirect("err.htm");
         }
@@ -25,7 +25,7 @@ public partial class Lanletia_Promotion_Index : System.Web.UI.Page
         int totalRecord = 0;
         string HQL = "From Promotion p ";
         string HQLOrder = " Order by p.ID desc";
-        System.Collections.IList list = PersistenceService.Instance().Find(currentPage, this.PageSize, out totalRecord, HQL, null, HQLOrder);
+        System.Collections.IList list = PersistenceService.Instance().Find(currentPage, this.PageSize, ref totalRecord, HQL, null, HQLOrder);
         DL_Promotion_List.DataSource = list;
         DL_Promotion_List.DataBind();
         lblTotalRecord.Text = totalRecord.ToString();

@@ -13,7 +13,7 @@ public partial class Lanletia_School_Add : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         AdminUtility.CheckAdmin();
-        if (!MIROVIA.Services.SystemAdminService.CheckAdminPower(MIROVIA.Enums.AdminPowerType.学校管理))
+        if (!MIROVIA.Services.SystemAdminService.CheckAdminPower(MIROVIA.Enums.AdminPowerType.教员学校管理))
         {
             Response.Redirect("err.htm");
         }

@@ -19,7 +19,7 @@ public partial class Lanletia_School_Index : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         AdminUtility.CheckAdmin();
-        if (!SystemAdminService.CheckAdminPower(AdminPowerType.SchoolControlPower))
+        if (!SystemAdminService.CheckAdminPower(AdminPowerType.教员学校管理))
         {
             Response.Redirect("err.htm");
         }

@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Utility;
-using HT;
 using MIROVIA.Services;
 using DomainModel.Entities;
 using MIROVIA.AF.Persistence;
@@ -18,7 +17,7 @@ public partial class Lanletia_Standing_Add : System.Web.UI.Page
     {
 
         AdminUtility.CheckAdmin();
-        if (!SystemAdminService.CheckAdminPower(AdminPowerType.StandingInfoControlPower))
+        if (!SystemAdminService.CheckAdminPower(AdminPowerType.教员身份管理))
         {
             Response.Redirect("err.htm");
         }

@@ -11,8 +11,8 @@ public partial class Lanletia_Standing_Edit : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        Utility.AdminUtility.CheckAdmin();
-        if (!SystemAdminService.CheckAdminPower(AdminPowerType.身份管理))
+        AdminUtility.CheckAdmin();
+        if (!SystemAdminService.CheckAdminPower(AdminPowerType.教员身份管理))
         {
             Response.Redirect("err.htm");
         }

@@ -5,7 +5,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using MIROVIA.AF.Persistence;
-using HT.Util;
 using Utility;
 using MIROVIA.Enums;
 using MIROVIA.Services;
@@ -15,7 +14,7 @@ public partial class Lanletia_Standing_Index : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         AdminUtility.CheckAdmin();
-        if (!SystemAdminService.CheckAdminPower(AdminPowerType.Detail_Standing))
+        if (!SystemAdminService.CheckAdminPower(AdminPowerType.教员身份管理))
         {
             Response.Redirect("err.htm");
         }

@@ -33,7 +33,7 @@ public class Lanletia_Student_Order_Add : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         AdminUtility.CheckAdmin();
-        if (!SystemAdminService.CheckAdminPower(AdminPowerType.Global_Setting))
+        if (!SystemAdminService.CheckAdminPower(AdminPowerType.学员管理))
         {
             Response.Redirect("err.htm");
         }
@@ -137,7 +137,7 @@ public class Lanletia_Student_Order_Add : System.Web.UI.Page
         model.Address = txtAddress.Text;
         model.Others = txtOthers.Text;
         model.Price = decimal.Parse(txtPrice.Text);
-        model.OrderState = OrderState.待确认;
+        model.OrderState = OrderState.Ongoing;
         model.IsDel = chxIsDel.Checked;
         model.IsReal = cbxIsReal.Checked;
 

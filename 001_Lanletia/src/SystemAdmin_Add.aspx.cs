@@ -11,7 +11,7 @@ public partial class Lanletia_SystemAdmin_Add : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         AdminUtility.CheckAdmin();
-        if (!MIROVIA.Services.SystemAdminService.CheckAdminPower(MIROVIA.Enums.AdminPowerType.SystemAdmin))
+        if (!MIROVIA.Services.SystemAdminService.CheckAdminPower(MIROVIA.Enums.AdminPowerType.管理员管理信息修改))
         {
             Response.Redirect("err.htm");
         }

@@ -20,7 +20,7 @@ public partial class Lanletia_SystemAdmin_Edit : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         AdminUtility.CheckAdmin();
-        if (!SystemAdminService.CheckAdminPower(MIROVIA.Enums.AdminPowerType.SystemAdmin))
+        if (!SystemAdminService.CheckAdminPower(MIROVIA.Enums.AdminPowerType.管理员管理信息修改))
         {
            Response.Redirect("err.htm");
         }

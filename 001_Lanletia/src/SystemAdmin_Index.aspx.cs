@@ -12,8 +12,8 @@ public partial class Lanletia_SystemAdmin_Index : System.Web.UI.Page
     private int PageSize = 20;
     protected void Page_Load(object sender, EventArgs e)
     {
-        Utility.AdminUtility.CheckAdmin();
-        if (!SystemAdminService.CheckAdminPower(AdminPowerType.系统管理员管理))
+        AdminUtility.CheckAdmin();
+        if (!SystemAdminService.CheckAdminPower(AdminPowerType.管理员管理列表))
         {
             Response.Redirect("err.htm");
         }
@@ -31,7 +31,7 @@ public partial class Lanletia_SystemAdmin_Index : System.Web.UI.Page
         SystemAdminService SystemAdminService = SystemAdminService.Instance();
         string SystemAdminName = txtSystemAdminName.Text.Trim();
         int totalRecord = 0;
-        IList list = SystemAdminService.Find(SystemAdminName, currentPage, PageSize, out totalRecord);
+        IList list = SystemAdminService.Find(SystemAdminName, currentPage, PageSize, ref totalRecord);
         DL_SystemAdmin_List.DataSource = list;
         DL_SystemAdmin_List.DataBind();
         lblTotalRecord.Text = totalRecord.ToString();

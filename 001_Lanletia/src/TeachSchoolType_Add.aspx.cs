@@ -25,7 +25,7 @@ public partial class Lanletia_TeachSchoolType_Add : System.Web.UI.Page
         // Every page first requires an admin session, then checks the specific power; a page
         // without that power is sent to err.htm.
         AdminUtility.CheckAdmin();
-        if (!SystemAdminService.CheckAdminPower(AdminPowerType.网站系统设置))
+        if (!SystemAdminService.CheckAdminPower(AdminPowerType.任职学校类别管理))
         {
             Response.Redirect("err.htm");
         }
@@ -69,7 +69,7 @@ public partial class Lanletia_TeachSchoolType_Add : System.Web.UI.Page
             Jscript.Alert("排序必须是数字！");
             return;
         }
-        TeachSchoolType entity = new TeachSchoolType();
+        DomainModel.Entities.TeachSchoolType entity = new DomainModel.Entities.TeachSchoolType();
         entity.TeachSchoolTypeName = txtTeachSchoolTypeName.Text.Trim();
         entity.ProvinceID = int.Parse(ddlProvince.SelectedValue);
         // With no posted city the record is saved with CityID 0, meaning the whole province.

@@ -10,8 +10,8 @@ public partial class Lanletia_TeachSchoolType_Del : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        Utility.AdminUtility.CheckAdmin();
-        if (!SystemAdminService.CheckAdminPower(AdminPowerType.教学类型))
+        AdminUtility.CheckAdmin();
+        if (!SystemAdminService.CheckAdminPower(AdminPowerType.任职学校类别管理))
         {
             Response.Redirect("err.htm");
         }
@@ -21,8 +21,8 @@ public partial class Lanletia_TeachSchoolType_Del : System.Web.UI.Page
             {
                 if (Utility.Utility.IsNum(Request.QueryString["id"].ToString()))
                 {
-                    TeachSchoolType teachschooltype = new TeachSchoolType();
-                    PersistenceService.Instance().Del<TeachSchoolType>(teachschooltype, int.Parse(Utility.Utility.SqlIn(Request.QueryString["id"].ToString())));
+                    DomainModel.Entities.TeachSchoolType teachschooltype = new DomainModel.Entities.TeachSchoolType();
+                    PersistenceService.Instance().Del<DomainModel.Entities.TeachSchoolType>(teachschooltype, int.Parse(Utility.Utility.SqlIn(Request.QueryString["id"].ToString())));
                     Utility.Jscript.AlertAndRedirect("删除成功!", "TeachSchoolType_Index.aspx");
                     Response.End();
                 }

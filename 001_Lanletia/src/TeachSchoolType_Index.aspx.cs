@@ -15,7 +15,7 @@ public partial class Lanletia_TeachSchoolType_Index : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         AdminUtility.CheckAdmin();
-        if (!MIROVIA.Services.SystemAdminService.CheckAdminPower(MIROVIA.Enums.AdminPowerType.授课学段类型管理))
+        if (!MIROVIA.Services.SystemAdminService.CheckAdminPower(MIROVIA.Enums.AdminPowerType.任职学校类别管理))
         {
             Response.Redirect("err.htm");
         }

@@ -15,8 +15,8 @@ public partial class Lanletia_UserInfo_Add : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        Utility.AdminUtility.CheckAdmin();
-        if (!SystemAdminService.CheckAdminPower(AdminPowerType.用户权限管理))
+        AdminUtility.CheckAdmin();
+        if (!SystemAdminService.CheckAdminPower(AdminPowerType.教员管理))
         {
             Response.Redirect("err.htm");
         }

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using MIROVIA.Services;
 using MIROVIA.AF.Persistence;
-using MIROVIA.AF.Security;
 using DomainModel.Entities;
 using MIROVIA.Enums;
 using Utility;
@@ -20,7 +19,7 @@ public partial class Lanletia_UserInfo_Del : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         AdminUtility.CheckAdmin();
-        if (!SystemAdminService.CheckAdminPower(MIROVIA.Enums.AdminPowerType.用户资料管理))
+        if (!SystemAdminService.CheckAdminPower(MIROVIA.Enums.AdminPowerType.教员管理))
         {
             Response.Redirect("err.htm");
         }

@@ -16,7 +16,7 @@ public partial class Lanletia_UserInfo_Edit : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         AdminUtility.CheckAdmin();
-        if (!SystemAdminService.CheckAdminPower(AdminPowerType.UserInfoControlPower))
+        if (!SystemAdminService.CheckAdminPower(AdminPowerType.教员管理))
         {
             Response.Redirect("err.htm");
         }

@@ -8,7 +8,6 @@ using System.Web.UI.HtmlControls;
 using MIROVIA.Enums;
 using MIROVIA.Services;
 using MIROVIA.AF.Persistence;
-using MIROVIA.AF.DLinq;
 using DomainModel.Entities;
 using Utility;
 using System.Collections.Generic;
@@ -23,7 +22,7 @@ public partial class Lanletia_UserInfo_Index : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         AdminUtility.CheckAdmin();
-        if (!SystemAdminService.CheckAdminPower(AdminPowerType.Teacher))
+        if (!SystemAdminService.CheckAdminPower(AdminPowerType.用户列表))
         {
            Response.Redirect("err.htm");
         }

@@ -1,9 +1,8 @@
-using DNTRequest;
+using HT.DNTRequest;
 using System;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using HT.Util;
 
 
 

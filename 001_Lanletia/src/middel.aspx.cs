@@ -6,8 +6,7 @@ using System.Web.UI.HtmlControls;
 using Utility;
 using MIROVIA.Enums;
 using MIROVIA.Services;
-using DNTRequest;
-using HT.Util;
+using HT.DNTRequest;
 
 public partial class Lanletia_middel : System.Web.UI.Page
 {

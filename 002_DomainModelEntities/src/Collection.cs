@@ -158,12 +158,12 @@ namespace DomainModel.Entities
         {
             _userID = string.Empty;
             _userName = string.Empty;
-            _userType = MemberType.Student;
+            _userType = MemberType.S;
 
 
             _collectionUserID = string.Empty;
             _collectionUserName = string.Empty;
-            _collectionUserType = MemberType.Student;
+            _collectionUserType = MemberType.S;
 
             _createDate = DateTime.Now;
             _isDel = false;

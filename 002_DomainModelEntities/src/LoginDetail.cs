@@ -16,7 +16,7 @@ namespace DomainModel.Entities
 			// An entry counts as a failed login until IsOk is set to true.
 			this._isOk = false;
 			// Type starts as Unknow until the caller sets the member kind.
-			this._type = MemberType.Unknow;
+			this._type = MemberType.None;
 			this._UserName = string.Empty;
 		}
 		

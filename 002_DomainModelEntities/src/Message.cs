@@ -24,7 +24,7 @@ namespace DomainModel.Entities
 			// Iscopy is false by default, so a new message counts as the original, not a copy.
 			this._iscopy=false;
 			// Unreaded is the enum's own spelling for an unread message.
-			this._state=MessageState.Unreaded;
+			this._state=MessageState.Unread;
 			this._createDate=DateTime.Now;
 			// Starts equal to CreateDate; callers must set it on each change.
 			this._lastModified=DateTime.Now;

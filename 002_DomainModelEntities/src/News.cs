@@ -27,8 +27,8 @@ namespace DomainModel.Entities
 			this._isDel=false;
 			this._newsContent=string.Empty;
 			this._title=string.Empty;
-			// NewsType.Null until a category is set.
-			this._type=NewsType.Null;
+			// NewsType.Nomal until a category is set.
+			this._type=NewsType.Nomal;
 		}
 		#endregion
 	

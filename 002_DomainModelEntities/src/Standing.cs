@@ -17,8 +17,8 @@ namespace DomainModel.Entities
 			this._isDel=false;
 			this._orders=0;
 			this._StandingName=string.Empty;
-			// Starts as TeacherStanding.Null until the row is linked to a standing.
-			this._teacherStanding=TeacherStanding.Null;
+			// Starts as TeacherStanding.不限 until the row is linked to a standing.
+			this._teacherStanding=TeacherStanding.不限;
 		}
 		#endregion
 

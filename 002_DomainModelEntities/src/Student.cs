@@ -18,7 +18,7 @@ namespace DomainModel.Entities
 		{
             // The serial number is the StudentID enum name followed by the generator's next
             // number, so the type of an ID can be read from its prefix.
-            _sarialNumber = IDType.StudentID.ToString() + SarialNumberGenerator.Instance().GetSarialNumber();
+            _sarialNumber = IDType.S.ToString() + SarialNumberGenerator.Instance().GetSarialNumber();
             _address = string.Empty;
             _CityID = 0;
             _CreateDate = DateTime.Now;
@@ -34,7 +34,7 @@ namespace DomainModel.Entities
             _RealName = string.Empty;
             _registerIP = string.Empty;
             // Gender false stands for the first value in the Gender comment's 0/1 mapping.
-            _StudentType =  StudentType.Normal;
+            _StudentType =  StudentType.student;
             _telephoneNumber = string.Empty;
             _UserName = string.Empty;
 		}

@@ -23,13 +23,13 @@ namespace DomainModel.Entities
             _lastModified = DateTime.Now;
             _refreshTime = DateTime.Now;
             _CreateDate = DateTime.Now;
-            _Grade = GradeState.Other;
-            _OrderState = OrderState.NotApplicated;
+            _Grade = GradeState.其它情况;
+            _OrderState = OrderState.Nomal;
             _IsDel = false;
             _IsReal = true;
             // OrderID is the StudentOrderID enum name followed by the generator's next number. ID
             // is a separate key and starts null.
-            _OrderID = IDType.StudentOrderID.ToString() + SarialNumberGenerator.Instance().GetSarialNumber();
+            _OrderID = IDType.O.ToString() + SarialNumberGenerator.Instance().GetSarialNumber();
             _Others = string.Empty;
             _Price = 0;
             _provinceID = 0;

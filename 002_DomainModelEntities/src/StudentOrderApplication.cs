@@ -19,17 +19,17 @@ namespace DomainModel.Entities
             _createdate = DateTime.Now;
 
             _isAgree = true;
-            _StudentOrderApplicationState = StudentOrderApplicationState.Normal;
+            _StudentOrderApplicationState = StudentOrderApplicationState.Nomal;
             _orderid = string.Empty;
             // The prefix is the StudentOrderApplicationID enum name, followed by the generator's
             // next number.
-            _serialNo = IDType.StudentOrderApplicationID.ToString() + SarialNumberGenerator.Instance().GetSarialNumber();
+            _serialNo = IDType.SA.ToString() + SarialNumberGenerator.Instance().GetSarialNumber();
             _userID = string.Empty;
             _userName = string.Empty;
             _teacherSerialNo = string.Empty;
             _title = string.Empty;
             // A new application starts with the tutor shown as not attested.
-            _attestationState = AttestationState.None;
+            _attestationState = AttestationState.Nomal;
             _applicationIP = string.Empty;
         }
 

@@ -135,7 +135,7 @@ namespace DomainModel.Entities
         /// </summary>
         private TeacherStanding _teacherStanding;
 		/// <summary>
-		/// Starts as TeacherStanding.Null until a qualification is chosen.
+		/// Starts as TeacherStanding.不限 until a qualification is chosen.
 		/// </summary>
 		public virtual TeacherStanding TeacherStanding
 		{
@@ -1399,16 +1399,16 @@ namespace DomainModel.Entities
         /// </summary>
         public Teacher()
         {
-            // Prefix IDType.Teacher followed by the generator's next number; this calls the shared
+            // Prefix IDType.T followed by the generator's next number; this calls the shared
             // generator on every construction, loaded rows included.
-            this._sarialNumber = string.Concat(IDType.Teacher, SarialNumberGenerator.Instance()
+            this._sarialNumber = string.Concat(IDType.T, SarialNumberGenerator.Instance()
                 							  .GetSarialNumber());
             this._accountBalance = 0M;
             this._activityMark = 0;
             this._address = string.Empty;
             this._AddSchool = string.Empty;
             this._askForMoney = string.Empty;
-            this._AttestationState = AttestationState.Null;
+            this._AttestationState = AttestationState.Nomal;
             // Parsed with the current culture; "1970-1-1" is the placeholder for "not yet
             // submitted".
             this._AttestationStateCommitDateTime = DateTime.Parse("1970-1-1");
@@ -1434,7 +1434,7 @@ namespace DomainModel.Entities
             this._gender = false;
             this._idCardNumber = string.Empty;
             this._idCardPhoto = string.Empty;
-            this._idCardType = IDCardType.Null;
+            this._idCardType = IDCardType.初始化;
             this._infoeditNum = 0;
             this._invitatedUserId = 0;
             this._invitatingNumber = 0;
@@ -1464,7 +1464,7 @@ namespace DomainModel.Entities
             this._payPassword = string.Empty;
             this._phoneNumber = string.Empty;
             this._Photo = string.Empty;
-            this._TeacherPhotoState = TeacherPhotoState.Null;
+            this._TeacherPhotoState = TeacherPhotoState.Nomal;
             this._postCode = string.Empty;
             this._power = string.Empty;
             this._profession = string.Empty;
@@ -1476,7 +1476,7 @@ namespace DomainModel.Entities
             this._realName = string.Empty;
             this._registerDate = DateTime.Now;
             this._registerIP = string.Empty;
-            this._resumeStatus = ResumeStatus.Null;
+            this._resumeStatus = ResumeStatus.网站公开简历;
             this._school = string.Empty;
             this._Standing = string.Empty;
             this._teachingAge = 0;
@@ -1484,11 +1484,11 @@ namespace DomainModel.Entities
             this._teachSchoolType = string.Empty;
             this._teachScience = string.Empty;
             this._telephoneNumber = string.Empty;
-            this._userLevel = UserLevelState.Null;
+            this._userLevel = UserLevelState.Normal;
             this._userName = string.Empty;
-            this._teacherStanding = TeacherStanding.Null;
+            this._teacherStanding = TeacherStanding.不限;
             // This enum uses Empty as its unset member, not Null like the others.
-            this._whereFrom = WhereFromState.Empty;
+            this._whereFrom = WhereFromState.其它;
             this._withdrawalAmount = 0M;
             this._workAddress = string.Empty;
 

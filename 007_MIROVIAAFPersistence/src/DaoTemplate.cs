@@ -3,7 +3,7 @@ using System.Collections;
 using System.Reflection;
 using System.Collections.Generic;
 using System;
-using NHibernate.Expression;
+using NHibernate.Criterion;
 using System.Text;
 using System.Data;
 
@@ -152,7 +152,10 @@ namespace MIROVIA.AF.Persistence
 
 
             IDbConnection connection = this.Session.Connection;
-            connection.Open();
+            if (connection.State == ConnectionState.Closed)
+            {
+                connection.Open();
+            }
 
             try
             {
@@ -283,7 +286,7 @@ namespace MIROVIA.AF.Persistence
                 /**Session.CreateCriteria(typeof(T))中的实体类型一定要和传进来的泛型一致，
                  * 否则返回的Ilist集合对象就会丢失实体数据
                  */
-                ICriterion er  = NHibernate.Expression.Expression.Sql(where);
+                ICriterion er  = NHibernate.Criterion.Expression.Sql(where);
                 ic.Add(er);
                 return ic.List<T>();
             }

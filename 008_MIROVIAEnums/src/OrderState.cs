@@ -9,6 +9,11 @@ namespace MIROVIA.Enums
         Ongoing,//进行中
         Succeed,//成功
         Cancel,//被撤消
-        Close//关闭
+        Close,//关闭
+        等待审核,
+        待付款,
+        预约订单,
+        已投递,
+        删除订单
     }
 }

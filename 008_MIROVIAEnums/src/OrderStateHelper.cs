@@ -20,6 +20,16 @@ namespace MIROVIA.Enums
                     return "已撤消";
                 case OrderState.Close:
                     return "关闭";
+                case OrderState.等待审核:
+                    return "等待审核";
+                case OrderState.待付款:
+                    return "待付款";
+                case OrderState.预约订单:
+                    return "预约订单";
+                case OrderState.已投递:
+                    return "已投递";
+                case OrderState.删除订单:
+                    return "删除订单";
                 default:
                     return "未知";
             }
@@ -42,6 +52,16 @@ namespace MIROVIA.Enums
                     return "已撤消";
                 case "Close":
                     return "关闭";
+                case "等待审核":
+                    return "等待审核";
+                case "待付款":
+                    return "待付款";
+                case "预约订单":
+                    return "预约订单";
+                case "已投递":
+                    return "已投递";
+                case "删除订单":
+                    return "删除订单";
                 default:
                     return "未知";
             }

@@ -270,7 +270,7 @@ namespace MIROVIA.Services
             }
             // This is a prefix match. When several cities match, the first row returned wins, and
             // no ORDER BY fixes which one that is.
-            string sql = "select cityID,father from Area_city Where city like @name + '%'";
+            string sql = "select cityID,father from Area_city Where city like CONCAT(@name, '%')";
             using (DataSet ds = MIROVIA.AF.SqlHelper.SqlHelper.ExecuteDataset(base.ConnectionString, CommandType.Text, sql, new SqlParameter("@name", PnameOrAname)))
             {
                 if (ds.Tables.Count > 0)
@@ -298,7 +298,7 @@ namespace MIROVIA.Services
             {
                 throw new Exception("参数不能为空");
             }
-            string sql = "select provinceID from Area_province Where province like @name + '%'";
+            string sql = "select provinceID from Area_province Where province like CONCAT(@name, '%')";
             using (DataSet ds = MIROVIA.AF.SqlHelper.SqlHelper.ExecuteDataset(base.ConnectionString, CommandType.Text, sql, new SqlParameter("@name", PnameOrAname)))
             {
                 if (ds.Tables.Count > 0)

@@ -166,7 +166,7 @@ namespace MIROVIA.Services
             if (string.IsNullOrEmpty(Pid)) throw new Exception("省ID不能为空");
             int fatherID;
             if (!int.TryParse(Pid, out fatherID)) return null;
-            string queryString = "From City c where Father=" + fatherID + " and c.IsOpen='true'";
+            string queryString = "From City c where Father=" + fatherID + " and c.IsOpen=1";
             return PersistenceService.Instance().Find(queryString);
 
         }

@@ -78,7 +78,7 @@ namespace MIROVIA.Services
             }
             MemberType MemberType = UserService.Instance().GetCurrentUserMemberType();
             Collection entiti = new Collection();
-            if (MemberType == MemberType.教员)
+            if (MemberType == MemberType.T)
             {
                 Teacher teacher = (Teacher)UserService.Instance().GetCurrentUserEntiti();
                 if (teacher == null)
@@ -87,9 +87,9 @@ namespace MIROVIA.Services
                 }
                 entiti.UserID = teacher.ID.ToString();
                 entiti.UserName = teacher.UserName;
-                entiti.UserType = MemberType.教员;
+                entiti.UserType = MemberType.T;
             }
-            else if (MemberType == MemberType.普通学员)
+            else if (MemberType == MemberType.S)
             {
                 Student student = (Student)UserService.Instance().GetCurrentUserEntiti();
                 if (student == null)
@@ -98,7 +98,7 @@ namespace MIROVIA.Services
                 }
                 entiti.UserID = student.ID.ToString();
                 entiti.UserName = student.UserName;
-                entiti.UserType = MemberType.普通学员;
+                entiti.UserType = MemberType.S;
             }
             else
             {
@@ -124,14 +124,14 @@ namespace MIROVIA.Services
         public void DelbyUserName(string collectionUserName)
         {
             MemberType MemberType = UserService.Instance().GetCurrentUserMemberType();
-            if (MemberType == MemberType.普通学员)
+            if (MemberType == MemberType.S)
             {
                 Student student = (Student)UserService.Instance().GetCurrentUserEntiti();
                 if (student == null)
                 {
                     throw new Exception("获取用户信息异常！");
                 }
-                string hql = "From Collection c Where c.UserID='" + student.ID.ToString() + "' and c.UserType=" + (int)MemberType.普通学员 + " and c.CollectionUserName='" + EscapeHql(collectionUserName) + "' ";
+                string hql = "From Collection c Where c.UserID='" + student.ID.ToString() + "' and c.UserType=" + (int)MemberType.S + " and c.CollectionUserName='" + EscapeHql(collectionUserName) + "' ";
                 IList list = PersistenceService.Instance().Find(hql);
                 if (list != null && list.Count > 0)
                 {
@@ -145,14 +145,14 @@ namespace MIROVIA.Services
                 }
                 list = null;
             }
-            else if (MemberType == MemberType.教员)
+            else if (MemberType == MemberType.T)
             {
                 Teacher teacher = (Teacher)UserService.Instance().GetCurrentUserEntiti();
                 if (teacher == null)
                 {
                     throw new Exception("获取用户信息异常！");
                 }
-                string hql = "From Collection c Where c.UserID='" + teacher.ID.ToString() + "' and c.UserType=" + (int)MemberType.教员 + " and c.CollectionUserName='" + EscapeHql(collectionUserName) + "' ";
+                string hql = "From Collection c Where c.UserID='" + teacher.ID.ToString() + "' and c.UserType=" + (int)MemberType.T + " and c.CollectionUserName='" + EscapeHql(collectionUserName) + "' ";
                 IList list = PersistenceService.Instance().Find(hql);
                 if (list != null && list.Count > 0)
                 {
@@ -197,14 +197,14 @@ namespace MIROVIA.Services
         public bool IsExistsCollectionUserName(string collectionUserName)
         {
             MemberType MemberType = UserService.Instance().GetCurrentUserMemberType();
-            if (MemberType == MemberType.普通学员)
+            if (MemberType == MemberType.S)
             {
                 Student student = (Student)UserService.Instance().GetCurrentUserEntiti();
                 if (student == null)
                 {
                     throw new Exception("获取用户信息异常！");
                 }
-                string hql = "From Collection c Where c.UserID='" + student.ID.ToString() + "' and c.UserType=" + (int)MemberType.普通学员 + " and c.CollectionUserName='" + EscapeHql(collectionUserName) + "' ";
+                string hql = "From Collection c Where c.UserID='" + student.ID.ToString() + "' and c.UserType=" + (int)MemberType.S + " and c.CollectionUserName='" + EscapeHql(collectionUserName) + "' ";
                 IList list = PersistenceService.Instance().Find(hql);
                 if (list != null)
                 {
@@ -216,14 +216,14 @@ namespace MIROVIA.Services
                 }
                 return false;
             }
-            else if (MemberType == MemberType.教员)
+            else if (MemberType == MemberType.T)
             {
                 Teacher teacher = (Teacher)UserService.Instance().GetCurrentUserEntiti();
                 if (teacher == null)
                 {
                     throw new Exception("获取用户信息异常！");
                 }
-                string hql = "From Collection c Where c.UserID='" + teacher.ID.ToString() + "' and c.UserType=" + (int)MemberType.教员 + " and c.CollectionUserName='" + EscapeHql(collectionUserName) + "' ";
+                string hql = "From Collection c Where c.UserID='" + teacher.ID.ToString() + "' and c.UserType=" + (int)MemberType.T + " and c.CollectionUserName='" + EscapeHql(collectionUserName) + "' ";
                 IList list = PersistenceService.Instance().Find(hql);
                 if (list != null)
                 {
@@ -251,14 +251,14 @@ namespace MIROVIA.Services
         public IList GetCollections(int currentPage, int pageSize, ref int pageCount)
         {
             MemberType MemberType = UserService.Instance().GetCurrentUserMemberType();
-            if (MemberType == MemberType.普通学员)
+            if (MemberType == MemberType.S)
             {
                 Student student = (Student)UserService.Instance().GetCurrentUserEntiti();
                 if (student == null)
                 {
                     throw new Exception("获取用户信息异常！");
                 }
-                string hql = "From Collection c Where c.UserID='" + student.ID.ToString() + "' and c.UserType=" + (int)MemberType.普通学员;
+                string hql = "From Collection c Where c.UserID='" + student.ID.ToString() + "' and c.UserType=" + (int)MemberType.S;
                 string orderBy = " Order By c.CreateDate Desc";
                 IList list = PersistenceService.Instance().Find(currentPage, pageSize, ref pageCount, hql, null, orderBy);
                 if (list != null && list.Count > 0)
@@ -267,14 +267,14 @@ namespace MIROVIA.Services
                 }
                 return null;
             }
-            else if (MemberType == MemberType.教员)
+            else if (MemberType == MemberType.T)
             {
                 Teacher teacher = (Teacher)UserService.Instance().GetCurrentUserEntiti();
                 if (teacher == null)
                 {
                     throw new Exception("获取用户信息异常！");
                 }
-                string hql = "From Collection c Where c.UserID='" + teacher.ID.ToString() + "' and c.UserType=" + (int)MemberType.教员;
+                string hql = "From Collection c Where c.UserID='" + teacher.ID.ToString() + "' and c.UserType=" + (int)MemberType.T;
                 string orderBy = " Order By c.CreateDate Desc";
                 IList list = PersistenceService.Instance().Find(currentPage, pageSize, ref pageCount, hql, null, orderBy);
                 if (list != null && list.Count > 0)
@@ -336,11 +336,11 @@ namespace MIROVIA.Services
             template_Clone = template_Clone.Replace("{CreateDate}", collection.CreateDate.ToString());
             template_Clone = template_Clone.Replace("{NewMessage}", MessageService.Instance().GetNewMessageUrl(collection.CollectionUserName));
 
-            if (collection.CollectionUserType == MemberType.教员)
+            if (collection.CollectionUserType == MemberType.T)
             {
                 template_Clone = template_Clone.Replace("{UserDetail}", TeacherService.Instance().GetTeacherDetailUrl(collection.CollectionUserID));
             }
-            else if (collection.CollectionUserType == MemberType.普通学员)
+            else if (collection.CollectionUserType == MemberType.S)
             {
                 template_Clone = template_Clone.Replace("{UserDetail}", StudentService.Instance().GetStudentDetailUrl(collection.CollectionUserName));
             }

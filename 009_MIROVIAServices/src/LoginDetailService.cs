@@ -85,7 +85,7 @@ namespace MIROVIA.Services
                     UserName = student.UserName;
                 }
 
-                string sql = "select top 1 * From LoginDetail with(nolock) where IsOk=1 and UserName='" + SqlEscape(UserName) + "' Order By CreateDate desc";
+                string sql = "select * From LoginDetail where IsOk=1 and UserName='" + SqlEscape(UserName) + "' Order By CreateDate desc limit 1";
                 DataTable dt = PersistenceService.Instance().Execute(sql);
                 if (dt.Rows.Count < 1)
                 {
@@ -116,7 +116,7 @@ namespace MIROVIA.Services
             if (DataCache.Instance().Get(key) == null)
             {
                 string loginCount = "0";
-                string sql = "select Count(1) as Count From LoginDetail with(nolock) where IsOk=1 and UserName='" + SqlEscape(userName) + "'";
+                string sql = "select Count(1) as Count From LoginDetail where IsOk=1 and UserName='" + SqlEscape(userName) + "'";
                 DataTable dt = PersistenceService.Instance().Execute(sql);
                 if (dt.Rows.Count < 1)
                 {
@@ -144,7 +144,7 @@ namespace MIROVIA.Services
             if (DataCache.Instance().Get(key) == null)
             {
                 string result = "0";
-                string sql = "select top 1 CreateDate From LoginDetail with(nolock) where IsOk=1 and UserName='" + SqlEscape(UserName) + "' order by CreateDate Desc ";
+                string sql = "select CreateDate From LoginDetail where IsOk=1 and UserName='" + SqlEscape(UserName) + "' order by CreateDate Desc limit 1";
                 DataTable dt = PersistenceService.Instance().Execute(sql);
                 if (dt.Rows.Count < 1)
                 {
@@ -180,7 +180,7 @@ namespace MIROVIA.Services
                     UserName = student.UserName;
                 }
 
-                string sql = "select Count(1) as Count From LoginDetail with(nolock) where IsOk=1 and UserName='" + SqlEscape(UserName) + "'";
+                string sql = "select Count(1) as Count From LoginDetail where IsOk=1 and UserName='" + SqlEscape(UserName) + "'";
                 DataTable dt = PersistenceService.Instance().Execute(sql);
                 if (dt.Rows.Count < 1)
                 {

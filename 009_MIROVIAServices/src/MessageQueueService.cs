@@ -51,7 +51,7 @@ namespace MIROVIA.Services
             }
             PersistenceService.Instance().SaveOrUpdate(entiti);
             // The key is built after SaveOrUpdate, so a newly saved message already has its ID.
-            string key = typeof(MessageQueue).ToString() + "#" + entiti.ID;
+            string key = typeof(MessageQueue).Name + "#" + entiti.ID;
             DataCache.Instance().Remove(key);
         }
 

@@ -97,9 +97,9 @@ namespace MIROVIA.Services
             {
                 throw new Exception("不存在此站内信！");
             }
-            if (msg.State != MessageState.Read)
+            if (msg.State != MessageState.ReadOld)
             {
-                msg.State = MessageState.Read;
+                msg.State = MessageState.ReadOld;
                 msg.LastModified = DateTime.Now;
                 PersistenceService.Instance().SaveOrUpdate(msg);
                 
@@ -251,7 +251,7 @@ namespace MIROVIA.Services
             string key = CacheKey.GetNewsMessagesCountKey(userid);
             if (DataCache.Instance().Get(key) == null)
             {
-                string sql = " From Message m Where m.ReceiverID='" + SqlEscape(userid) + "' and m.Iscopy=0 and m.IsDel=0 and m.State !=" + (int)MessageState.Read + " ";
+                string sql = " From Message m Where m.ReceiverID='" + SqlEscape(userid) + "' and m.Iscopy=0 and m.IsDel=0 and m.State !=" + (int)MessageState.ReadOld + " ";
                 IList list = PersistenceService.Instance().Find(sql);
                 if (list == null)
                 {
@@ -277,7 +277,7 @@ namespace MIROVIA.Services
             string userid = UserService.Instance().GetUserIDCookies();
             if (String.IsNullOrEmpty(userid))
                 return;
-            string key = userid + "GetNewsMessagesCount";
+            string key = CacheKey.GetNewsMessagesCountKey(userid);
 
             DataCache.Instance().Remove(key);
 
@@ -334,13 +334,13 @@ namespace MIROVIA.Services
                 throw new Exception("回复的信件不能为空");
             }
             MemberType mt = UserService.Instance().GetCurrentUserMemberType();
-            if (mt == MemberType.teacher)
+            if (mt == MemberType.T)
             {
-                return "/Member/MessageWrite.aspx?MessageWriteState=" + (int)MessageWriteState.Replay + "&ReplayToMessageID=" + replayToMessageID;
+                return "/Member/MessageWrite.aspx?MessageWriteState=" + (int)MessageWriteState.ReplyTo + "&ReplayToMessageID=" + replayToMessageID;
             }
-            else if (mt == MemberType.student)
+            else if (mt == MemberType.S)
             {
-                return "/SMember/MessageWrite.aspx?MessageWriteState=" + (int)MessageWriteState.Replay + "&ReplayToMessageID=" + replayToMessageID;
+                return "/SMember/MessageWrite.aspx?MessageWriteState=" + (int)MessageWriteState.ReplyTo + "&ReplayToMessageID=" + replayToMessageID;
             }
             else
             {
@@ -352,7 +352,7 @@ namespace MIROVIA.Services
         public string GetApplicationTeacherUrl(string teacherID)
         {
 
-            return "/SMember/MessageWrite.aspx?MessageWriteState=" +  (int)MessageWriteState.Application  + "&TeacherID=" + teacherID;
+            return "/SMember/MessageWrite.aspx?MessageWriteState=" +  (int)MessageWriteState.OnlineApplication  + "&TeacherID=" + teacherID;
             
         }
         public string GetNewMessageUrl(string receiver)
@@ -362,13 +362,13 @@ namespace MIROVIA.Services
                 throw new Exception("接收都不能为空！");
             }
             MemberType mt = UserService.Instance().GetCurrentUserMemberType();
-            if (mt == MemberType.teacher)
+            if (mt == MemberType.T)
             {
-                return "/Member/MessageWrite.aspx?MessageWriteState=" + (int)MessageWriteState.NewMessage + "&Receiver=" + receiver;
+                return "/Member/MessageWrite.aspx?MessageWriteState=" + (int)MessageWriteState.New + "&Receiver=" + receiver;
             }
-            else if (mt == MemberType.student)
+            else if (mt == MemberType.S)
             {
-                return "/SMember/MessageWrite.aspx?MessageWriteState=" + (int)MessageWriteState.NewMessage + "&Receiver=" + receiver;
+                return "/SMember/MessageWrite.aspx?MessageWriteState=" + (int)MessageWriteState.New + "&Receiver=" + receiver;
             }
             else
             {
@@ -418,7 +418,7 @@ namespace MIROVIA.Services
             if (message == null)
                 return String.Empty;
             string result = template;
-            if (message.State == MessageState.NotRead)
+            if (message.State == MessageState.Unread)
             {
 
 
@@ -426,7 +426,7 @@ namespace MIROVIA.Services
                 result = result.Replace("{IsNew}", "<img src=\"/images/email1.jpg\" width=\"16\" height=\"16\" />" +
                     "<img src=\"/images/zhanneixin.gif\"/>");
             }
-            else if (message.State == MessageState.Read)
+            else if (message.State == MessageState.ReadOld)
             {
                 result = result.Replace("{bgcolor}", "#FFFFFF");
                 result = result.Replace("{IsNew}", "<img src=\"/images/email2.jpg\" width=\"16\" height=\"16\" />");

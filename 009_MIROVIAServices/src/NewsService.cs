@@ -3,7 +3,6 @@ using System.Web;
 using System.Text;
 using System.Collections;
 
-using NUnit.Framework;
 
 using MIROVIA.Enums;
 using MIROVIA.AF.SqlHelper;
@@ -72,9 +71,7 @@ namespace MIROVIA.Services
         /// <returns></returns>
         public IList GetNews(int Count, NewsType newsType)
         {
-            // The key holds the type name but not Count. Whatever list the first call caches is
-            // returned for a day, whatever Count later callers pass.
-            string key = "NewsService_GetNews" + newsType.ToString();
+            string key = "NewsService_GetNews" + newsType.ToString() + Count;
             if (DataCache.Instance().Get(key) != null)
             {
                 return (IList)DataCache.Instance().Get(key);
@@ -121,7 +118,7 @@ namespace MIROVIA.Services
                 StringBuilder sb = new StringBuilder();
                 // These are the four newest rows of Type 1 by ID, with deleted rows (IsDel=1) left
                 // out.
-                DataTable dt = PersistenceService.Instance().Execute("select top 4 n.* from News n Where n.Type=1 and n.IsDel=0 Order by n.ID desc");
+                DataTable dt = PersistenceService.Instance().Execute("select n.* from News n Where n.Type=1 and n.IsDel=0 Order by n.ID desc limit 4");
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     for (int i = 0; i < dt.Rows.Count; i++)
@@ -147,11 +144,11 @@ namespace MIROVIA.Services
         {
             // The enum name is used as the cache key, so it must not match any other key kept in
             // DataCache.
-            string key = NewsType.热点关注.ToString();
+            string key = NewsType.ZhuYi.ToString();
             if (DataCache.Instance().Get(key) == null)
             {
                 StringBuilder sb = new StringBuilder();
-                DataTable dt = PersistenceService.Instance().Execute("select top 6 n.* from News n Where n.Type=" + (int)NewsType.热点关注 + " and n.IsDel=0 Order by n.ID desc");
+                DataTable dt = PersistenceService.Instance().Execute("select n.* from News n Where n.Type=" + (int)NewsType.ZhuYi + " and n.IsDel=0 Order by n.ID desc limit 6");
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     for (int i = 0; i < dt.Rows.Count; i++)
@@ -171,13 +168,13 @@ namespace MIROVIA.Services
         /// <returns></returns>
         public string GetWenTi()
         {
-            string key = NewsType.会员问题.ToString();
+            string key = NewsType.WenTi.ToString();
             if (DataCache.Instance().Get(key) == null)
             {
                 StringBuilder sb = new StringBuilder();
                 // This query has no IsDel condition, so every row of this type counts toward the
                 // six.
-                DataTable dt = PersistenceService.Instance().Execute("select top 6 n.* from News n Where n.Type=" + (int)NewsType.会员问题 + " Order by n.ID desc");
+                DataTable dt = PersistenceService.Instance().Execute("select n.* from News n Where n.Type=" + (int)NewsType.WenTi + " Order by n.ID desc limit 6");
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     for (int i = 0; i < dt.Rows.Count; i++)
@@ -200,7 +197,7 @@ namespace MIROVIA.Services
             {
                 StringBuilder sb = new StringBuilder();
                 // These are the nine newest rows of Type 2 by ID, with deleted rows left out.
-                DataTable dt = PersistenceService.Instance().Execute("select top 9 n.* from News n Where n.Type=2 and n.IsDel=0 Order by n.ID desc");
+                DataTable dt = PersistenceService.Instance().Execute("select n.* from News n Where n.Type=2 and n.IsDel=0 Order by n.ID desc limit 9");
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     for (int i = 0; i < dt.Rows.Count; i++)
@@ -249,9 +246,8 @@ namespace MIROVIA.Services
             if (DataCache.Instance().Get(key) == null)
             {
                 int count = 0;
-                // The day bounds come from ToShortDateString, so the date text follows the current
-                // culture. The window runs from 00:00:00 to 23:59:59 of today.
-                string hql = "select count(n) from News n Where n.AddTime>='"+DateTime.Now.ToShortDateString()+" 00:00:00' and n.AddTime<='"+DateTime.Now.ToShortDateString()+" 23:59:59'";
+                // The window runs from 00:00:00 to 23:59:59 of today.
+                string hql = "select count(n) from News n Where n.AddTime>='"+DateTime.Now.ToString("yyyy-MM-dd")+" 00:00:00' and n.AddTime<='"+DateTime.Now.ToString("yyyy-MM-dd")+" 23:59:59'";
                 ArrayList list = PersistenceService.Instance().Enumerable(hql);
                 if (int.TryParse(list[0].ToString(), out count))
                 {
@@ -263,25 +259,6 @@ namespace MIROVIA.Services
                 }
             }
             return (int)DataCache.Instance().Get(key);
-        }
-    }
-    /// <summary>
-    /// 服务单元测试
-    /// </summary>
-    [TestFixture]
-    public class TestNewsService
-    {
-        /// <summary>
-        /// 获取新闻总数
-        /// </summary>
-        /// <returns></returns>
-        [Test]
-        public void Test_GetNewsCount()
-        {
-            // This runs against the real cache and persistence layer through the singleton and
-            // only prints the result.
-            int count = NewsService.Instance().GetNewsCount();
-            System.Console.WriteLine(count);
         }
     }
 }

@@ -226,7 +226,7 @@ namespace MIROVIA.Services
         public IList GetOpenProvinceList()
         {
             // IsOpen is compared with the string 'true' in this HQL.
-            string hqlQuery = "From Province p where p.IsOpen='true'";
+            string hqlQuery = "From Province p where p.IsOpen=1";
             return PersistenceService.Instance().Find(hqlQuery);
         }
         #endregion

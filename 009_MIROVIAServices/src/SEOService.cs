@@ -47,8 +47,8 @@ namespace MIROVIA.Services
             }
 
             PersistenceService.Instance().SaveOrUpdate(entiti);
-            string strCacheKey = typeof(SEO).ToString() + "#" + entiti.ID;
-            string strCacheKeyByPageUrl =typeof(SEO).ToString()+"#"+ entiti.PageUrl;
+            string strCacheKey = typeof(SEO).Name + "#" + entiti.ID;
+            string strCacheKeyByPageUrl =typeof(SEO).Name+"#"+ entiti.PageUrl;
 
             DataCache.Instance().Remove(strCacheKey);
             DataCache.Instance().Remove(strCacheKeyByPageUrl);
@@ -81,7 +81,7 @@ namespace MIROVIA.Services
                 throw new Exception("删除订单时" + ID + "订单不存在！");
             }
             string strCacheKey = typeof(SEO).Name.ToString() + "#" + ID;
-            string strCacheKeyByPageUrl = typeof(SEO).ToString() + "#" + entiti.PageUrl;
+            string strCacheKeyByPageUrl = typeof(SEO).Name + "#" + entiti.PageUrl;
             PersistenceService.Instance().Delete(entiti);
             DataCache.Instance().Remove(strCacheKey);
             DataCache.Instance().Remove(strCacheKeyByPageUrl);

@@ -83,7 +83,7 @@ namespace MIROVIA.Services
             string cacheKey = StudentOrderApplication.GetCacheKey() + "GetAggreeApplication" + OrderID;
             if (DataCache.Instance().Get(cacheKey) == null)
             {
-                string hql = "From StudentOrderApplication s Where s.OrderID='" + OrderID.Replace("'", "''") + "' and s.StudentOrderApplicationState=" + (int)StudentOrderApplicationState.已批准 + "";
+                string hql = "From StudentOrderApplication s Where s.OrderID='" + OrderID.Replace("'", "''") + "' and s.StudentOrderApplicationState=" + (int)StudentOrderApplicationState.Succes + "";
 
                 IList list = PersistenceService.Instance().Find(hql);
                 if (list == null) return null;
@@ -176,7 +176,7 @@ namespace MIROVIA.Services
                 throw new Exception("对不起您操作的申请不存在或已经删除");
             }
             model.LastModified = System.DateTime.Now;
-            model.StudentOrderApplicationState = StudentOrderApplicationState.已取消;
+            model.StudentOrderApplicationState = StudentOrderApplicationState.Cancel;
             Instance().Save(model);
             string cacheKey = StudentOrderApplication.GetCacheKey() + SerialNo + TeacherSerialNo;
             DataCache.Instance().Remove(cacheKey);
@@ -194,11 +194,11 @@ namespace MIROVIA.Services
             { 
                 throw new Exception("订单不存在");
             }
-            if (so.OrderState == OrderState.成交)
+            if (so.OrderState == OrderState.Succeed)
             {
                 throw new Exception("订单已经成交，现在已经不能再次申请了。");
             }
-            if (so.OrderState == OrderState.关闭)
+            if (so.OrderState == OrderState.Close)
             {
                 throw new Exception("订单已经关闭，现在已经不能再次申请了。");
             }
@@ -230,11 +230,11 @@ namespace MIROVIA.Services
             {
                 throw new Exception("订单不存在");
             }
-            if (so.OrderState == OrderState.成交)
+            if (so.OrderState == OrderState.Succeed)
             {
                 throw new Exception("订单已经成交，现在已经不能再次申请了。");
             }
-            if (so.OrderState == OrderState.关闭)
+            if (so.OrderState == OrderState.Close)
             {
                 throw new Exception("订单已经关闭，现在已经不能再次申请了。");
             }
@@ -258,7 +258,7 @@ namespace MIROVIA.Services
             {
                 throw new Exception("申请者信息前后不致");
             }
-            soa.StudentOrderApplicationState = StudentOrderApplicationState.已处理;
+            soa.StudentOrderApplicationState = StudentOrderApplicationState.Applying;
             //保存此申请
             this.Save(soa);
             StudentOrderService.Instance().Save(so);
@@ -290,10 +290,10 @@ namespace MIROVIA.Services
             {
                 throw new Exception("数据异常，请重新操作");
             }
-            soa.StudentOrderApplicationState = StudentOrderApplicationState.已批准;
+            soa.StudentOrderApplicationState = StudentOrderApplicationState.Succes;
             soa.LastModified = System.DateTime.Now;
             studentOrder.StudentOrderApplication = soa;
-            studentOrder.OrderState = OrderState.成交;
+            studentOrder.OrderState = OrderState.Succeed;
             //保存此申请
             Instance().Save(soa);
             StudentOrderService.Instance().Save(studentOrder);
@@ -311,7 +311,7 @@ namespace MIROVIA.Services
             {
                 throw new Exception("学员申请异常");
             }
-            soa.StudentOrderApplicationState = StudentOrderApplicationState.已拒绝;
+            soa.StudentOrderApplicationState = StudentOrderApplicationState.Refuse;
             soa.LastModified = System.DateTime.Now;
             //保存此申请
             Instance().Save(soa);

@@ -29,6 +29,7 @@ namespace MIROVIA.Services
             PersistenceService.Instance().SaveOrUpdate(entiti);
             string CacheKey = StudentOrder.GetCacheKey() + entiti.ID;
             DataCache.Instance().Remove( CacheKey);
+            DataCache.Instance().Remove(StudentOrder.GetCacheKey() + entiti.OrderID);
         }
         public StudentOrder GetStudentOrder(string ID)
         {
@@ -89,7 +90,7 @@ namespace MIROVIA.Services
             if (string.IsNullOrEmpty(ID)) throw new Exception("关闭订单时ID不能为空");
             StudentOrder s = (StudentOrder)PersistenceService.Instance().Get(typeof(StudentOrder), ID);
             if (s == null) throw new Exception("关闭订单时" + ID + "订单不存在！");
-            s.OrderState = OrderState.订单关闭;
+            s.OrderState = OrderState.Close;
             s.CloseDate = DateTime.Now;
             Save(s);
             string cacheKey = StudentOrder.GetCacheKey() + ID;
@@ -157,7 +158,7 @@ namespace MIROVIA.Services
         public int GetSuccessApplicationCount(string TeacherSarialNumber)
         {
             if (string.IsNullOrEmpty(TeacherSarialNumber)) return 0;
-            string queryString = "From StudentOrderApplication Where 1=1 and TeacherSerialNo=? and StudentOrderApplicationState=" + ((int)StudentOrderApplicationState.学员选择应答教师).ToString() + " ";
+            string queryString = "From StudentOrderApplication Where 1=1 and TeacherSerialNo=? and StudentOrderApplicationState=" + ((int)StudentOrderApplicationState.Succes).ToString() + " ";
             System.Collections.IList result = PersistenceService.Instance().Find(queryString, TeacherSarialNumber);
             if (result == null) return 0;
             return result.Count;
@@ -194,7 +195,7 @@ namespace MIROVIA.Services
             if (DataCache.Instance().Get(CacheKey) == null)
             {
                 int CardNewsCount = 0;
-                string CardNewsQueryString = "select count(s) from StudentOrder s Where s.CreateDate>='" + DateTime.Now.ToShortDateString() + " 00:00:00' and s.CreateDate<='" + DateTime.Now.ToShortDateString() + " 23:59:59'";
+                string CardNewsQueryString = "select count(s) from StudentOrder s Where s.CreateDate>='" + DateTime.Now.ToString("yyyy-MM-dd") + " 00:00:00' and s.CreateDate<='" + DateTime.Now.ToString("yyyy-MM-dd") + " 23:59:59'";
                 ArrayList Values = PersistenceService.Instance().Enumerable(CardNewsQueryString);
                 if (!int.TryParse(Values[0].ToString(), out CardNewsCount))
                 {

@@ -46,7 +46,7 @@ namespace MIROVIA.Services
             else
             {
                 MemberType m = UserService.Instance().GetCurrentUserMemberType();
-                if (m != MemberType.学生)
+                if (m != MemberType.S)
                 {
                     Jscript.AlertAndRedirect("您当前的身份不是学员，不能操作学员的功能！请您注册学员。", "/StudentRegister.aspx");
                 }
@@ -102,24 +102,24 @@ namespace MIROVIA.Services
                         Student ht = (Student)UserList[0];
                         if (ht.Password.Equals(Utility.Utility.MD5(Password)))
                         {
-                            LoginDetailService.Instance().Add(ht.UserName, MemberType.学生, true);
+                            LoginDetailService.Instance().Add(ht.UserName, MemberType.S, true);
                             return ht.ID.ToString();
                         }
                         else
                         {
-                            LoginDetailService.Instance().Add(userName, MemberType.学生, false);
+                            LoginDetailService.Instance().Add(userName, MemberType.S, false);
                             return "-3";
                         }
                     }
                     else
                     {
-                        LoginDetailService.Instance().Add(userName, MemberType.学生, false);
+                        LoginDetailService.Instance().Add(userName, MemberType.S, false);
                         return "-3";
                     }
                 }
                 else
                 {
-                    LoginDetailService.Instance().Add(userName, MemberType.学生, false);
+                    LoginDetailService.Instance().Add(userName, MemberType.S, false);
                     return "-4";
                 }
             }
@@ -294,7 +294,7 @@ namespace MIROVIA.Services
             if (DataCache.Instance().Get(CacheKey) == null)
             {
                 int CardNewsCount = 0;
-                string CardNewsQueryString = "select count(s) from Student s Where s.CreateDate>='" + DateTime.Now.ToShortDateString() + " 00:00:00' and s.CreateDate<='" + DateTime.Now.ToShortDateString() + " 23:59:59'";
+                string CardNewsQueryString = "select count(s) from Student s Where s.CreateDate>='" + DateTime.Now.ToString("yyyy-MM-dd") + " 00:00:00' and s.CreateDate<='" + DateTime.Now.ToString("yyyy-MM-dd") + " 23:59:59'";
                 ArrayList Values = PersistenceService.Instance().Enumerable(CardNewsQueryString);
                 if (!int.TryParse(Values[0].ToString(), out CardNewsCount))
                 {

@@ -47,7 +47,7 @@ namespace MIROVIA.Services
                         Teacher u = (Teacher)list[0];
                         if (u.LoginPassword.Equals(Utility.Utility.MD5(LoginPassword)))
                         {
-                            LoginDetailService.Instance().Add(userName, MIROVIA.Enums.MemberType.教员, true);
+                            LoginDetailService.Instance().Add(userName, MIROVIA.Enums.MemberType.T, true);
                             UserService.Instance().SetUserNameCookies(userName);
                             UserService.Instance().SetUserIDCookies(u.ID);
                             u.LastModified = DateTime.Now;
@@ -55,13 +55,13 @@ namespace MIROVIA.Services
                             PersistenceService.Instance().SaveOrUpdate(u);
                             return u.ID;
                         }
-                        LoginDetailService.Instance().Add(userName, MIROVIA.Enums.MemberType.教员, false);
+                        LoginDetailService.Instance().Add(userName, MIROVIA.Enums.MemberType.T, false);
                         return "-3";
                     }
-                    LoginDetailService.Instance().Add(userName, MIROVIA.Enums.MemberType.教员, false);
+                    LoginDetailService.Instance().Add(userName, MIROVIA.Enums.MemberType.T, false);
                     return "-3";
                 }
-                LoginDetailService.Instance().Add(userName, MIROVIA.Enums.MemberType.教员, false);
+                LoginDetailService.Instance().Add(userName, MIROVIA.Enums.MemberType.T, false);
                 return "-4";
             }
             catch (Exception exception)
@@ -214,14 +214,6 @@ namespace MIROVIA.Services
 
         public IList Find(int currentPage, int pageSize, ref int PageCount, string sqlComnaind, string OrderByStr)
         {
-            if (currentPage > 0)
-            {
-                currentPage--;
-            }
-            else
-            {
-                currentPage = 0;
-            }
             string strhql = "from Teacher where IsDel=0 " + sqlComnaind + " ";
             IList list = PersistenceService.Instance().Find(currentPage, pageSize, ref PageCount, strhql, null, OrderByStr);
             return list;
@@ -252,19 +244,19 @@ namespace MIROVIA.Services
         {
             switch (userStanding)
             {
-                case TeacherStanding.普通会员:
+                case TeacherStanding.不限:
                     {
                         return "教员";
                     }
-                case TeacherStanding.初级会员:
+                case TeacherStanding.名校大学生:
                     {
                         return "教员";
                     }
-                case TeacherStanding.高级会员:
+                case TeacherStanding.海归外籍人士:
                     {
                         return "教员";
                     }
-                case TeacherStanding.资深会员:
+                case TeacherStanding.专业教师:
                     {
                         return "老师";
                     }
@@ -344,7 +336,7 @@ namespace MIROVIA.Services
             string Countkey = "GetTeacherListCount" + size.ToString();
             if ((DataCache.Instance().Get(key) == null) || (DataCache.Instance().Get(Countkey) == null))
             {
-                string sqlComnaind = " and U.TeacherStanding=" + (int)TeacherStanding.资深会员 + " and U.RealName !=? and U.Profession !=? and U.Standing !=? and U.ProfessionalTitle !=?";
+                string sqlComnaind = " and U.TeacherStanding=" + (int)TeacherStanding.专业教师 + " and U.RealName !=? and U.Profession !=? and U.Standing !=? and U.ProfessionalTitle !=?";
                 string[] values = new string[] { "", "", "", "" };
                 string OrderByStr = " Order by U.RegisterDate desc";
                 IList list = this.Find(1, size, ref PageCount, sqlComnaind, OrderByStr, values);
@@ -372,7 +364,7 @@ namespace MIROVIA.Services
             string Countkey = "GetHomeTeacherListCount";
             if ((DataCache.Instance().Get(key) == null) || (DataCache.Instance().Get(Countkey) == null))
             {
-                string sqlComnaind = " and U.TeacherStanding !=" + (int)TeacherStanding.资深会员 + " and U.RealName !=? and U.Profession !=? and U.Standing !=? ";
+                string sqlComnaind = " and U.TeacherStanding !=" + (int)TeacherStanding.专业教师 + " and U.RealName !=? and U.Profession !=? and U.Standing !=? ";
                 string[] values = new string[] { "", "", "" };
                 string OrderByStr = " Order by U.RegisterDate desc";
 
@@ -440,7 +432,7 @@ namespace MIROVIA.Services
             if (DataCache.Instance().Get(key) == null)
             {
                 int count = 0;
-                string hql = "select count(t) from Teacher t Where t.RegisterDate>='"+DateTime.Now.ToShortDateString()+" 00:00:00' and t.RegisterDate<='"+DateTime.Now.ToShortDateString()+" 23:59:59'";
+                string hql = "select count(t) from Teacher t Where t.RegisterDate>='"+DateTime.Now.ToString("yyyy-MM-dd")+" 00:00:00' and t.RegisterDate<='"+DateTime.Now.ToString("yyyy-MM-dd")+" 23:59:59'";
                 ArrayList list = PersistenceService.Instance().Enumerable(hql);
                 if (int.TryParse(list[0].ToString(), out count))
                 {

@@ -84,7 +84,7 @@ namespace MIROVIA.Services
         {
             lock (UserIDCookies_LOCK)
             {
-                MIROVIA.AF.Common.Cookie objCookie = new MIROVIA.AF.Common.Cookie();
+                MIROVIA.Services.Cookie objCookie = new MIROVIA.Services.Cookie();
                 objCookie.setCookie("UserID", UserID, 365);
                 objCookie = null;
             }
@@ -97,7 +97,7 @@ namespace MIROVIA.Services
         {
             lock (UserNameCookies_LOCK)
             {
-                MIROVIA.AF.Common.Cookie objCookie = new MIROVIA.AF.Common.Cookie();
+                MIROVIA.Services.Cookie objCookie = new MIROVIA.Services.Cookie();
                 objCookie.setCookie("UserName", System.Web.HttpUtility.UrlEncode(UserName), 365);
                 objCookie = null;
             }
@@ -109,7 +109,7 @@ namespace MIROVIA.Services
         {
             lock (UserIDCookies_LOCK)
             {
-                MIROVIA.AF.Common.Cookie objCookie = new MIROVIA.AF.Common.Cookie();
+                MIROVIA.Services.Cookie objCookie = new MIROVIA.Services.Cookie();
                 string returnValue = objCookie.getCookie("UserID");
                 objCookie = null;
                 return returnValue;
@@ -122,7 +122,7 @@ namespace MIROVIA.Services
         {
             lock (UserNameCookies_LOCK)
             {
-                MIROVIA.AF.Common.Cookie objCookie = new MIROVIA.AF.Common.Cookie();
+                MIROVIA.Services.Cookie objCookie = new MIROVIA.Services.Cookie();
                 string returnValue = System.Web.HttpUtility.UrlDecode(objCookie.getCookie("UserName"));
                 objCookie = null;
                 return returnValue;
@@ -150,14 +150,14 @@ namespace MIROVIA.Services
             string UserId = GetUserIDCookies();
             if (string.IsNullOrEmpty(UserId))
             {
-                return MemberType.Unknown;
+                return MemberType.None;
             }
             int userid;
             if (!int.TryParse(UserId, out userid))
             {
-                return MemberType.Teacher;
+                return MemberType.T;
             }
-            return MemberType.Student;
+            return MemberType.S;
         }
 
         public MemberType GetUserMemberTypeByUserID(string userID)
@@ -165,9 +165,9 @@ namespace MIROVIA.Services
             int userid;
             if (!int.TryParse(userID, out userid))
             {
-                return MemberType.Teacher;
+                return MemberType.T;
             }
-            return MemberType.Student;
+            return MemberType.S;
         }
         #endregion
         #region 获取当前用户信息实体
@@ -179,7 +179,7 @@ namespace MIROVIA.Services
         public object GetCurrentUserEntiti()
         {
             MemberType memberType = GetCurrentUserMemberType();
-            if (memberType == MemberType.Student)
+            if (memberType == MemberType.S)
             {
                 return MIROVIA.Services.StudentService.Instance().GetCurrentUser();
             }

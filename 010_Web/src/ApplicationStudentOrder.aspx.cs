@@ -31,7 +31,7 @@ namespace Web
                         return;
                     }
 
-                    if (UserService.Instance().GetCurrentUserMemberType() != MemberType.Teacher)
+                    if (UserService.Instance().GetCurrentUserMemberType() != MemberType.T)
                     {
                         Jscript.AlertAndRedirect("您当前登录的身份不是教员，无法申请！", "/StudentOrderDetail.aspx?OrderID=" + orderID);
                         return;
@@ -74,7 +74,7 @@ namespace Web
                     return;
                 }
 
-                if (UserService.Instance().GetCurrentUserMemberType() != MemberType.Teacher)
+                if (UserService.Instance().GetCurrentUserMemberType() != MemberType.T)
                 {
                     Jscript.AlertAndRedirect("您当前登录的身份不是教员，无法申请！", "/StudentOrderDetail.aspx?OrderID=" + orderID);
                     return;

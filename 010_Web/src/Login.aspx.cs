@@ -21,11 +21,11 @@ namespace Web
                 CheckLogin();
 
                 MIROVIA.Enums.MemberType mt = UserService.Instance().GetCurrentUserMemberType();
-                if (mt == MIROVIA.Enums.MemberType.Teacher)
+                if (mt == MIROVIA.Enums.MemberType.T)
                 {
                     mtstring = "t";
                 }
-                else if (mt == MIROVIA.Enums.MemberType.Student)
+                else if (mt == MIROVIA.Enums.MemberType.S)
                 {
                     mtstring = "s";
                 }
@@ -45,7 +45,7 @@ namespace Web
         protected void CheckLogin()
         {
             MIROVIA.Enums.MemberType mt = UserService.Instance().GetCurrentUserMemberType();
-            if (mt == MIROVIA.Enums.MemberType.Teacher)
+            if (mt == MIROVIA.Enums.MemberType.T)
             {
                 if (!string.IsNullOrEmpty(UserService.Instance().GetUserIDCookies()))
                 {
@@ -60,7 +60,7 @@ namespace Web
                     return;
                 }
             }
-            else if (mt == MIROVIA.Enums.MemberType.Student)
+            else if (mt == MIROVIA.Enums.MemberType.S)
             {
                 if (!string.IsNullOrEmpty(UserService.Instance().GetUserIDCookies()))
                 {

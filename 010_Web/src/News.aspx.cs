@@ -46,7 +46,7 @@ namespace Web
             int RecordCount = 0;
 
             //资讯页面
-            System.Collections.IList newsList = MIROVIA.AF.Persistence.PersistenceService.Instance().Find(currentPage, PageSize, out RecordCount, " From News", null, " order by ID desc ");
+            System.Collections.IList newsList = MIROVIA.AF.Persistence.PersistenceService.Instance().Find(currentPage, PageSize, ref RecordCount, " From News", null, " order by ID desc ");
             if (newsList == null)
             {
                 Response.Write("系统异常-NewsList.aspx-54");

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Utility;
 using MIROVIA.Services;
-using MIROVIA.Services.Exceptions;
 using DomainModel.Entities;
 using Utility;
 using MIROVIA.AF.Persistence;

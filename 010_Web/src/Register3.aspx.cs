@@ -12,7 +12,6 @@ using MIROVIA.Enums;
 using DomainModel.Entities;
 using MIROVIA.AF.Persistence;
 using MIROVIA.Services;
-using MIROVIA.Services.Exceptions;
 using Utility;
 
 
@@ -161,10 +160,10 @@ namespace Web
         private void bindTeachSchoolTypeByOther()
         {
             ddlTeachSchoolType.Items.Clear();
-            string[] names = Enum.GetNames(typeof(TeachSchoolType));
+            string[] names = Enum.GetNames(typeof(MIROVIA.Enums.TeachSchoolType));
             foreach (string name in names)
             {
-                ddlTeachSchoolType.Items.Add(new ListItem(name, ((int)Enum.Parse(typeof(TeachSchoolType), name)).ToString()));
+                ddlTeachSchoolType.Items.Add(new ListItem(name, ((int)Enum.Parse(typeof(MIROVIA.Enums.TeachSchoolType), name)).ToString()));
             }
 
             ddlTeachSchoolType.Items.Insert(0, new ListItem("请选择学校类型", ""));
@@ -229,7 +228,7 @@ namespace Web
             {
                 Jscript.Alert("当前用户身份异常"); return;
             }
-            if (int.Parse(UserStandin.Value) == (int)TeacherStanding.其他)
+            if (int.Parse(UserStandin.Value) == (int)TeacherStanding.专业人士其它)
             {
                 if (string.IsNullOrEmpty(txtStanding.Text.Trim()))
                 {
@@ -245,7 +244,7 @@ namespace Web
             }
 
             //如果是家教老师
-            if (int.Parse(UserStandin.Value) == (int)TeacherStanding.教师)
+            if (int.Parse(UserStandin.Value) == (int)TeacherStanding.专业教师)
             {
                 if (string.IsNullOrEmpty(ddlProfessionalTitle.SelectedValue))
                 {
@@ -323,7 +322,7 @@ namespace Web
             t.NativePlace = int.Parse(ddlProvince.SelectedValue);
 
             //赋值目前身份
-            if (int.Parse(UserStandin.Value) == (int)TeacherStanding.其他)
+            if (int.Parse(UserStandin.Value) == (int)TeacherStanding.专业人士其它)
             {
                 t.Standing = "";
                 t.OtherStanding = txtStanding.Text;
@@ -336,7 +335,7 @@ namespace Web
 
             //头衔、教龄、学校类型、上一任职学校、任教学科
 
-            if (int.Parse(UserStandin.Value) == (int)TeacherStanding.教师)
+            if (int.Parse(UserStandin.Value) == (int)TeacherStanding.专业教师)
             {
                 t.ProfessionalTitle = ddlProfessionalTitle.SelectedValue.ToString();
                 t.TeachingAge = int.Parse(selTeachingAge.Value.ToString());
@@ -371,8 +370,8 @@ namespace Web
             t.TeachResume = "";
             t.CanTeachType = "";
             t.AskForMoney = "";
-            t.ResumeStatus = ResumeStatus.未完成;
-            t.WhereFrom = WhereFromState.老师后台;
+            t.ResumeStatus = ResumeStatus.网站不公开简历;
+            t.WhereFrom = WhereFromState.其它;
             t.IsDel = false;
 
             PersistenceService.Instance().Update(t);

@@ -146,7 +146,7 @@ namespace Web
             this.userInfoModel.ResumeStatus = (MIROVIA.Enums.ResumeStatus)Enum.Parse(typeof(MIROVIA.Enums.ResumeStatus), this.rblResumeStatus.SelectedValue);
             if (this.ddlWhereFrom.SelectedValue == "")
             {
-                this.userInfoModel.WhereFrom = MIROVIA.Enums.WhereFromState.其他;//默认值
+                this.userInfoModel.WhereFrom = MIROVIA.Enums.WhereFromState.其它;//默认值
             }
             else
             {

@@ -192,11 +192,11 @@ namespace Web
                 this.UserStandin = ((int) standing).ToString();
                 switch (standing)
                 {
-                    case MIROVIA.Enums.TeacherStanding.GTJY:
+                    case MIROVIA.Enums.TeacherStanding.专业人士其它:
                         this.BindUserStandinStateOthers();
                         break;
 
-                    case MIROVIA.Enums.TeacherStanding.TEACHER:
+                    case MIROVIA.Enums.TeacherStanding.专业教师:
                         this.BindUserStandingStateTeacher((int) standing);
                         break;
 
@@ -678,8 +678,8 @@ namespace Web
                             currentUser.Profession = Server.HtmlEncode(this.Profession.Value);
                             currentUser.LiveAddress = Server.HtmlEncode(this.LiveAddress.Value);
                             currentUser.WorkAddress = Server.HtmlEncode(this.WorkAddress.Value);
-                            currentUser.ResumeStatus = MIROVIA.Enums.ResumeStatus.Public;
-                            currentUser.WhereFrom = MIROVIA.Enums.WhereFromState.Others;
+                            currentUser.ResumeStatus = MIROVIA.Enums.ResumeStatus.网站公开简历;
+                            currentUser.WhereFrom = MIROVIA.Enums.WhereFromState.其它;
                             currentUser.IsDel = false;
                             string str = Server.HtmlEncode(this.CanTeachScience.Value);
                             currentUser.CanTeachScience = Server.HtmlEncode(str.Length > 0 ? str.Substring(0, str.Length - 1) : str);
@@ -704,7 +704,7 @@ namespace Web
                             currentUser.ResumeStatus = (MIROVIA.Enums.ResumeStatus) Enum.Parse(typeof(MIROVIA.Enums.ResumeStatus), this.rblResumeStatus.SelectedValue);
                             if (this.ddlWhereFrom.SelectedValue == "")
                             {
-                                currentUser.WhereFrom = MIROVIA.Enums.WhereFromState.Others;
+                                currentUser.WhereFrom = MIROVIA.Enums.WhereFromState.其它;
                             }
                             else
                             {
@@ -735,7 +735,7 @@ namespace Web
                     Jscript.AlertAndRedirect("请先填写用户名和密码，再来完成下面的内容！", "Register2.aspx");
                     base.Response.End();
                 }
-                if (MIROVIA.Services.UserService.Instance().GetCurrentUserMemberType() != MIROVIA.Enums.MemberType.Teacher)
+                if (MIROVIA.Services.UserService.Instance().GetCurrentUserMemberType() != MIROVIA.Enums.MemberType.T)
                 {
                     Jscript.AlertAndRedirect("对不起您不是教员不能进行下面的操作！", "/Default.aspx");
                     base.Response.End();
@@ -810,7 +810,7 @@ namespace Web
                                 else
                                 {
                                     teacher.Photo = str8.Replace("~", "") + newFileName;
-                                    teacher.TeacherPhotoState = MIROVIA.Enums.TeacherPhotoState.Pass;
+                                    teacher.TeacherPhotoState = MIROVIA.Enums.TeacherPhotoState.Approved;
                                     PersistenceService.Instance().Update(teacher);
                                     teacher = null;
                                     Jscript.AlertAndRedirect("形象照片上传成功！", "/RegisterEdit.aspx?Flag=1");

@@ -12,7 +12,7 @@ using MIROVIA.Services;
 using Utility;
 using MIROVIA.AF.Persistence;
 using System.Text;
-using DNTRequest;
+using HT.DNTRequest;
 using MIROVIA.Enums;
 using MIROVIA.AF.Cache;
 using System.Text.RegularExpressions;
@@ -133,7 +133,7 @@ namespace Web
             SetPageSize();
 
             int pageCount = 0;
-            string str_sql = "From StudentOrder S Where S.OrderState!=" + (int)OrderState.删除订单 + "  and S.OrderState!=" + (int)OrderState.关闭订单 + "  and S.OrderState!=" + (int)OrderState.等待审核 + " " + ViewState["SelectSqlStr"].ToString();
+            string str_sql = "From StudentOrder S Where S.OrderState!=" + (int)OrderState.删除订单 + "  and S.OrderState!=" + (int)OrderState.Close + "  and S.OrderState!=" + (int)OrderState.等待审核 + " " + ViewState["SelectSqlStr"].ToString();
             MIROVIA.Services.Cookie cookie = new MIROVIA.Services.Cookie();
             string cookieprovince = cookie.getCookie("ProvinceID");
             int provinceid = 0;
@@ -148,7 +148,7 @@ namespace Web
                 str_sql = str_sql + " and S.CityID=" + cityid;
             }
             cookie = null;
-            IList lists = PersistenceService.Instance().Find(currentPage, PageSize, out pageCount, str_sql, null, ViewState["SelectOrderby"].ToString());
+            IList lists = PersistenceService.Instance().Find(currentPage, PageSize, ref pageCount, str_sql, null, ViewState["SelectOrderby"].ToString());
             BindLists(lists);
             lblTotalRecord.Text = pageCount.ToString();
             lblPageInfo.Text = Math.Ceiling((double)pageCount / PageSize).ToString();
@@ -309,7 +309,7 @@ namespace Web
                 str = str.Replace("{ID}", model.OrderID.ToString());//模板替代
                 str = str.Replace("{NewMessage}", MessageService.Instance().GetNewMessageUrl(model.UserName));
                 str = str.Replace("{Collection}", CollectionService.Instance().GetCollectionUrl(model.UserName));
-                if (model.OrderState == OrderState.订单成交)
+                if (model.OrderState == OrderState.Succeed)
                 {
                     str = str.Replace("{StudentOrderStateName}", "<br><span style=\"color:red;\">订单已成交</span>");
                 }

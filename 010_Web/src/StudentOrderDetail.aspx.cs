@@ -113,14 +113,14 @@ namespace Web
         private void CheckUserIsCanSee(StudentOrder sOrder)
         {
             string userIDCookies = UserService.Instance().GetUserIDCookies();
-            if (sOrder.OrderState == OrderState.已成交)
+            if (sOrder.OrderState == OrderState.Succeed)
             {
                 chengjiao.Attributes.Add("style", "display:block;");
                 if (sOrder.StudentOrderApplication != null)
                 {
                     if (string.IsNullOrEmpty(sOrder.StudentOrderApplication.UserID))
                     {
-                        if (UserService.Instance().GetCurrentUserMemberType() == MemberType.老师)
+                        if (UserService.Instance().GetCurrentUserMemberType() == MemberType.T)
                         {
                             string teacherSerialNo = TeacherService.Instance().GetTeacherSerialNo();
                             if (!string.IsNullOrEmpty(teacherSerialNo) && teacherSerialNo.Equals(sOrder.StudentOrderApplication.TeacherSerialNo))
@@ -131,7 +131,7 @@ namespace Web
                             }
                         }
                     }
-                    else if ((UserService.Instance().GetCurrentUserMemberType() == MemberType.老师) && userIDCookies.Equals(sOrder.StudentOrderApplication.UserID))
+                    else if ((UserService.Instance().GetCurrentUserMemberType() == MemberType.T) && userIDCookies.Equals(sOrder.StudentOrderApplication.UserID))
                     {
                         this.ltTel.Visible = true;
                         this.ltLookTelMessages.Visible = false;
@@ -179,10 +179,10 @@ namespace Web
             }
             string applicationRecords = this.applicationRecords;
             applicationRecords = applicationRecords.Replace("{teacherUserName}", string.IsNullOrEmpty(soa.UserName) ? "***" : HttpUtility.HtmlEncode(soa.UserName));
-            applicationRecords = applicationRecords.Replace("{TeacherAttestationState}", (soa.AttestationState == AttestationState.已认证) ? "<span style=\"color:red;\">已认证</span>" : "未认证");
+            applicationRecords = applicationRecords.Replace("{TeacherAttestationState}", (soa.AttestationState == AttestationState.Checked) ? "<span style=\"color:red;\">已认证</span>" : "未认证");
             applicationRecords = applicationRecords.Replace("{ApplicationTime}", soa.CreateDate.ToString());
             applicationRecords = applicationRecords.Replace("{ApplicationIP}", string.IsNullOrEmpty(soa.ApplicationIP) ? "**:**:**:**" : HttpUtility.HtmlEncode(soa.ApplicationIP));
-            applicationRecords = applicationRecords.Replace("{ApplicationState}", (soa.StudentOrderApplicationState == StudentOrderApplicationState.应聘成功) ? "<span style=\"color:red;\">申请成功</span>" : StudentOrderApplicationStateHelper.GetStudentOrderApplicationStateHelper(soa.StudentOrderApplicationState));
+            applicationRecords = applicationRecords.Replace("{ApplicationState}", (soa.StudentOrderApplicationState == StudentOrderApplicationState.Succes) ? "<span style=\"color:red;\">申请成功</span>" : StudentOrderApplicationStateHelper.GetStudentOrderApplicationStateHelper(soa.StudentOrderApplicationState));
             return applicationRecords;
         }
 

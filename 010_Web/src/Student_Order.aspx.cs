@@ -50,7 +50,7 @@ namespace Web
             model.CityID = CheckCookieService.Instance().GetCityID();
 
             model.IsReal = true;
-            model.OrderState = MIROVIA.Enums.OrderState.New;
+            model.OrderState = MIROVIA.Enums.OrderState.Ongoing;
             model.CloseDate = DateTime.Parse("1970-1-1");
             model.IsDel = false;
             model.CreateDate = DateTime.Now;

@@ -100,18 +100,18 @@ namespace Web
             ltTelePhoneNumber.Text = Server.HtmlDecode(model.TelePhoneNumber);
             ltQQNumber.Text = string.IsNullOrEmpty(model.QQNumber) ? string.Empty : UserService.Instance().GetOnlineQQCode(model.QQNumber);
 
-            ltAttestationState.Text = model.AttestationState == MIROVIA.Enums.AttestationState.Passed ? "<img src=\"images/shenfenzheng.png\" alt=\"认证教员\"/>" : "未认证";
-            ltAttestationStateTime.Text = model.AttestationState == MIROVIA.Enums.AttestationState.Passed ? (model.AttestationStateCommitDateTime < DateTime.Parse("2000-1-1") ? "" : "，认证时间：" + model.AttestationStateCommitDateTime.ToShortDateString()) : "";
+            ltAttestationState.Text = model.AttestationState == MIROVIA.Enums.AttestationState.Checked ? "<img src=\"images/shenfenzheng.png\" alt=\"认证教员\"/>" : "未认证";
+            ltAttestationStateTime.Text = model.AttestationState == MIROVIA.Enums.AttestationState.Checked ? (model.AttestationStateCommitDateTime < DateTime.Parse("2000-1-1") ? "" : "，认证时间：" + model.AttestationStateCommitDateTime.ToShortDateString()) : "";
             PhotoImg = string.IsNullOrEmpty(model.Photo) ? "images/photo.gif" : model.Photo.ToString();
             HyperLink1.NavigateUrl = CollectionService.Instance().GetCollectionUrl(model.UserName);
             HyperLink1.Target = "_blank";
             MIROVIA.Enums.MemberType memberType = UserService.Instance().GetCurrentUserMemberType();
 
-            if (memberType == MIROVIA.Enums.MemberType.Student)
+            if (memberType == MIROVIA.Enums.MemberType.S)
             {
                 SendEmailURL = MessageService.Instance().GetApplicationTeacherUrl(model.ID.ToString());
             }
-            else if (memberType == MIROVIA.Enums.MemberType.NullType)
+            else if (memberType == MIROVIA.Enums.MemberType.None)
             {
                 SendEmailURL = Request.Url.ToString();
             }
@@ -164,13 +164,13 @@ namespace Web
         {
             switch (model.TeacherStanding)
             {
-                case MIROVIA.Enums.TeacherStanding.HighSchoolTeacher:
+                case MIROVIA.Enums.TeacherStanding.专业教师:
                     {
                         TeacherShowDiv_1.Visible = true;
                         TeacherShowDiv_2.Visible = true;
                         break;
                     }
-                case MIROVIA.Enums.TeacherStanding.OtherTeacher:
+                case MIROVIA.Enums.TeacherStanding.专业人士其它:
                     {
                         TeacherShowDiv_1.Visible = false;
                         TeacherShowDiv_2.Visible = false;
@@ -178,19 +178,19 @@ namespace Web
                         ltTStanding.Text = model.OtherStanding.ToString();
                         break;
                     }
-                case MIROVIA.Enums.TeacherStanding.PrimarySchoolTeacher:
+                case MIROVIA.Enums.TeacherStanding.名校大学生:
                     {
                         TeacherShowDiv_1.Visible = false;
                         TeacherShowDiv_2.Visible = false;
                         break;
                     }
-                case MIROVIA.Enums.TeacherStanding.SeniorHighSchoolTeacher:
+                case MIROVIA.Enums.TeacherStanding.海归外籍人士:
                     {
                         TeacherShowDiv_1.Visible = false;
                         TeacherShowDiv_2.Visible = false;
                         break;
                     }
-                case MIROVIA.Enums.TeacherStanding.SpecialTeacher:
+                case MIROVIA.Enums.TeacherStanding.No1教员:
                     {
                         TeacherShowDiv_1.Visible = false;
                         TeacherShowDiv_2.Visible = false;

@@ -545,7 +545,7 @@ namespace Web
                 tempStr = tempStr.Replace("{TeacherSarialNumber}", model.SarialNumber);
                 tempStr = tempStr.Replace("{UserName}", Server.HtmlDecode(model.UserName));
                 tempStr = tempStr.Replace("{UserRealName}", TeacherService.Instance().GetRealName(model));
-                tempStr = tempStr.Replace("{认证}", model.AttestationState == AttestationState.AttestationPass ? "<img src=\"images/shenfenzheng.png\" />" : "");
+                tempStr = tempStr.Replace("{认证}", model.AttestationState == AttestationState.Checked ? "<img src=\"images/shenfenzheng.png\" />" : "");
                 tempStr = tempStr.Replace("{目前身份}", Server.HtmlDecode(model.Standing));
                 tempStr = tempStr.Replace("{目前学历}", Server.HtmlDecode(model.EducationDegree));
                 tempStr = tempStr.Replace("{毕业就读学校}", Server.HtmlDecode(model.School));
@@ -557,11 +557,11 @@ namespace Web
                 tempStr = tempStr.Replace("{TeacherNo}", model.SarialNumber);
                 tempStr = tempStr.Replace("{NewMessage}", MessageService.Instance().GetNewMessageUrl(model.UserName));
                 tempStr = tempStr.Replace("{Collection}", CollectionService.Instance().GetCollectionUrl(model.UserName));
-                if (memberType == MemberType.General)
+                if (memberType == MemberType.S)
                 {
                     tempStr = tempStr.Replace("{OnlineApplicationTeacher}", "<a href=\"" + MessageService.Instance().GetApplicationTeacherUrl(model.ID.ToString()) + "\" target=\"_blank\" title=\"使用站内信在线预约该教员\"><img src=\"images/lijsq.png\" width=\"72\" height=\"21\" border=\"0\" /></a>");
                 }
-                else if (memberType == MemberType.Teacher)
+                else if (memberType == MemberType.T)
                 {
                     tempStr = tempStr.Replace("{OnlineApplicationTeacher}", "");
                 }
@@ -620,7 +620,7 @@ namespace Web
                 tempStr = tempStr.Replace("{TeacherSarialNumber}", model.SarialNumber);
                 tempStr = tempStr.Replace("{UserName}", model.UserName);
                 tempStr = tempStr.Replace("{UserRealName}", TeacherService.Instance().GetRealName(model));
-                tempStr = tempStr.Replace("{认证}", model.AttestationState == AttestationState.AttestationPass ? "<img src=\"images/shenfenzheng.png\" />" : "");
+                tempStr = tempStr.Replace("{认证}", model.AttestationState == AttestationState.Checked ? "<img src=\"images/shenfenzheng.png\" />" : "");
                 tempStr = tempStr.Replace("{目前身份}", Server.HtmlDecode(model.Standing));
                 tempStr = tempStr.Replace("{目前学历}", Server.HtmlDecode(model.EducationDegree));
                 tempStr = tempStr.Replace("{毕业就读学校}", Server.HtmlDecode(model.School));
@@ -633,11 +633,11 @@ namespace Web
                 tempStr = tempStr.Replace("{NewMessage}", MessageService.Instance().GetNewMessageUrl(model.UserName));
                 tempStr = tempStr.Replace("{Collection}", CollectionService.Instance().GetCollectionUrl(model.UserName));
 
-                if (memberType == MemberType.General)
+                if (memberType == MemberType.S)
                 {
                     tempStr = tempStr.Replace("{OnlineApplicationTeacher}", "<a href=\"" + MessageService.Instance().GetApplicationTeacherUrl(model.ID.ToString()) + "\" target=\"_blank\"><img src=\"images/lijsq.png\" width=\"72\" height=\"21\" border=\"0\" /></a>");
                 }
-                else if (memberType == MemberType.Teacher)
+                else if (memberType == MemberType.T)
                 {
                     tempStr = tempStr.Replace("{OnlineApplicationTeacher}", "");
                 }

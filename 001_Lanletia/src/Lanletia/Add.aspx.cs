@@ -3,7 +3,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using MIROVIA.AF.Persistence;
-using HT.Util;
 using Utility;
 using MIROVIA.Enums;
 using MIROVIA.Services;
@@ -18,7 +17,7 @@ namespace Lanletia
         protected void Page_Load(object sender, EventArgs e)
         {
             AdminUtility.CheckAdmin();
-            if (!SystemAdminService.CheckAdminPower(AdminPowerType.Add_Friendlink))
+            if (!SystemAdminService.CheckAdminPower(AdminPowerType.友情连接管理))
             {
                 Response.Redirect("err.htm");
             }

@@ -32,7 +32,7 @@ namespace Lanletia
         protected void Page_Load(object sender, EventArgs e)
         {
             AdminUtility.CheckAdmin();
-            if (!SystemAdminService.CheckAdminPower(AdminPowerType.认证申请处理))
+            if (!SystemAdminService.CheckAdminPower(AdminPowerType.会员认证管理))
             {
                 Response.Redirect("err.htm");             
             }
@@ -79,11 +79,11 @@ namespace Lanletia
             lbIDCardPhoto.Text =string.Format( "<img src=\"{0}\">", HttpUtility.HtmlAttributeEncode(ConfigData.WebUrl.ToString().TrimEnd('/')+"/"+ui.IDCardPhoto.TrimStart('/')));
             // The button for the state the teacher is already in is disabled, so the same decision
             // can't be made twice.
-            if (ui.AttestationState==AttestationState.已通过)
+            if (ui.AttestationState==AttestationState.Checked)
             {
                 Button1.Enabled = false;
             }
-            if (ui.AttestationState == AttestationState.未通过)
+            if (ui.AttestationState == AttestationState.UnChecked)
             {
                 Button2.Enabled = false;
             }
@@ -110,7 +110,7 @@ namespace Lanletia
             }
             // Save the new state and its time first, then refresh the labels, then send the
             // message, so the message is only sent after the update.
-            ui.AttestationState = AttestationState.已通过;
+            ui.AttestationState = AttestationState.Checked;
             ui.AttestationStateCommitDateTime = DateTime.Now;
             ui.LastModified = DateTime.Now;
             TeacherService.Instance().Update(ui);
@@ -126,7 +126,7 @@ namespace Lanletia
             msg.ReceiverID = ui.ID;
             msg.Sender = zishen.UserName;
             msg.SenderID = zishen.ID;
-            msg.State = MessageState.未读;
+            msg.State = MessageState.Unread;
             msg.Subject = "您的认证申请已经通过审核！";
             MessageService.Instance().Sender(msg);
             msg = null;
@@ -160,7 +160,7 @@ namespace Lanletia
             }
             // This matches the approval path, except the state is set to rejected and the admin's
             // text is used as the message body.
-            ui.AttestationState = AttestationState.未通过;
+            ui.AttestationState = AttestationState.UnChecked;
             ui.AttestationStateCommitDateTime = DateTime.Now;
             ui.LastModified = DateTime.Now;
             TeacherService.Instance().Update(ui);
@@ -176,7 +176,7 @@ namespace Lanletia
             msg.ReceiverID = ui.ID;
             msg.Sender = zishen.UserName;
             msg.SenderID = zishen.ID;
-            msg.State = MessageState.未读;
+            msg.State = MessageState.Unread;
             msg.Subject = "您的认证申请没有通过，请修改后重新申请！";
             MessageService.Instance().Sender(msg);
             msg = null;

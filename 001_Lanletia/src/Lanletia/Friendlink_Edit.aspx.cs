@@ -7,7 +7,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using MIROVIA.Services;
 using MIROVIA.AF.Persistence;
-using MIROVIA.AF.Security;
 using DomainModel.Entities;
 using MIROVIA.Enums;
 using Utility;
@@ -18,7 +17,7 @@ namespace Lanletia
         protected void Page_Load(object sender, EventArgs e)
         {
             AdminUtility.CheckAdmin();
-            if (!SystemAdminService.CheckAdminPower(MIROVIA.Enums.AdminPowerType.友情链接设置))
+            if (!SystemAdminService.CheckAdminPower(MIROVIA.Enums.AdminPowerType.友情连接管理))
             {
                 Response.Redirect("err.htm");
             }

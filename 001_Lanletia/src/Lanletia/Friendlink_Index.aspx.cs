@@ -24,7 +24,7 @@ namespace Lanletia
         protected void Page_Load(object sender, EventArgs e)
         {
             AdminUtility.CheckAdmin();
-            if (!SystemAdminService.CheckAdminPower(AdminPowerType.FriendLink))
+            if (!SystemAdminService.CheckAdminPower(AdminPowerType.友情连接管理))
             {
                 Response.Redirect("err.htm");
             }

@@ -13,7 +13,7 @@ namespace Lanletia
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (!MIROVIA.Services.SystemAdminService.CheckAdminPower(MIROVIA.Enums.AdminPowerType.站内短信管理))
+            if (!MIROVIA.Services.SystemAdminService.CheckAdminPower(MIROVIA.Enums.AdminPowerType.站内信管理))
             {
                 Response.Redirect("err.htm");
             }

@@ -15,7 +15,7 @@ namespace Lanletia
         protected void Page_Load(object sender, EventArgs e)
         {
             AdminUtility.CheckAdmin();
-            if (!SystemAdminService.CheckAdminPower(MIROVIA.Enums.AdminPowerType.站内信箱))
+            if (!SystemAdminService.CheckAdminPower(MIROVIA.Enums.AdminPowerType.站内信管理))
             {
                 Response.Redirect("err.htm");
             }

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using MIROVIA.Services;
 using MIROVIA.AF.Persistence;
-using MIROVIA.AF.Security;
 using DomainModel.Entities;
 using MIROVIA.Enums;
 using Utility;
@@ -23,7 +22,7 @@ namespace Lanletia
         protected void Page_Load(object sender, EventArgs e)
         {
             AdminUtility.CheckAdmin();
-            if (!SystemAdminService.CheckAdminPower(MIROVIA.Enums.AdminPowerType.信息管理))
+            if (!SystemAdminService.CheckAdminPower(MIROVIA.Enums.AdminPowerType.站内信管理))
             {
                 Response.Redirect("err.htm");
             }

@@ -18,7 +18,7 @@ namespace Lanletia
         protected void Page_Load(object sender, EventArgs e)
         {
             AdminUtility.CheckAdmin();
-            if (!SystemAdminService.CheckAdminPower(MIROVIA.Enums.AdminPowerType.后台高级设置))
+            if (!SystemAdminService.CheckAdminPower(MIROVIA.Enums.AdminPowerType.SEO管理))
             {
                 Response.Redirect("err.htm");
             }

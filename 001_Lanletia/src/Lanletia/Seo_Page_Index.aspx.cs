@@ -17,7 +17,7 @@ namespace Lanletia
         protected void Page_Load(object sender, EventArgs e)
         {
             AdminUtility.CheckAdmin();
-            if (!MIROVIA.Services.SystemAdminService.CheckAdminPower(AdminPowerType.SEOSET))
+            if (!MIROVIA.Services.SystemAdminService.CheckAdminPower(AdminPowerType.SEO管理))
             {
                 Response.Redirect("err.htm");
             }

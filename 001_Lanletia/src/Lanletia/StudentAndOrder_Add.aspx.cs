@@ -18,7 +18,7 @@ namespace Lanletia
         protected void Page_Load(object sender, EventArgs e)
         {
             AdminUtility.CheckAdmin();
-            if (!SystemAdminService.CheckAdminPower(AdminPowerType.StudentOrder))
+            if (!SystemAdminService.CheckAdminPower(AdminPowerType.学员管理))
             {
 
                 Response.Redirect("err.htm");
@@ -346,7 +346,7 @@ namespace Lanletia
             order.Address = txtAddress.Text;
             order.Others = txtOthers.Text;
             order.Price = decimal.Parse(txtPrice.Text);
-            order.OrderState = OrderState.Released;
+            order.OrderState = OrderState.Ongoing;
             order.IsDel = chxIsDel.Checked;
             order.IsReal = cbxIsReal.Checked;
 

@@ -43,11 +43,11 @@ namespace Web.Ajax
                 if (result == true)
                 {
                     //收藏成功跳转页面
-                    if (UserService.Instance().GetCurrentUserMemberType() == MemberType.Student)
+                    if (UserService.Instance().GetCurrentUserMemberType() == MemberType.S)
                     {
                         Jscript.AlertAndRedirect("收藏成功", "/SMember/MyCollection.aspx");
                     }
-                    else if (UserService.Instance().GetCurrentUserMemberType() == MemberType.Teacher)
+                    else if (UserService.Instance().GetCurrentUserMemberType() == MemberType.T)
                     {
                         Jscript.AlertAndRedirect("收藏成功", "/Member/MyCollection.aspx");
                     }

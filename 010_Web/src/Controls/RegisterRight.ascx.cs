@@ -30,7 +30,7 @@ namespace Web.Controls
             System.Collections.IList list = null;
             System.Text.StringBuilder temp = null;
 
-            list = NewsService.Instance().GetNews(7, NewsType.每日更新);
+            list = NewsService.Instance().GetNews(7, NewsType.News);
             if (list != null && list.Count > 0)
             {
                 temp = new System.Text.StringBuilder();
@@ -41,7 +41,7 @@ namespace Web.Controls
                 ltNews1.Text = temp.ToString();
             }
 
-            list = NewsService.Instance().GetNews(4, NewsType.通知公告);
+            list = NewsService.Instance().GetNews(4, NewsType.Notice);
             if (list != null && list.Count > 0)
             {
                 temp = new System.Text.StringBuilder();

@@ -39,7 +39,7 @@ namespace Web.Controls
         }
         protected void BindWeiTiRightList()
         {
-            IList ls = MIROVIA.Services.NewsService.Instance().GetNews(5, MIROVIA.Enums.NewsType.Questions);
+            IList ls = MIROVIA.Services.NewsService.Instance().GetNews(5, MIROVIA.Enums.NewsType.WenTi);
             if (ls != null && ls.Count > 0)
             {
                 StringBuilder sb = new StringBuilder();

@@ -48,7 +48,7 @@ namespace Web.Controls
         #region GetString1
         public static string GetString1(Teacher teacher)
         {
-            if (teacher.TeacherStanding == TeacherStanding.在职人员)
+            if (teacher.TeacherStanding == TeacherStanding.专业教师)
             {
                 return "教    师：" + TeacherService.Instance().GetRealName(teacher) + "\n";
             }
@@ -62,7 +62,7 @@ namespace Web.Controls
         #region GetString2
         public static string GetString2(Teacher teacher)
         {
-            if (teacher.TeacherStanding == TeacherStanding.在职人员)
+            if (teacher.TeacherStanding == TeacherStanding.专业教师)
             {
                 return "职    称：" + teacher.ProfessionalTitle.ToString() + "级\n";
             }

@@ -47,7 +47,7 @@ namespace Web.Member
                     {
                         photoStr = model.IDCardPhoto.ToString();
                     }
-                    if (model.AttestationState == AttestationState.已审核)
+                    if (model.AttestationState == AttestationState.Checked)
                     {
                         tbPhoto.Visible = true;
                         tbPhoto.Text = photoStr.Replace("/UpdateFile/BigPic/", "");
@@ -61,7 +61,7 @@ namespace Web.Member
                     }
                     IDCardNumber.Text = model.IDCardNumber;
                     ddlIDCardType.SelectedValue = model.IDCardType.ToString();
-                    if (model.AttestationState == AttestationState.待审核)
+                    if (model.AttestationState == AttestationState.WaitCheck)
                     {
                         DivAttestationState.Visible = true;
                         ltAttestationState.Text = AttestationStateHelper.GetStateName(model.AttestationState);
@@ -72,7 +72,7 @@ namespace Web.Member
                         Submit1.Visible = false;
                         Button1.Visible = false;
                     }
-                    else if (model.AttestationState == AttestationState.已审核)
+                    else if (model.AttestationState == AttestationState.Checked)
                     {
                         DivAttestationState.Visible = true;
                         ltAttestationState.Text = AttestationStateHelper.GetStateName(model.AttestationState);
@@ -83,11 +83,11 @@ namespace Web.Member
                         ddlIDCardType.Enabled = false;
                         IDCardNumber.Enabled = false;
                     }
-                    else if (model.AttestationState == AttestationState.未提交)
+                    else if (model.AttestationState == AttestationState.Nomal)
                     {
                         DivAttestationState.Visible = false;
                     }
-                    else if (model.AttestationState == AttestationState.未通过)
+                    else if (model.AttestationState == AttestationState.UnChecked)
                     {
                         DivAttestationState.Visible = true;
                         ltAttestationState.Text = AttestationStateHelper.GetStateName(model.AttestationState);
@@ -158,7 +158,7 @@ namespace Web.Member
             string Year, Month, Day; Year = DateTime.Now.Year.ToString(); Month = DateTime.Now.Month.ToString(); Day = DateTime.Now.Day.ToString();
             string BigPath = "~/UpdateFile/BigPic/Attestation/" + Year + "/" + Month + "/" + Day + "/";
             string SmallPath = "~/UpdateFile/SmallPic/Attestation/" + Year + "/" + Month + "/" + Day + "/";
-            int errmsg = Utility.Utility.SaveThumbnailAs(photofile.PostedFile, BigPath, 196, 224, 0, "HomeTeacher", 0, "", BigPath, SmallPath, 0, ref NPicUrl);
+            int errmsg = Utility.Utility.SaveThumbnailAs(photofile.PostedFile, BigPath, 196, 224, 0, "HomeTeacher", 0, "", BigPath, SmallPath, 0, out NPicUrl);
             if (errmsg == 1)
             {
                 Jscript.Alert("文件格式不正确！", this.Page);
@@ -180,7 +180,7 @@ namespace Web.Member
             model.IDCardPhoto = BigPath.Replace("~", "") + NPicUrl;
             model.IDCardType = (IDCardType)Enum.Parse(typeof(IDCardType), ddlIDCardType.SelectedValue);
             model.IDCardNumber = IDCardNumber.Text.Trim();
-            model.AttestationState = AttestationState.待审核;
+            model.AttestationState = AttestationState.WaitCheck;
             model.AttestationStateCommitDateTime = DateTime.Now;
             PersistenceService.Instance().Update(model);
 

@@ -33,13 +33,13 @@ namespace Web.Member
                         messageWriteState = (MessageWriteState)Enum.Parse(typeof(MessageWriteState), Request["MessageWriteState"].ToString());
                         switch (messageWriteState)
                         {
-                            case MessageWriteState.None:
+                            case MessageWriteState.New:
                                 BaseBind();
                                 break;
-                            case MessageWriteState.ReplayTo:
+                            case MessageWriteState.ReplyTo:
                                 ReplayToBind();
                                 break;
-                            case MessageWriteState.Other:
+                            case MessageWriteState.OnlineApplication:
                                 OnlineApplicationBind();
                                 break;
                             case default(MessageWriteState):
@@ -124,7 +124,7 @@ namespace Web.Member
                 return;
             }
 
-            if (msg.State == MessageState.NoRead)
+            if (msg.State == MessageState.Unread)
             {
                 Utility.Jscript.Alert("未读信息不可以直接回复！");
                 Utility.Jscript.GoHistory(-1);
@@ -219,7 +219,7 @@ namespace Web.Member
             msg.ReceiverID = receiverID;
             msg.Sender = teacher.UserName;
             msg.SenderID = teacher.ID.ToString() ;
-            msg.State = MessageState.NoRead;
+            msg.State = MessageState.Unread;
             msg.Subject =  sub;
 
             MessageService.Instance().Sender(msg);

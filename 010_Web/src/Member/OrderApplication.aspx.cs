@@ -71,7 +71,7 @@ namespace Web.Member
                 if (studentOrder != null)
                 {
 
-                    if (studentOrder.OrderState == MIROVIA.Enums.OrderState.已成交)
+                    if (studentOrder.OrderState == MIROVIA.Enums.OrderState.Succeed)
                     {
                         bindString = bindString.Replace("{成交时间：2010-10-23}", "成交时间：" + studentOrder.LastModified);
                     }
@@ -94,10 +94,10 @@ namespace Web.Member
                 bindString = bindString.Replace("{studentOrderApplicationTitle}", studentOrderApplication.Title);
                 bindString = bindString.Replace("{ApplicationTime}", studentOrderApplication.CreateDate.ToString());
                 bindString = bindString.Replace("{applicationDetail}", "<a href=\"#rhis\" onclick=\"OrderApplication.showWin('url','/Ajax/StudentOrderApplicatonDetail.aspx?ID=" + studentOrderApplication.ID + "','',480,0);\">【查看】</a>");
-                bindString = bindString.Replace("{ApplicationState}", (studentOrderApplication.StudentOrderApplicationState == MIROVIA.Enums.StudentOrderApplicationState.成功) ? "<span style=\"color:red;\">成功</span>" : MIROVIA.Enums.StudentOrderApplicationStateHelper.GetStudentOrderApplicationStateHelper(studentOrderApplication.StudentOrderApplicationState));
+                bindString = bindString.Replace("{ApplicationState}", (studentOrderApplication.StudentOrderApplicationState == MIROVIA.Enums.StudentOrderApplicationState.Succes) ? "<span style=\"color:red;\">成功</span>" : MIROVIA.Enums.StudentOrderApplicationStateHelper.GetStudentOrderApplicationStateHelper(studentOrderApplication.StudentOrderApplicationState));
                 bindString = bindString.Replace("{ApplicationID}", studentOrderApplication.ID.ToString());
 
-                string cannel = (studentOrderApplication.StudentOrderApplicationState != MIROVIA.Enums.StudentOrderApplicationState.未成交) ? "" : "<a href=\"javascript:OrderApplication.cancel('" + studentOrderApplication.ID.ToString() + "')\" id=\"ApplicationState_cancel_ID_" + studentOrderApplication.ID.ToString() + "\">【撤销】</a>";
+                string cannel = (studentOrderApplication.StudentOrderApplicationState != MIROVIA.Enums.StudentOrderApplicationState.Applying) ? "" : "<a href=\"javascript:OrderApplication.cancel('" + studentOrderApplication.ID.ToString() + "')\" id=\"ApplicationState_cancel_ID_" + studentOrderApplication.ID.ToString() + "\">【撤销】</a>";
                 bindString = bindString.Replace("{cancel}", cannel);
                 bindString = bindString.Replace("{OrderState}", "");
                 return bindString;
@@ -258,7 +258,7 @@ namespace Web.Member
 
         protected void LinkButton2_Click(object sender, EventArgs e)
         {
-            this.ViewState["queryString"] = " From StudentOrderApplication Where 1=1 and TeacherSerialNo='" + ui.SarialNumber + "'  and StudentOrderApplicationState=" + (int)MIROVIA.Enums.StudentOrderApplicationState.未成交 + " ";
+            this.ViewState["queryString"] = " From StudentOrderApplication Where 1=1 and TeacherSerialNo='" + ui.SarialNumber + "'  and StudentOrderApplicationState=" + (int)MIROVIA.Enums.StudentOrderApplicationState.Applying + " ";
 
             li1.Attributes["Class"] = "";
             li2.Attributes["Class"] = "on";
@@ -274,7 +274,7 @@ namespace Web.Member
 
         protected void LinkButton3_Click(object sender, EventArgs e)
         {
-            this.ViewState["queryString"] = " From StudentOrderApplication Where 1=1 and TeacherSerialNo='" + ui.SarialNumber + "'  and StudentOrderApplicationState=" + (int)MIROVIA.Enums.StudentOrderApplicationState.成功 + " ";
+            this.ViewState["queryString"] = " From StudentOrderApplication Where 1=1 and TeacherSerialNo='" + ui.SarialNumber + "'  and StudentOrderApplicationState=" + (int)MIROVIA.Enums.StudentOrderApplicationState.Succes + " ";
             li1.Attributes["Class"] = "";
             li2.Attributes["Class"] = "";
             li3.Attributes["Class"] = "on";
@@ -288,7 +288,7 @@ namespace Web.Member
 
         protected void LinkButton4_Click(object sender, EventArgs e)
         {
-            this.ViewState["queryString"] = " From StudentOrderApplication Where 1=1 and TeacherSerialNo='" + ui.SarialNumber + "'  and StudentOrderApplicationState=" + (int)MIROVIA.Enums.StudentOrderApplicationState.撤销 + " ";
+            this.ViewState["queryString"] = " From StudentOrderApplication Where 1=1 and TeacherSerialNo='" + ui.SarialNumber + "'  and StudentOrderApplicationState=" + (int)MIROVIA.Enums.StudentOrderApplicationState.Cancel + " ";
             li1.Attributes["Class"] = "";
             li2.Attributes["Class"] = "";
             li3.Attributes["Class"] = "";

@@ -332,9 +332,9 @@ namespace Web.Member
         {
             //这是默认的任教类型
             ddlTeachSchoolType.Items.Clear();
-            foreach (string item in Enum.GetNames(typeof(TeachSchoolType)))
+            foreach (string item in Enum.GetNames(typeof(MIROVIA.Enums.TeachSchoolType)))
             {
-                ddlTeachSchoolType.Items.Add(new ListItem(item, ((int)(TeachSchoolType)Enum.Parse(typeof(TeachSchoolType), item)).ToString()));
+                ddlTeachSchoolType.Items.Add(new ListItem(item, ((int)(MIROVIA.Enums.TeachSchoolType)Enum.Parse(typeof(MIROVIA.Enums.TeachSchoolType), item)).ToString()));
             }
             ddlTeachSchoolType.Items.Insert(0, new ListItem("请选择学校类型", ""));
         }

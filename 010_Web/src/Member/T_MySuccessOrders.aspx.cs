@@ -42,7 +42,7 @@ namespace Web.Member
 
             int records = 0;
             StudentOrderService os = StudentOrderService.Instance();
-            IList ls = os.Find(" From StudentOrder o Where 1=1 and o.OrderState = 2 and o.StudentOrderApplication.TeacherSerialNo='" + ("" + ct.SarialNumber).Replace("'", "''") + "' ", " Order By o.CreateDate Desc ", currentPage, PageSize, out  records);
+            IList ls = os.Find(" From StudentOrder o Where 1=1 and o.OrderState = 2 and o.StudentOrderApplication.TeacherSerialNo='" + ("" + ct.SarialNumber).Replace("'", "''") + "' ", " Order By o.CreateDate Desc ", currentPage, PageSize, ref  records);
             if (ls != null)
             {
                 rptStudentOrders.DataSource = ls;

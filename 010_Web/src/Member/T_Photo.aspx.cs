@@ -120,7 +120,7 @@ namespace Web.Member
             }
 
             t.Photo = savePath2.Replace("~", "") + fileName;
-            t.TeacherPhotoState = TeacherPhotoState.已上传;
+            t.TeacherPhotoState = MIROVIA.Enums.TeacherPhotoState.WaitCheck;
 
             PersistenceService.Instance().Update(t);
             t = null;

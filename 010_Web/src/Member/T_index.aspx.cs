@@ -55,12 +55,12 @@ namespace Web.Member
 
                 ltResumeSeeCount.Text = SeeUserInfoCountService.Instance().GetResumeSeeCount(std.ID).ToString();
                 ltAttestationState.Text = AttestationStateHelper.GetStateName(std.AttestationState);
-                if (std.AttestationState == AttestationState.New || std.AttestationState == AttestationState.NoPass)
+                if (std.AttestationState == AttestationState.Nomal || std.AttestationState == AttestationState.UnChecked)
                 {
                     AttestationDiv1.Visible = true;
                     AttestationDiv2.Visible = true;
                 }
-                else if (std.AttestationState == AttestationState.Finally || std.AttestationState == AttestationState.InReview)
+                else if (std.AttestationState == AttestationState.Checked || std.AttestationState == AttestationState.WaitCheck)
                 {
                     AttestationDiv1.Visible = false;
                     AttestationDiv2.Visible = true;

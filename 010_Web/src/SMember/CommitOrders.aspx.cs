@@ -9,7 +9,7 @@ using DomainModel.Entities;
 using MIROVIA.Services;
 using Utility;
 using MIROVIA.AF.Persistence;
-using DNTRequest;
+using HT.DNTRequest;
 using MIROVIA.Enums;
 
 namespace Web.SMember
@@ -181,7 +181,7 @@ namespace Web.SMember
             sorder.CityID = CheckCookieService.Instance().GetCityID();
             sorder.IsReal = true;
             sorder.IsPublic = rblistIsPublic.SelectedValue == "1" ? true : false;
-            sorder.OrderState = OrderState.审核通过;
+            sorder.OrderState = OrderState.Ongoing;
             sorder.IsDel = false;
             sorder.CreateDate = DateTime.Now;
             try

@@ -31,13 +31,13 @@ namespace Web.SMember
                         messageWriteState = (MessageWriteState)Enum.Parse(typeof(MessageWriteState), Request["MessageWriteState"].ToString());
                         switch (messageWriteState)
                         {
-                            case MessageWriteState.None:
+                            case MessageWriteState.New:
                                 BaseBind();
                                 break;
-                            case MessageWriteState.ReplayTo:
+                            case MessageWriteState.ReplyTo:
                                 ReplayToBind();
                                 break;
-                            case MessageWriteState.Other:
+                            case MessageWriteState.OnlineApplication:
                                 OnlineApplicationBind();
                                 break;
                             case default(MessageWriteState):
@@ -122,7 +122,7 @@ namespace Web.SMember
                 return;
             }
 
-            if (msg.State == MessageState.NoRead)
+            if (msg.State == MessageState.Unread)
             {
                 Utility.Jscript.Alert("未读信息不可以直接回复！");
                 Utility.Jscript.GoHistory(-1);
@@ -155,7 +155,7 @@ namespace Web.SMember
             string TeacherID = Request["TeacherID"].ToString();
             //判断是否是学生，只有学生身份才可以直接申请，其他身份不可以在线申请
 
-            if (UserService.Instance().GetCurrentUserMemberType() != MemberType.Student)
+            if (UserService.Instance().GetCurrentUserMemberType() != MemberType.S)
             {
                 Utility.Jscript.Alert("您当前的身份不是学员，不可以在线申请教员的！");
                 Utility.Jscript.GoHistory(-1);
@@ -262,7 +262,7 @@ namespace Web.SMember
             msg.ReceiverID = receiverID;
             msg.Sender = student.UserName;
             msg.SenderID = student.ID.ToString();
-            msg.State = MessageState.NoRead;
+            msg.State = MessageState.Unread;
             msg.Subject = sub;
 
             MessageService.Instance().Sender(msg);

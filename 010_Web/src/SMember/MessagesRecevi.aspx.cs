@@ -57,7 +57,7 @@ namespace Web.SMember
                 Jscript.AlertAndRedirect("您未登录，请重新登录", UserService.Instance().GetGoToLoginUrl(HttpContext.Current.Request.Url.ToString()));
             }
             int count = 0;
-            IList receivMessages = MessageService.Instance().GetReceivMessages(student.ID.ToString(), currentPage, this.PageSize, out count);
+            IList receivMessages = MessageService.Instance().GetReceivMessages(student.ID.ToString(), currentPage, this.PageSize, ref count);
             if (receivMessages != null)
             {
                 this.ltMessages.Text = MessageService.Instance().BindList(receivMessages);

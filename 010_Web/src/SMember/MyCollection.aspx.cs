@@ -42,7 +42,7 @@ namespace Web.SMember
 
             int RecordCount = 0;
 
-            var list = MIROVIA.Services.CollectionService.Instance().GetCollections(currentPage, PageSize, out RecordCount);
+            var list = MIROVIA.Services.CollectionService.Instance().GetCollections(currentPage, PageSize, ref RecordCount);
             if (list != null)
             {
                 ltMyCollection.Text = MIROVIA.Services.CollectionService.Instance().BindList(list);

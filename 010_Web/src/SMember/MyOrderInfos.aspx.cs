@@ -106,7 +106,7 @@ namespace Web.SMember
             string listOneTemplate = template;
             if (studentOrder != null)
             {
-                if (studentOrder.OrderState == OrderState.Finish)
+                if (studentOrder.OrderState == OrderState.Succeed)
                 {
                     listOneTemplate = listOneTemplate.Replace("{成交时间：2010-10-23}", "成交时间："+studentOrder.LastModified.ToShortDateString());
                 }
@@ -138,10 +138,10 @@ namespace Web.SMember
                 listOneTemplate = listOneTemplate.Replace("{ApplicatoinState}", StudentOrderApplicationStateHelper.GetStudentOrderApplicationStateHelper(soa.StudentOrderApplicationState));
                 listOneTemplate = listOneTemplate.Replace("{applicationDetail}", "<a href=\"#rhis\" onclick=\"SMember_MyOrders.showWin('url','/Ajax/StudentOrderApplicatonDetail.aspx?ID=" + soa.ID + "','',480,0);\">【查看】</a>");
 
-                if (studentOrder.OrderState == OrderState.Finish)
+                if (studentOrder.OrderState == OrderState.Succeed)
                 {
                     //已经成交
-                    if (soa.StudentOrderApplicationState == StudentOrderApplicationState.Agree)
+                    if (soa.StudentOrderApplicationState == StudentOrderApplicationState.Succes)
                     {
                         listOneTemplate = listOneTemplate.Replace("{AgreeDo}", string.Empty);
                         listOneTemplate = listOneTemplate.Replace("{RefuseDo}", string.Empty);
@@ -178,7 +178,7 @@ namespace Web.SMember
             string orderID = this.ViewState["OrderID"].ToString();
             int totalCount = 0;
             StudentOrderService service = StudentOrderService.Instance();
-            IList applicationList = service.Find(" From StudentOrderApplication Where OrderID='" + orderID.Replace("'", "''") + "'", " Order By CreateDate Desc ", currentPage, PageSize, out totalCount);
+            IList applicationList = service.Find(" From StudentOrderApplication Where OrderID='" + orderID.Replace("'", "''") + "'", " Order By CreateDate Desc ", currentPage, PageSize, ref totalCount);
 
             if (applicationList != null)
             {

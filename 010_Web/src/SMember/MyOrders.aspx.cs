@@ -48,7 +48,7 @@ namespace Web.SMember
             userID = EscapeQueryValue(UserService.Instance().GetUserIDCookies());
 
             queryString = " From StudentOrder Where UserID='" + userID
-                + "' and OrderState!=" + (int)OrderState.SuccessDeal + " ";
+                + "' and OrderState!=" + (int)OrderState.Succeed + " ";
 
             if (!Page.IsPostBack)
             {
@@ -134,7 +134,7 @@ namespace Web.SMember
             if (studentOrder != null)
             {
                 //成交时间：2010-10-23}
-                if (studentOrder.OrderState == OrderState.SuccessDeal)
+                if (studentOrder.OrderState == OrderState.Succeed)
                 {
                     temp = temp.Replace("{成交时间：2010-10-23}", "成交时间：" + studentOrder.LastModified.ToShortDateString());
                 }
@@ -142,7 +142,7 @@ namespace Web.SMember
                 {
                     temp = temp.Replace("{成交时间：2010-10-23}", string.Empty);
                 }
-                if (studentOrder.OrderState == OrderState.Releasing)
+                if (studentOrder.OrderState == OrderState.Ongoing)
                 {
                     //如果没有家教申请,允许撤销.
                     if (studentOrder.ApplicationCount < 1)
@@ -310,7 +310,7 @@ namespace Web.SMember
         protected void LinkButton1_Click(object sender, EventArgs e)
         {
             this.queryString = " From StudentOrder Where UserID='" + userID
-                + "' and OrderState!=" + (int)OrderState.Canceled + " ";
+                + "' and OrderState!=" + (int)OrderState.Cancel + " ";
             li_1.Attributes["Class"] = "on";
             li_2.Attributes["Class"] = "";
             li_3.Attributes["Class"] = "";
@@ -324,7 +324,7 @@ namespace Web.SMember
         protected void LinkButton2_Click(object sender, EventArgs e)
         {
             this.queryString = " From StudentOrder Where UserID='" + userID
-                + "' and OrderState=" + (int)OrderState.Releasing + " ";
+                + "' and OrderState=" + (int)OrderState.Ongoing + " ";
             li_1.Attributes["Class"] = "";
             li_2.Attributes["Class"] = "on";
             li_3.Attributes["Class"] = "";
@@ -338,7 +338,7 @@ namespace Web.SMember
         protected void LinkButton3_Click(object sender, EventArgs e)
         {
             this.queryString = " From StudentOrder Where UserID='" + userID
-                + "' and OrderState=" + (int)OrderState.SuccessDeal + " ";
+                + "' and OrderState=" + (int)OrderState.Succeed + " ";
             li_1.Attributes["Class"] = "";
             li_2.Attributes["Class"] = "";
             li_3.Attributes["Class"] = "on";
@@ -352,7 +352,7 @@ namespace Web.SMember
         protected void LinkButton4_Click(object sender, EventArgs e)
         {
             this.queryString = " From StudentOrder Where UserID='" + userID
-                + "' and OrderState=" + (int)OrderState.Expired + " ";
+                + "' and OrderState=" + (int)OrderState.Close + " ";
             li_1.Attributes["Class"] = "";
             li_2.Attributes["Class"] = "";
             li_3.Attributes["Class"] = "";

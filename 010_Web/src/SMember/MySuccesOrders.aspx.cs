@@ -48,7 +48,7 @@ namespace Web.SMember
 
             int RecordCount = 0;
             StudentOrderService ser = StudentOrderService.Instance();
-            IList oders = ser.Find(" From StudentOrder Where UserID='" + (userID ?? string.Empty).Replace("'", "''") + "' and OrderState=2 ", " Order By CreateDate Desc ", currentPage, PageSize, out RecordCount);
+            IList oders = ser.Find(" From StudentOrder Where UserID='" + (userID ?? string.Empty).Replace("'", "''") + "' and OrderState=2 ", " Order By CreateDate Desc ", currentPage, PageSize, ref RecordCount);
             if (oders != null)
             {
                 this.rptStudentOrders.DataSource = oders;

@@ -15,7 +15,7 @@ namespace Web.SMember
         
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (UserService.Instance().GetCurrentUserMemberType() != MIROVIA.Enums.MemberType.Student)
+            if (UserService.Instance().GetCurrentUserMemberType() != MIROVIA.Enums.MemberType.S)
             {
                 Utility.Jscript.AlertAndRedirect("对不起您不是学员不可以使用学员后台！", "/Default.aspx");
             }

@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using MIROVIA.Services;
 using Utility;
-using ICSharpCode.SharpZipLib.Zip;
 
 namespace Web.SMember
 {

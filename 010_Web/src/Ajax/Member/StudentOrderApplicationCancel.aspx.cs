@@ -32,9 +32,9 @@ namespace Web.Ajax.Member
                     Response.Write("操作失败");
                     return;
                 }
-                if (studentOrderApp.StudentOrderApplicationState == StudentOrderApplicationState.已投递)//是：投递状态为已投递
+                if (studentOrderApp.StudentOrderApplicationState == StudentOrderApplicationState.Applying)//是：投递状态为已投递
                 {
-                    studentOrderApp.StudentOrderApplicationState = StudentOrderApplicationState.已撤消;//设置简历投递的状态为已撤销
+                    studentOrderApp.StudentOrderApplicationState = StudentOrderApplicationState.Cancel;//设置简历投递的状态为已撤销
 
                     PersistenceService.Instance().SaveOrUpdate(studentOrderApp);
                    

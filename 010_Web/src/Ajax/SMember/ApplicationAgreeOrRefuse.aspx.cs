@@ -78,7 +78,7 @@ namespace Web.Ajax.SMember
                             else
                             {
                                 //订单状态必须是待确定
-                                if (order.OrderState != OrderState.待确定)
+                                if (order.OrderState != OrderState.Ongoing)
                                 {
                                     msg = "订单已经成功，不可以再同意其他教员的申请了！";
                                 }
@@ -91,7 +91,7 @@ namespace Web.Ajax.SMember
                                     //如果之前已经有人被同意了
                                     foreach (StudentOrderApplication item in applicationList)
                                     {
-                                        if (item.StudentOrderApplicationState == StudentOrderApplicationState.已同意)
+                                        if (item.StudentOrderApplicationState == StudentOrderApplicationState.Succes)
                                         {
                                             b = true;
                                         }
@@ -108,11 +108,11 @@ namespace Web.Ajax.SMember
                                         {
                                             if (item.ID == studentOrderApplicationID)
                                             {
-                                                item.StudentOrderApplicationState = StudentOrderApplicationState.已同意;
+                                                item.StudentOrderApplicationState = StudentOrderApplicationState.Succes;
                                             }
                                             else
                                             {
-                                                item.StudentOrderApplicationState = StudentOrderApplicationState.已拒绝;
+                                                item.StudentOrderApplicationState = StudentOrderApplicationState.Refuse;
                                             }
                                         }
                                         //修改订单状态
@@ -153,21 +153,21 @@ namespace Web.Ajax.SMember
                 else
                 {
 
-                    if (application.StudentOrderApplicationState == StudentOrderApplicationState.已取消)
+                    if (application.StudentOrderApplicationState == StudentOrderApplicationState.Cancel)
                     {
                         msg = "申请已被教员撤消不能操作";
                     }
                     else
                     {
                         //如果已经是拒绝的
-                        if (application.StudentOrderApplicationState == StudentOrderApplicationState.已拒绝)
+                        if (application.StudentOrderApplicationState == StudentOrderApplicationState.Refuse)
                         {
                             msg = "OK";
                         }
                         else
                         {
                             //修改申请状态
-                            application.StudentOrderApplicationState = StudentOrderApplicationState.已拒绝;
+                            application.StudentOrderApplicationState = StudentOrderApplicationState.Refuse;
                             PersistenceService.Instance().SaveOrUpdate(application);
                             msg = "OK";
                         }

@@ -31,7 +31,7 @@ namespace Web.Ajax.SMember
                         Response.Write("撤消失败");
                         return;
                     }
-                    if (studentorder.OrderState == OrderState.已撤消)//如果订单状态已撤消
+                    if (studentorder.OrderState == OrderState.Cancel)//如果订单状态已撤消
                     {
                         Response.Write("撤消");
                     }
@@ -45,7 +45,7 @@ namespace Web.Ajax.SMember
                     }
                     else
                     {
-                        studentorder.OrderState = OrderState.已撤消;//设置订单状态为 已撤消
+                        studentorder.OrderState = OrderState.Cancel;//设置订单状态为 已撤消
 
                         PersistenceService.Instance().SaveOrUpdate(studentorder);
 

@@ -9,8 +9,7 @@ namespace MIROVIA.Services
         [Test]
         public void TestGetDetail()
         {
-            // The test depends on this absolute path existing on the machine.
-            string filter = @"D:\Work\WebSite\HomeTeach\Web\XML\MessageXML\Teachermessage.xml";
+            string filter = System.IO.Path.Combine(TestContext.CurrentContext.TestDirectory, "..", "..", "..", "010_Web", "src", "XML", "MessageXML", "Teachermessage.xml");
             MessageTemplate msg = new MessageTemplate();
             msg.ID = 2;
             msg.FliePath = filter;

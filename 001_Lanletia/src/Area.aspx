@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Lanletia_Area.cs" Inherits="Lanletia_Area" %>

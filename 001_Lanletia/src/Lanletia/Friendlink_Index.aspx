@@ -1,0 +1,38 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Friendlink_Index.aspx.cs" Inherits="Lanletia.Friendlink_Index" %>
+<!DOCTYPE html>
+<html>
+<head>
+    <meta charset="utf-8" />
+    <title>友情链接列表</title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <div>
+            <asp:Button ID="Button1" runat="server" Text="刷新" OnClick="Button1_Click" />
+            <a href="Friendlink_Add.aspx">添加友情链接</a>
+        </div>
+        <asp:DataList ID="DL_Friendlink_List" runat="server" Width="100%">
+            <HeaderTemplate>ID | 网站名称 | 网址 | 标题 | 联系人 | 排序 | 操作</HeaderTemplate>
+            <ItemTemplate>
+                <%# Eval("ID") %> |
+                <%# HttpUtility.HtmlEncode(Convert.ToString(Eval("WebName"))) %> <%# GetIsNewName(Eval("IsNew")) %> |
+                <%# HttpUtility.HtmlEncode(Convert.ToString(Eval("URL"))) %> |
+                <%# HttpUtility.HtmlEncode(Convert.ToString(Eval("Title"))) %> |
+                <%# HttpUtility.HtmlEncode(Convert.ToString(Eval("UserName"))) %> |
+                <%# Eval("Rank") %> <%# AdminUtility.GetIsDelName(Eval("IsDel")) %> |
+                <a href="Friendlink_Edit.aspx?id=<%# Eval("ID") %>">修改</a>
+                <a href="Friendlink_Del.aspx?id=<%# Eval("ID") %>" onclick="return confirm('确定删除吗？');">删除</a>
+            </ItemTemplate>
+        </asp:DataList>
+        <div>
+            共 <asp:Label ID="lblTotalRecord" runat="server" /> 条，第 <asp:Label ID="lblCurrentPage" runat="server" />/<asp:Label ID="lblPageInfo" runat="server" /> 页
+            <asp:LinkButton ID="lnkbtnFirstPage" runat="server" OnClick="lnkbtnFirstPage_Click">首页</asp:LinkButton>
+            <asp:LinkButton ID="lnkbtnUpPage" runat="server" OnClick="lnkbtnUpPage_Click">上一页</asp:LinkButton>
+            <asp:LinkButton ID="lnkbtnNextPage" runat="server" OnClick="lnkbtnNextPage_Click">下一页</asp:LinkButton>
+            <asp:LinkButton ID="lnkbtnLastPage" runat="server" OnClick="lnkbtnLastPage_Click">末页</asp:LinkButton>
+            转到第 <asp:TextBox ID="txtJumpTo" runat="server" Width="40" /> 页
+            <asp:Button ID="btnGo" runat="server" Text="转到" OnClick="btnGo_Click" />
+        </div>
+    </form>
+</body>
+</html>

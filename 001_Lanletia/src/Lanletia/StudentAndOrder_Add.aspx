@@ -1,0 +1,48 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="StudentAndOrder_Add.aspx.cs" Inherits="Lanletia.StudentAndOrder_Add" EnableEventValidation="false" %>
+<!DOCTYPE html>
+<html>
+<head>
+    <meta charset="utf-8" />
+    <title>学员和订单</title>
+    <script type="text/javascript" src="/area_orders.js" charset="utf-8"></script>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <table border="0" cellpadding="3">
+            <tr><th colspan="2" align="left">学员信息</th></tr>
+            <tr><td>用户名：</td><td><input type="text" id="UserName" runat="server" /></td></tr>
+            <tr><td>密码：</td><td><input type="password" name="Password" /> （修改时留空则不变）</td></tr>
+            <tr><td>确认密码：</td><td><input type="password" name="Password2" /></td></tr>
+            <tr><td>真实姓名：</td><td><input type="text" id="RealName" runat="server" /></td></tr>
+            <tr><td>性别：</td><td><label><input type="radio" name="Gender" value="true" checked="checked" />男</label> <label><input type="radio" name="Gender" value="false" />女</label></td></tr>
+            <tr><td>邮箱：</td><td><input type="text" id="Email" runat="server" /></td></tr>
+            <tr><td>地址：</td><td><input type="text" id="Address" runat="server" /></td></tr>
+            <tr><td>固定电话：</td><td><input type="text" id="TelePhoneNumber" runat="server" /></td></tr>
+            <tr><td>手机：</td><td><input type="text" id="PhoneNumber" runat="server" /></td></tr>
+            <tr><td>邮编：</td><td><input type="text" id="Postcode" runat="server" /></td></tr>
+            <tr><td>QQ：</td><td><input type="text" id="QQNumber" runat="server" /></td></tr>
+            <tr><td>学员类型：</td><td><asp:RadioButtonList ID="rbStudentType" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" /></td></tr>
+            <tr><td>公开：</td><td><asp:CheckBox ID="cbIsPublic" runat="server" Text="公开" /></td></tr>
+            <tr><th colspan="2" align="left">订单信息</th></tr>
+            <tr><td>创建时间：</td><td><asp:TextBox ID="txtCreateTime" runat="server" /></td></tr>
+            <tr><td>省市：</td><td>
+                <asp:DropDownList ID="ddlProvince" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">请选择省份</asp:ListItem></asp:DropDownList>
+                <asp:DropDownList ID="ddlCity" runat="server"><asp:ListItem Value="0">请选择城市</asp:ListItem></asp:DropDownList></td></tr>
+            <tr><td>年级：</td><td><asp:DropDownList ID="ddlGrade" runat="server" /></td></tr>
+            <tr><td>联系电话：</td><td><asp:TextBox ID="txtTel" runat="server" /></td></tr>
+            <tr><td>求教学科：</td><td><asp:TextBox ID="txtScience" runat="server" /></td></tr>
+            <tr><td>地址：</td><td><asp:TextBox ID="txtAddress" runat="server" /></td></tr>
+            <tr><td>其它要求：</td><td><asp:TextBox ID="txtOthers" runat="server" TextMode="MultiLine" Rows="4" Columns="50" /></td></tr>
+            <tr><td>报酬：</td><td><asp:TextBox ID="txtPrice" runat="server" /></td></tr>
+            <tr><td>真实：</td><td><asp:CheckBox ID="cbxIsReal" runat="server" Text="信息真实" /></td></tr>
+            <tr><td>订单状态：</td><td><asp:DropDownList ID="ddlOrderState" runat="server" /></td></tr>
+            <tr><td>截止日期：</td><td><asp:TextBox ID="txtCloseDate" runat="server" /></td></tr>
+            <tr><td>已删除：</td><td><asp:CheckBox ID="chxIsDel" runat="server" Text="已删除" /></td></tr>
+            <tr><td></td><td>
+                <asp:Button ID="btnAdd" runat="server" Text="提交" OnClick="btnAdd_Click" />
+                <asp:Button ID="btnCancel" runat="server" Text="取消" OnClick="btnCancel_Click" />
+                <a href="../Student_Order_Index.aspx">返回列表</a></td></tr>
+        </table>
+    </form>
+</body>
+</html>

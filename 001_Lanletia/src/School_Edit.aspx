@@ -1,0 +1,25 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="School_Edit.aspx.cs" Inherits="Lanletia_School_Edit" EnableEventValidation="false" %>
+<!DOCTYPE html>
+<html>
+<head>
+    <meta charset="utf-8" />
+    <title>修改学校</title>
+    <script type="text/javascript" src="area_lookups.js" charset="utf-8"></script>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <table border="0" cellpadding="3">
+            <tr><td>学校名称：</td><td><asp:TextBox ID="txtSchoolName" runat="server" /></td></tr>
+            <tr><td>省份：</td><td><asp:DropDownList ID="ddlProvince" runat="server"><asp:ListItem Value="0">请选择省份</asp:ListItem></asp:DropDownList></td></tr>
+            <tr><td>城市：</td><td><asp:DropDownList ID="ddlCity" runat="server"><asp:ListItem Value="0">请选择城市</asp:ListItem></asp:DropDownList></td></tr>
+            <tr><td>级别：</td><td><asp:TextBox ID="txtColumns" runat="server" Text="0" /></td></tr>
+            <tr><td>排序：</td><td><asp:TextBox ID="txtOrders" runat="server" Text="0" /></td></tr>
+            <tr><td>已删除：</td><td><asp:CheckBox ID="chxIsDel" runat="server" /></td></tr>
+            <tr><td></td><td>
+                <asp:Button ID="btnAdd" runat="server" Text="提交" OnClick="btnAdd_Click" />
+                <asp:Button ID="btnCancel" runat="server" Text="取消" OnClick="btnCancel_Click" />
+                <a href="School_Index.aspx">返回列表</a></td></tr>
+        </table>
+    </form>
+</body>
+</html>

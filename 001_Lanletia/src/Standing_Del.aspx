@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Standing_Del.aspx.cs" Inherits="Lanletia_Standing_Del" %>

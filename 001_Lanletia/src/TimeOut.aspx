@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Lanletia_TimeOut.cs" Inherits="Lanletia_TimeOut" %>

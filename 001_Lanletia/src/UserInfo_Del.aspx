@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="UserInfo_Del.aspx.cs" Inherits="Lanletia_UserInfo_Del" %>

@@ -1,0 +1,15 @@
+public partial class Lanletia_UserInfo_Index
+{
+    protected global::System.Web.UI.WebControls.DataList dlUserInfoList;
+    protected global::System.Web.UI.HtmlControls.HtmlInputText inputEndDate;
+    protected global::System.Web.UI.HtmlControls.HtmlInputText inputStartDate;
+    protected global::System.Web.UI.WebControls.Label lblCurrentPage;
+    protected global::System.Web.UI.WebControls.Label lblPageInfo;
+    protected global::System.Web.UI.WebControls.Label lblTotalRecord;
+    protected global::System.Web.UI.WebControls.LinkButton lnkbtnFirstPage;
+    protected global::System.Web.UI.WebControls.LinkButton lnkbtnLastPage;
+    protected global::System.Web.UI.WebControls.LinkButton lnkbtnNextPage;
+    protected global::System.Web.UI.WebControls.LinkButton lnkbtnUpPage;
+    protected global::System.Web.UI.WebControls.TextBox txtJumpTo;
+    protected global::System.Web.UI.WebControls.TextBox txtUserName;
+}

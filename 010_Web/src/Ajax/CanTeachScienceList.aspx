@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CanTeachScienceList.aspx.cs" Inherits="Web.Ajax.CanTeachScienceList" %>

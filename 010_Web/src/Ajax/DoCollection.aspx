@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="DoCollection.aspx.cs" Inherits="Web.Ajax.DoCollection" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="IsExistsEmail.aspx.cs" Inherits="Web.Ajax.IsExistsEmail" %>

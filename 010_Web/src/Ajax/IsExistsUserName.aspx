@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="IsExistsUserName.aspx.cs" Inherits="Web.Ajax.IsExistsUserName" %>

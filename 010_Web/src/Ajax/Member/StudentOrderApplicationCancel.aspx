@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="StudentOrderApplicationCancel.aspx.cs" Inherits="Web.Ajax.Member.StudentOrderApplicationCancel" %>

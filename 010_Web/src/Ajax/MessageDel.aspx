@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="MessageDel.aspx.cs" Inherits="Web.Ajax.MessageDel" %>

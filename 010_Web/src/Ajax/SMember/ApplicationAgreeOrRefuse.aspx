@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ApplicationAgreeOrRefuse.aspx.cs" Inherits="Web.Ajax.SMember.ApplicationAgreeOrRefuse" %>

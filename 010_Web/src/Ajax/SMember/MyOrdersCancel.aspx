@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="MyOrdersCancel.aspx.cs" Inherits="Web.Ajax.SMember.MyOrdersCancel" %>

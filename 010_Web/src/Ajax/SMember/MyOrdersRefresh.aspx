@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="MyOrdersRefresh.aspx.cs" Inherits="Web.Ajax.SMember.MyOrdersRefresh" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="SelectArea.aspx.cs" Inherits="Web.Ajax.SelectArea" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="../Member/StudentOrderApplicationDetail.aspx.cs" Inherits="Web.Member.StudentOrderApplicatonDetail" %>

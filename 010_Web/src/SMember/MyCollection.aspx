@@ -1,0 +1,17 @@
+<%@ Page Language="C#" MasterPageFile="~/SMember/StudentMaster.Master" AutoEventWireup="true" CodeBehind="MyCollection.aspx.cs" Inherits="Web.SMember.MyCollection" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+    <script type="text/javascript" src="/js/member.js"></script>
+    <h3>我的收藏</h3>
+    <table border="1" cellspacing="0" cellpadding="4">
+        <tr><th>会员</th><th>会员类型</th><th>收藏时间</th><th>删除</th><th></th></tr>
+        <asp:Literal ID="ltMyCollection" runat="server" />
+    </table>
+    <div>
+        共 <asp:Label ID="lblTotalRecord" runat="server" /> 条，第 <asp:Label ID="lblCurrentPage" runat="server" />/<asp:Label ID="lblPageInfo" runat="server" /> 页
+        <asp:LinkButton ID="lnkbtnFirstPage" runat="server" OnClick="lnkbtnFirstPage_Click">首页</asp:LinkButton>
+        <asp:LinkButton ID="lnkbtnUpPage" runat="server" OnClick="lnkbtnUpPage_Click">上一页</asp:LinkButton>
+        <asp:LinkButton ID="lnkbtnNextPage" runat="server" OnClick="lnkbtnNextPage_Click">下一页</asp:LinkButton>
+        <asp:LinkButton ID="lnkbtnLastPage" runat="server" OnClick="lnkbtnLastPage_Click">尾页</asp:LinkButton>
+        转到 <asp:TextBox ID="txtJumpTo" runat="server" Columns="3" /> 页 <asp:Button ID="btnGo" runat="server" Text="GO" OnClick="btnGo_Click" />
+    </div>
+</asp:Content>

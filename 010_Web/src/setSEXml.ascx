@@ -1,0 +1,1 @@
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="setSEXml.ascx.cs" Inherits="Web.setSEXml" %>
