@@ -1,3 +1,5 @@
+-- One table per mapping in 002_DomainModelEntities/Mappings. Loaded by db/db.sh into an empty database.
+
 CREATE TABLE `Area_area` (
   `ID` INT NOT NULL AUTO_INCREMENT,
   `areaID` INT NOT NULL DEFAULT 0,

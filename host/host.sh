@@ -32,8 +32,13 @@ sites_start() {
 sites_stop() {
     [ -f "$ROOT/.data/nginx/nginx.pid" ] && nginx -p "$ROOT/" -c "$ROOT/host/nginx.conf" -s quit 2>/dev/null
     for name in web admin; do
-        [ -f "$ROOT/.data/$name.pid" ] && kill "$(cat "$ROOT/.data/$name.pid")" 2>/dev/null
-        rm -f "$ROOT/.data/$name.pid"
+        if [ -f "$ROOT/.data/$name.pid" ]; then
+            pid=$(cat "$ROOT/.data/$name.pid")
+            kill "$pid" 2>/dev/null
+            for i in 1 2 3 4 5; do kill -0 "$pid" 2>/dev/null && sleep 1; done
+            kill -9 "$pid" 2>/dev/null
+            rm -f "$ROOT/.data/$name.pid"
+        fi
     done
     return 0
 }

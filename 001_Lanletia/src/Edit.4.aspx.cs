@@ -83,9 +83,7 @@ public partial class Lanletia_Student_Order_Edit : System.Web.UI.Page
         //绑定订单状态
         foreach (string s in Enum.GetNames(typeof(OrderState)))
         {
-            // The value is parsed through GradeState, not OrderState. It only lines up if the two
-            // enums share member names, and btnAdd_Click parses the value back as OrderState.
-            ddlOrderState.Items.Add(new ListItem(OrderStateHelper.GetOrderStateName(s), ((int)(MIROVIA.Enums.GradeState)Enum.Parse(typeof(GradeState), s)).ToString()));
+            ddlOrderState.Items.Add(new ListItem(OrderStateHelper.GetOrderStateName(s), ((int)(OrderState)Enum.Parse(typeof(OrderState), s)).ToString()));
         }
         ddlOrderState.Items.Insert(0, new ListItem("请选择订单状态", "0"));
         txtCreateTime.Text = System.DateTime.Now.ToString();

@@ -17,7 +17,8 @@ namespace MIROVIA.PageBase
             System.Web.UI.Pair objViewStateWithSessionID = (System.Web.UI.Pair)base.LoadPageStateFromPersistenceMedium(); 
            
             //取得最后一项即基类中保存视图状态的ID
-            string viewSession = (string)objViewStateWithSessionID.Second;
+            // Mono hands the identifier back in the first position
+            string viewSession = (string)(objViewStateWithSessionID.Second ?? objViewStateWithSessionID.First);
 
             //通过viewSession从缓存中读取保存视图状态的字符串，如果为空则从文件中读取
             string Content = (string)Cache[viewSession];

@@ -14,7 +14,7 @@
     <uc:Top ID="top" runat="server" />
     <uc:Head ID="head" runat="server" />
     <div>
-        <h3>订单 <asp:Literal ID="ltOrderID2" runat="server" />：<%= _title %> <span id="chengjiao" runat="server" style="color:red;">（订单已成交）</span></h3>
+        <h3>订单 <asp:Literal ID="ltOrderID2" runat="server" />：<%= _title %> <span id="chengjiao" runat="server">（订单已成交）</span></h3>
         <table border="1" cellspacing="0" cellpadding="4">
             <tr><td>订单编号</td><td><asp:Literal ID="ltOrderID" runat="server" /></td><td>浏览次数</td><td><asp:Literal ID="ltSeeCount" runat="server" /></td></tr>
             <tr><td>联系人</td><td><asp:Literal ID="ltUserName" runat="server" /></td><td>性别</td><td><asp:Literal ID="ltSex" runat="server" /></td></tr>

@@ -312,7 +312,7 @@ namespace Web
             Pair p = (Pair)base.LoadPageStateFromPersistenceMedium();
 
             //cache
-            string key = (string)p.Second ;
+            string key = (string)(p.Second ?? p.First);
             string data = (string)Cache[key];
             if (data == null)
             {
