@@ -80,6 +80,7 @@ public partial class Lanletia_CanTeachAddress_Edit : System.Web.UI.Page
         {
             txtCanTeachAddressName.Text = m4CanTeachAddress.CanTeachAddressName;
             ddlProvince.SelectedValue = m4CanTeachAddress.ProvinceID.ToString();
+            ddlCity.Items.Add(new ListItem(MIROVIA.Services.AreaService.Instance().GetCityNameByCityID(m4CanTeachAddress.CityID), m4CanTeachAddress.CityID.ToString()));
             ddlCity.SelectedValue = m4CanTeachAddress.CityID.ToString();
             txtColumns.Text = m4CanTeachAddress.Columns.ToString();
             txtOrders.Text = m4CanTeachAddress.Orders.ToString();

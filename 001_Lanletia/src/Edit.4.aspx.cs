@@ -136,7 +136,7 @@ public partial class Lanletia_Student_Order_Edit : System.Web.UI.Page
             Jscript.Alert("请选择省份");
             return;
         }
-        if (string.IsNullOrEmpty(ddlCity.SelectedValue) || ddlCity.SelectedValue == "0")
+        if (string.IsNullOrEmpty(Request["ddlCity"]) || Request["ddlCity"] == "0")
         {
             Jscript.Alert("请选择城市");
             return;
@@ -178,7 +178,7 @@ public partial class Lanletia_Student_Order_Edit : System.Web.UI.Page
         // txtCloseDate has no validation, so text that is not a date throws here.
         model.CloseDate = DateTime.Parse(txtCloseDate.Text);
         model.ProvinceID = int.Parse(ddlProvince.SelectedValue.ToString());
-        model.CityID = int.Parse(ddlCity.SelectedValue.ToString());
+        model.CityID = int.Parse(Request["ddlCity"]);
         model.UserName = txtUserName.Text;
         model.Grade = (GradeState)Enum.Parse(typeof(GradeState), ddlGrade.SelectedValue);
         model.Tel = txtTel.Text;

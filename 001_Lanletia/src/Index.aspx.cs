@@ -97,7 +97,7 @@ public partial class Lanletia_Student_Order_Index : System.Web.UI.Page
             strWhere += " and s.ProvinceID=" + provinceId.ToString();
         }
         int cityId;
-        if (ddlCity.SelectedValue != "0" && int.TryParse(ddlCity.SelectedValue, out cityId))
+        if (Request["ddlCity"] != "0" && int.TryParse(Request["ddlCity"], out cityId))
         {
             strWhere += " and s.CityID=" + cityId.ToString();
         }

@@ -74,7 +74,7 @@ public class Lanletia_CanTeachAddress_Index : System.Web.UI.Page
             strSQL += " and c.ProvinceID=" + provinceId;
         }
         int cityId;
-        if (ddlCity.SelectedValue != "0" && int.TryParse(ddlCity.SelectedValue, out cityId))
+        if (Request["ddlCity"] != "0" && int.TryParse(Request["ddlCity"], out cityId))
         {
             strSQL += " and c.CityID=" + cityId;
         }

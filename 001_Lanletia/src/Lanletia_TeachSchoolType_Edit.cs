@@ -70,6 +70,7 @@ public class Lanletia_TeachSchoolType_Edit : System.Web.UI.Page
         }
         txtTeachSchoolTypeName.Text = info.TeachSchoolTypeName.ToString();
         ddlProvince.SelectedValue = info.ProvinceID.ToString();
+        ddlCity.Items.Add(new ListItem(AreaService.Instance().GetCityNameByCityID(info.CityID), info.CityID.ToString()));
         ddlCity.SelectedValue = info.CityID.ToString();
         txtOrders.Text = info.Orders.ToString();
 

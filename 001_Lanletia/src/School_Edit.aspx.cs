@@ -80,6 +80,7 @@ public partial class Lanletia_School_Edit : System.Web.UI.Page
         {
             txtSchoolName.Text = m4School.SchoolName;
             ddlProvince.SelectedValue = m4School.ProvinceID.ToString();
+            ddlCity.Items.Add(new ListItem(MIROVIA.Services.AreaService.Instance().GetCityNameByCityID(m4School.CityID), m4School.CityID.ToString()));
             ddlCity.SelectedValue = m4School.CityID.ToString();
             txtColumns.Text = m4School.Columns.ToString();
             txtOrders.Text = m4School.Orders.ToString();

@@ -54,7 +54,7 @@ public partial class Lanletia_School_Index : System.Web.UI.Page
             strWhere = strWhere + " and s.ProvinceID=" + provinceId.ToString();
         }
         int cityId;
-        if (ddlCity.SelectedValue != "0" && int.TryParse(ddlCity.SelectedValue, out cityId))
+        if (Request["ddlCity"] != "0" && int.TryParse(Request["ddlCity"], out cityId))
         {
             strWhere = strWhere + " and s.CityID=" + cityId.ToString();
         }

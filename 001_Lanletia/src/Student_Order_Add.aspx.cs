@@ -84,7 +84,7 @@ public class Lanletia_Student_Order_Add : System.Web.UI.Page
             return;
         }
 
-        if (string.IsNullOrEmpty(ddlCity.SelectedValue) || ddlCity.SelectedValue == "0")
+        if (string.IsNullOrEmpty(Request["ddlCity"]) || Request["ddlCity"] == "0")
         {
             Jscript.Alert("请选择城市");
             return;
@@ -129,7 +129,7 @@ public class Lanletia_Student_Order_Add : System.Web.UI.Page
         model.CreateDate = DateTime.Parse(txtCreateTime.Text);
         model.CloseDate = DateTime.Parse(txtCloseDate.Text);
         model.ProvinceID = int.Parse(ddlProvince.SelectedValue.ToString());
-        model.CityID = int.Parse(ddlCity.SelectedValue.ToString());
+        model.CityID = int.Parse(Request["ddlCity"]);
         model.UserName = txtUserName.Text;
         model.Grade = (GradeState)Enum.Parse(typeof(GradeState), ddlGrade.SelectedValue);
         model.Tel = txtTel.Text;

@@ -101,8 +101,8 @@ public partial class Lanletia_UserInfo_Add : System.Web.UI.Page
         string BankBranchName = this.txtBankBranchName.Text.Trim();
 
         string bankprovince = this.ddlProvince.SelectedValue.Trim(); 
-        string BankCity = this.ddlCity.SelectedValue.Trim();
-        string BankCounty = this.ddlCounty.SelectedValue.Trim();
+        string BankCity = Request["ddlCity"].Trim();
+        string BankCounty = Request["ddlCounty"].Trim();
         string BankCardNumber = this.txtBankCardNumber.Text.Trim();
         DateTime PayInfoDate = string.IsNullOrEmpty(this.inputPayInfoDate.Value.Trim()) ? DateTime.Parse("1900-1-1") : DateTime.Parse(this.inputPayInfoDate.Value.Trim());
         string PayInfoIP = this.txtPayInfoIP.Text.Trim();

@@ -33,7 +33,7 @@ namespace Lanletia
                     }
                     else
                     {
-                        Jscript.AlertAndRedirect("参数出错1!", "Student_Order_Index.aspx");
+                        Jscript.AlertAndRedirect("参数出错1!", "../Student_Order_Index.aspx");
                         Response.End();
                     }
                 }
@@ -84,7 +84,7 @@ namespace Lanletia
             // 判断参数
             if (string.IsNullOrEmpty(id.ToString()))
             {
-                Jscript.AlertAndRedirect("参数出错3!", "Student_Order_Index.aspx");
+                Jscript.AlertAndRedirect("参数出错3!", "../Student_Order_Index.aspx");
                 Response.End();
             }
 
@@ -95,7 +95,7 @@ namespace Lanletia
 
             if (studentOrder == null)
             {
-                Jscript.AlertAndRedirect("信息不存在或已经被删除!", "Student_Order_Index.aspx");
+                Jscript.AlertAndRedirect("信息不存在或已经被删除!", "../Student_Order_Index.aspx");
                 Response.End();
             }
 
@@ -103,7 +103,7 @@ namespace Lanletia
 
             if (student == null)
             {
-                Jscript.AlertAndRedirect("学员不存在或已经被删除!", "Student_Order_Index.aspx");
+                Jscript.AlertAndRedirect("学员不存在或已经被删除!", "../Student_Order_Index.aspx");
                 Response.End();
             }
 
@@ -208,7 +208,7 @@ namespace Lanletia
             }
 
             string ProvinceID = ddlProvince.SelectedValue;
-            string CityID = ddlCity.SelectedValue;
+            string CityID = Request["ddlCity"];
             if (string.IsNullOrEmpty(CityID) || string.IsNullOrEmpty(ProvinceID))
             {
                 Jscript.AlertAndRedirect("获取不到当前用户所在的省市信息，请重新选择您所在的省市！", "/index.aspx");
@@ -245,7 +245,7 @@ namespace Lanletia
                 Jscript.Alert("请选择省份");
                 return;
             }
-            if (string.IsNullOrEmpty(ddlCity.SelectedValue))
+            if (string.IsNullOrEmpty(Request["ddlCity"]))
             {
                 Jscript.Alert("请选择城市");
                 return;
@@ -366,14 +366,14 @@ namespace Lanletia
 
             if (Request.QueryString["id"] == null)
             {
-                Jscript.AlertAndRedirect("添加成功！", "Student_Order_Index.aspx");
+                Jscript.AlertAndRedirect("添加成功！", "../Student_Order_Index.aspx");
 
 
             }
             else
             {
 
-                Jscript.AlertAndRedirect("修改成功！", "Student_Order_Index.aspx");
+                Jscript.AlertAndRedirect("修改成功！", "../Student_Order_Index.aspx");
             }
 
             Response.End();
@@ -382,7 +382,7 @@ namespace Lanletia
 
         protected void btnCancel_Click(object sender, EventArgs e)
         {
-            Response.Redirect("Student_Order_Index.aspx");
+            Response.Redirect("../Student_Order_Index.aspx");
 
         }
     }

@@ -21,7 +21,7 @@ namespace Web.Member
                 {
                     rblResumeStatus.Items.Add(new System.Web.UI.WebControls.ListItem(st, st));
                 }
-                rblResumeStatus.SelectedValue = model.ResumeStatus.ToString();
+                if (model != null) rblResumeStatus.SelectedValue = model.ResumeStatus.ToString();
              }
         }
 
