@@ -4,7 +4,7 @@
 <head>
     <meta charset="utf-8" />
     <title>添加订单</title>
-    <script type="text/javascript" src="area_orders.js" charset="utf-8"></script>
+    <script type="text/javascript" src="area.js" charset="utf-8"></script>
 </head>
 <body>
     <form id="form1" runat="server">

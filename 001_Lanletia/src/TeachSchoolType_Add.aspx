@@ -4,7 +4,7 @@
 <head>
     <meta charset="utf-8" />
     <title>添加学段类型</title>
-    <script type="text/javascript" src="area_lookups.js" charset="utf-8"></script>
+    <script type="text/javascript" src="area.js" charset="utf-8"></script>
 </head>
 <body>
     <form id="form1" runat="server">

@@ -1,5 +1,6 @@
 // Cascading province / city / county lists: Area.aspx answers "id|name,id|name,...".
 function XmlAreaFill(url, sel, first) {
+    var v = sel.value;
     sel.options.length = 0;
     sel.options.add(new Option(first, "0"));
     var x = new XMLHttpRequest();
@@ -9,7 +10,7 @@ function XmlAreaFill(url, sel, first) {
     var items = x.responseText.split(",");
     for (var i = 0; i < items.length; i++) {
         var p = items[i].split("|");
-        sel.options.add(new Option(p[1], p[0]));
+        sel.options.add(new Option(p[1], p[0], false, p[0] == v));
     }
 }
 function XmlCityPost(p) {
@@ -22,3 +23,8 @@ function XmlCountyPost(c) {
     var d = document.getElementById("ddlCounty");
     if (d) XmlAreaFill("/Area.aspx?cityid=" + encodeURIComponent(c.value), d, "请选择区县");
 }
+// After a postback or on an edit page the province is chosen but the city list is empty: fill it.
+window.addEventListener("load", function () {
+    var p = document.getElementById("ddlProvince");
+    if (p && p.value != "" && p.value != "0") XmlCityPost(p);
+});
