@@ -16,6 +16,6 @@ public partial class Lanletia_ClearCache : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         //清除首页公告
-        Cache.Remove("NewsNotice");
+        MIROVIA.AF.Cache.DataCache.Instance().Remove("NewsNotice");
     }
 }
