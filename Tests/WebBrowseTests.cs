@@ -1,0 +1,288 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using NUnit.Framework;
+
+namespace Tests
+{
+    /// <summary>Public site: browsing and visitor jobs J4, J7-J11, J18-J22.</summary>
+    [TestFixture]
+    public class WebBrowseTests
+    {
+        static string Unique(string prefix)
+        {
+            return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
+        }
+
+        static string WebRoot()
+        {
+            var dir = new DirectoryInfo(TestContext.CurrentContext.TestDirectory);
+            while (!Directory.Exists(Path.Combine(dir.FullName, "010_Web"))) dir = dir.Parent;
+            return Path.Combine(dir.FullName, "010_Web", "src");
+        }
+
+        static Site InShanghai()
+        {
+            var site = new Site(Site.Web);
+            site.Get("/Ajax/SelectArea.aspx?Flag=1&Area=" + Uri.EscapeDataString("上海市"));
+            return site;
+        }
+
+        static Site RegisterStudent(string name)
+        {
+            var site = InShanghai();
+            site.Get("/StudentRegister.aspx");
+            site.PostBack("/StudentRegister.aspx", new Dictionary<string, string> {
+                { "__EVENTTARGET", "Button1" }, { "UserName", name }, { "Password", "pw123456" }, { "Password2", "pw123456" },
+                { "RealName", "学员" + name }, { "Email", name + "@example.com" }, { "Gender", "true" },
+                { "rbStudentType", "student" }, { "PhoneNumber", "13800000000" } });
+            StringAssert.Contains("注册成功", site.Html);
+            return site;
+        }
+
+        /// <summary>Registers a teacher in Shanghai teaching 小学数学 in 徐汇区 (Register2, then RegisterEdit); the site stays logged in.</summary>
+        static Site RegisterTeacher(string name)
+        {
+            var site = InShanghai();
+            site.Get("/Register2.aspx");
+            site.PostBack("/Register2.aspx", new Dictionary<string, string> {
+                { "UserName", name }, { "LoginPassword", "pw123456" }, { "LoginPassword2", "pw123456" },
+                { "rbnUserStanding", "1" }, { "submitbtnR2.x", "1" }, { "submitbtnR2.y", "1" } });
+            var standing = Regex.Match(site.Html, "name=\"ddlStanding\"[\\s\\S]*?<option value=\"([^\"]+)\"").Groups[1].Value;
+            var science = Site.Scalar("select ID from CanTeachScience where CanTeachScienceName='小学数学'").ToString();
+            site.PostBack("/RegisterEdit.aspx", new Dictionary<string, string> {
+                { "RealName", "教员" + name }, { "RbnGender", "1" }, { "Birthday", "1995" }, { "Profession", "数学" },
+                { "ddlEducationDegree", "本科" }, { "ddlProvince", "310000" }, { "AddSchool", "示例大学" }, { "ddlStanding", standing },
+                { "LiveAddress", "上海徐汇区" + name }, { "PhoneNumber", "13900000000" }, { "Email", name + "@example.com" },
+                { "WorkAddress", "徐汇区" }, { "CanTeachScience", science + "," }, { "CanTeachAddress", "徐汇区," },
+                { "Certification", "教师资格证" }, { "OnselfDescription", "耐心细致" + name }, { "rblResumeStatus", "网站公开简历" },
+                { "ImageButton5.x", "1" }, { "ImageButton5.y", "1" } });
+            StringAssert.Contains("注册成功", site.Html);
+            return site;
+        }
+
+        /// <summary>The student posts an order through CommitOrders and gets its order number back.</summary>
+        static string PostOrder(Site student, string science, string price)
+        {
+            student.Get("/SMember/CommitOrders.aspx");
+            student.PostBack("/SMember/CommitOrders.aspx", new Dictionary<string, string> {
+                { "ctl00$ContentPlaceHolder1$Tel", "13800000000" }, { "ctl00$ContentPlaceHolder1$Grade", "8" },
+                { "ctl00$ContentPlaceHolder1$Science", science }, { "ctl00$ContentPlaceHolder1$Price", price },
+                { "ctl00$ContentPlaceHolder1$Address", "徐汇区" }, { "ctl00$ContentPlaceHolder1$Others", "周末上课" },
+                { "ctl00$ContentPlaceHolder1$rblistIsPublic", "1" }, { "ctl00$ContentPlaceHolder1$Submit1", "提交订单" } });
+            return (string)Site.Scalar("select OrderID from StudentOrder where Science=@p0", science);
+        }
+
+        [Test]
+        public void J4_ForgottenPasswordIsResetThroughTheMailedLink()
+        {
+            var name = Unique("fp");
+            RegisterStudent(name);
+            var site = new Site(Site.Web);
+            site.Get("/forgetpassword.aspx");
+            site.PostBack("/forgetpassword.aspx", new Dictionary<string, string> { { "userName", Unique("nobody") }, { "Submit2", "发送邮件" } });
+            StringAssert.Contains("不存在此用户名", site.Html);
+            var sent = DateTime.Now.AddSeconds(-2);
+            site.Get("/forgetpassword.aspx");
+            site.PostBack("/forgetpassword.aspx", new Dictionary<string, string> { { "userName", name }, { "Submit2", "发送邮件" } });
+            StringAssert.Contains("邮件已发送", site.Html);
+            var mails = new DirectoryInfo(Path.Combine(WebRoot(), "App_Data", "Mail"));
+            string link = null;
+            for (int i = 0; i < 20 && link == null; i++, System.Threading.Thread.Sleep(500))
+                link = mails.GetFiles("*.eml").Where(f => f.LastWriteTime >= sent).Select(f => MailLink(File.ReadAllText(f.FullName)))
+                    .FirstOrDefault(l => l.Contains("username=" + name + "&"));
+            Assert.IsNotNull(link, "no mail with the link");
+            site.Get(link);
+            site.PostBack(link, new Dictionary<string, string> { { "pwd1", "newpw789" }, { "pwd2", "newpw789" }, { "Submit1", "修改密码" } });
+            StringAssert.Contains("修改成功", site.Html);
+            site.Get("/Login.aspx");
+            site.PostBack("/Login.aspx", new Dictionary<string, string> {
+                { "UserType", "Student" }, { "UserName", name }, { "UserPassword", "newpw789" }, { "Button1", "登录" } });
+            StringAssert.Contains(name, site.Get("/SMember/StudentInfo.aspx"));
+        }
+
+        /// <summary>The forgetpassword link in a mail written by the pickup folder (a base64 body).</summary>
+        static string MailLink(string eml)
+        {
+            var body = System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(Regex.Split(eml, "\r?\n\r?\n")[1].Trim()));
+            return Regex.Match(System.Net.WebUtility.HtmlDecode(body), "/forgetpassword\\.aspx\\?[^\"<\\s]+").Value;
+        }
+
+        /// <summary>The value the Ajax/Select pop-up puts into the search box when the person clicks the entry showing text.</summary>
+        static string Pick(Site site, string flag, string text)
+        {
+            var popup = site.Get("/Ajax/Select.aspx?Flag=" + flag);
+            return Regex.Match(popup, "SetReturnValue\\('" + flag + "','\\w+','([^']+)'\\);\">" + text + "<").Groups[1].Value;
+        }
+
+        [Test]
+        public void J7_SearchBySubjectAndAreaFindsTheNewTeacherAndBothDetailUrlsShowIt()
+        {
+            var name = Unique("tf");
+            RegisterTeacher(name);
+            var id = (string)Site.Scalar("select ID from Teacher where UserName=@p0", name);
+            var visitor = InShanghai();
+            var subject = Pick(visitor, "CanTeachScience", "小学数学");
+            var area = Pick(visitor, "select_Area", "徐汇区");
+            visitor.Get("/TeacherList.aspx");
+            visitor.PostBack("/TeacherList.aspx", new Dictionary<string, string> {
+                { "__EVENTTARGET", "head$imageField1" }, { "CanTeachScience", subject }, { "select_Area", area } });
+            StringAssert.Contains("Teacher_" + id + ".htm", visitor.Html);
+            StringAssert.Contains("耐心细致" + name, visitor.Html);
+            visitor.Get("/TeacherList.aspx?CanTeachScience=" + Uri.EscapeDataString(subject) + "&select_Area=" + Uri.EscapeDataString(Pick(visitor, "select_Area", "黄浦区")));
+            StringAssert.DoesNotContain("Teacher_" + id + ".htm", visitor.Html);
+            foreach (var url in new[] { "/TeacherDetail.aspx?ID=" + id, "/Teacher_" + id + ".htm" })
+            {
+                var html = visitor.Get(url);
+                StringAssert.Contains("用户名：" + name, html);
+                StringAssert.Contains("耐心细致" + name, html);
+                StringAssert.Contains("小学数学", html);
+            }
+        }
+
+        [Test]
+        public void J8_VisitorsMessageToATeacherIsStored()
+        {
+            var name = Unique("tm");
+            RegisterTeacher(name);
+            var serial = (string)Site.Scalar("select SarialNumber from Teacher where UserName=@p0", name);
+            var visitor = new Site(Site.Web);
+            var fields = new Dictionary<string, string> {
+                { "UserName", "家长" + name }, { "Gender", "女" }, { "Email", "p@example.com" }, { "Tel", "" }, { "Phone", "" },
+                { "Address", "徐汇区" }, { "Message", "想请您教数学" }, { "Image1.x", "1" }, { "Image1.y", "1" } };
+            StringAssert.Contains(serial, visitor.Get("/Send_Mail.aspx?TeacherNo=" + serial));
+            StringAssert.Contains("请填写您的电话", visitor.PostBack("/Send_Mail.aspx?TeacherNo=" + serial, fields));
+            fields["Tel"] = "021-12345678";
+            visitor.Get("/Send_Mail.aspx?TeacherNo=" + serial);
+            StringAssert.Contains("发送成功", visitor.PostBack("/Send_Mail.aspx?TeacherNo=" + serial, fields));
+            Assert.AreEqual("想请您教数学", Site.Scalar("select Message from SendMail where ReciveTeacherSarialNumber=@p0 and UserName=@p1", serial, "家长" + name));
+            Site.Scalar("delete from SendMail where ReciveTeacherSarialNumber=@p0", serial);
+        }
+
+        [Test]
+        public void J9_NewOrderIsInTheOrderListAndItsDetail()
+        {
+            var science = Unique("数学");
+            var orderId = PostOrder(RegisterStudent(Unique("so")), science, "120");
+            var visitor = InShanghai();
+            visitor.Get("/StudentList.aspx");
+            visitor.PostBack("/StudentList.aspx", new Dictionary<string, string> {
+                { "StudentOrderScience", science }, { "head$Image2.x", "1" }, { "head$Image2.y", "1" } });
+            StringAssert.Contains("StudentOrderDetail.aspx?OrderID=" + orderId, visitor.Html);
+            var html = visitor.Get("/StudentOrderDetail.aspx?OrderID=" + orderId);
+            StringAssert.Contains(science, html);
+            StringAssert.Contains("周末上课", html);
+            StringAssert.Contains("ApplicationStudentOrder.aspx?OrderID=" + orderId, html);
+            Site.Scalar("delete from StudentOrder where OrderID=@p0", orderId);
+        }
+
+        [Test]
+        public void J10_StudentPostsAndEditsAnOrderAndAPriceMustBeANumber()
+        {
+            var name = Unique("se");
+            var student = RegisterStudent(name);
+            var science = Unique("英语");
+            Assert.IsNull(PostOrder(student, science, "很多"));
+            StringAssert.Contains("报酬只能填写数字", student.Html);
+            var orderId = PostOrder(student, science, "150");
+            StringAssert.Contains("订单已经发布成功", student.Html);
+            var edit = "/SMember/CommitOrders.aspx?F=Edit&OrderID=" + orderId;
+            StringAssert.Contains(science, student.Get(edit));
+            student.PostBack(edit, new Dictionary<string, string> {
+                { "ctl00$ContentPlaceHolder1$Tel", "13800000000" }, { "ctl00$ContentPlaceHolder1$Grade", "9" },
+                { "ctl00$ContentPlaceHolder1$Science", science + "口语" }, { "ctl00$ContentPlaceHolder1$Price", "180" },
+                { "ctl00$ContentPlaceHolder1$rblistIsPublic", "1" }, { "ctl00$ContentPlaceHolder1$Submit1", "提交订单" } });
+            StringAssert.Contains("修改成功", student.Html);
+            Assert.AreEqual(180m, Site.Scalar("select Price from StudentOrder where OrderID=@p0 and Science=@p1 and UserName=@p2", orderId, science + "口语", name));
+            StringAssert.Contains("发布订单前请先登录学员账号", new Site(Site.Web).Get("/SMember/CommitOrders.aspx"));
+            Site.Scalar("delete from StudentOrder where OrderID=@p0", orderId);
+        }
+
+        [Test]
+        public void J11_LoggedInTeacherAppliesForAnOrderOnce()
+        {
+            var orderId = PostOrder(RegisterStudent(Unique("sa")), Unique("物理"), "100");
+            var name = Unique("ta");
+            var teacher = RegisterTeacher(name);
+            var page = "/ApplicationStudentOrder.aspx?OrderID=" + orderId;
+            StringAssert.Contains(orderId, teacher.Get(page));
+            teacher.PostBack(page, new Dictionary<string, string> {
+                { "inTitle", "申请" + name }, { "inContent", "我能教物理" }, { "cbIsAgree", "on" }, { "button.x", "1" }, { "button.y", "1" } });
+            StringAssert.Contains("您的申请已发送成功", teacher.Html);
+            Assert.AreEqual("我能教物理", Site.Scalar("select Content from StudentOrderApplication where OrderID=@p0 and UserName=@p1", orderId, name));
+            StringAssert.Contains("您之前已经对此订单申请过了", teacher.Get(page));
+            Site.Scalar("delete from StudentOrderApplication where OrderID=@p0", orderId);
+            Site.Scalar("delete from StudentOrder where OrderID=@p0", orderId);
+        }
+
+        [Test]
+        public void J18_NewsAddedInTheDatabaseShowsInTheListAndDetail()
+        {
+            var title = Unique("新闻");
+            Site.Scalar("insert into News (Title, Type, NewsContent, Author, Editor, IsChecked, AddTime) values (@p0, 2, @p1, 'admin', 'admin', 1, now())", title, "<p>内容" + title + "</p>");
+            var id = Site.Scalar("select ID from News where Title=@p0", title).ToString();
+            var visitor = InShanghai();
+            StringAssert.Contains("News_" + id + ".htm", visitor.Get("/NewsList.aspx"));
+            StringAssert.Contains("内容" + title, visitor.Get("/NewsDetail.aspx?ID=" + id));
+            StringAssert.Contains("内容" + title, visitor.Get("/News_" + id + ".htm"));
+            Assert.AreEqual(2, Convert.ToInt32(Site.Scalar("select Hits from News where ID=@p0", id)));
+            StringAssert.Contains("新闻不存在或已经被删除", visitor.Get("/NewsDetail.aspx?ID=" + (int.Parse(id) + 100000)));
+            Site.Scalar("delete from News where ID=@p0", id);
+        }
+
+        [Test]
+        public void J19_FriendLinkApplicationIsStored()
+        {
+            var web = Unique("站点");
+            var visitor = new Site(Site.Web);
+            var fields = new Dictionary<string, string> {
+                { "WebName", web }, { "Url", "www.example.com" }, { "userName", "站长" }, { "email", "w@example.com" },
+                { "tel", "021-1234567" }, { "title", "教育网站" }, { "qqmsn", "12345" }, { "Submit1", "提交申请" } };
+            visitor.Get("/Friendlink.aspx");
+            StringAssert.Contains("网站网址格式不对", visitor.PostBack("/Friendlink.aspx", fields));
+            fields["Url"] = "http://www.example.com";
+            visitor.Get("/Friendlink.aspx");
+            StringAssert.Contains("您的申请已经提交成功", visitor.PostBack("/Friendlink.aspx", fields));
+            Assert.AreEqual("http://www.example.com", Site.Scalar("select URL from Friendlink where WebName=@p0 and IsNew=1", web));
+            Site.Scalar("delete from Friendlink where WebName=@p0", web);
+        }
+
+        [Test]
+        public void J20_SiteMapAndFeesPagesRender()
+        {
+            var visitor = InShanghai();
+            StringAssert.Contains("<h3>网站地图</h3>", visitor.Get("/SiteMap.aspx"));
+            StringAssert.Contains("<h3>收费标准</h3>", visitor.Get("/zifei.aspx"));
+        }
+
+        [Test]
+        public void J21_PromotionLinkCountsAVisitAndShowsTheHomePage()
+        {
+            var note = Unique("推广");
+            Site.Scalar("insert into Promotion (PromotionUrl, PV, Notes) values ('', 0, @p0)", note);
+            var id = Site.Scalar("select ID from Promotion where Notes=@p0", note).ToString();
+            StringAssert.Contains("最新学员订单", InShanghai().Get("/Promotion.aspx?id=" + id));
+            Assert.AreEqual(1, Convert.ToInt32(Site.Scalar("select PV from Promotion where ID=@p0", id)));
+            Site.Scalar("delete from Promotion where ID=@p0", id);
+        }
+
+        [Test]
+        public void J22_SitemapIsWrittenAndCacheAndCookiesAreCleared()
+        {
+            var started = DateTime.Now.AddSeconds(-2);
+            var html = new Site(Site.Web).Get("/BuildGoogleSitemap.aspx");
+            StringAssert.Contains("Google 生成成功", html);
+            StringAssert.Contains("Baidu 生成成功", html);
+            foreach (var file in new[] { "GoogleSitemaps.xml", "sitemap_baidu.xml" })
+                Assert.GreaterOrEqual(File.GetLastWriteTime(Path.Combine(WebRoot(), file)), started, file);
+            StringAssert.DoesNotContain("清空缓存", new Site(Site.Web).Get("/ClearCache.aspx?Pwd=wrong"));
+            StringAssert.Contains("清空缓存", new Site(Site.Web).Get("/ClearCache.aspx?Pwd=CLEAR_CACHE_PASSWORD"));
+            var visitor = InShanghai();
+            StringAssert.Contains("清除成功", visitor.Get("/ClearCookies.aspx"));
+            var province = visitor.Cookies.GetCookies(new Uri(Site.Web))["ProvinceID"];
+            Assert.IsTrue(province == null || province.Value == "", "ProvinceID cookie still set");
+        }
+    }
+}
