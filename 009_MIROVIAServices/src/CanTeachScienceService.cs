@@ -135,17 +135,8 @@ namespace MIROVIA.Services
             string cacheKey = "GetCanTeachScienceIDByName" + CanTeachScience;
             if (DataCache.Instance().Get(cacheKey) == null)
             {
-                if (CanTeachScience.IndexOf("—") < 1)
-                {
-                    return CanTeachScience;
-                }
-
                 string[] strCanTeachSceinceName = CanTeachScience.Split(new string[] { "—" }, StringSplitOptions.RemoveEmptyEntries);
-                if (strCanTeachSceinceName.Length < 2)
-                {
-                    return CanTeachScience;
-                }
-                string SubjectCategor = strCanTeachSceinceName[1];//科目类别
+                string SubjectCategor = strCanTeachSceinceName[strCanTeachSceinceName.Length - 1];//科目类别
 
                 string hql = "From CanTeachScience Where CanTeachScienceName='" + SubjectCategor.Replace("'", "''") + "'";
                 IList list = PersistenceService.Instance().Find(hql);

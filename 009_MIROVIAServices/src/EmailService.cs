@@ -111,6 +111,7 @@ namespace MIROVIA.Services
             client.Credentials = new System.Net.NetworkCredential("mailer@mail.example", "<password>");
             // No port is set, so the client's default port is used.
             client.Host = "smtp.163.com";
+            UseConfiguredPickupDirectory(client);
 
             object userState = mail;
             try
@@ -125,6 +126,19 @@ namespace MIROVIA.Services
                 throw ex;
             }
             return rev;
+        }
+        /// <summary>
+        /// Mono's SmtpClient does not take the delivery method from the configuration: a configured
+        /// pickup folder (relative to the application's folder) is applied here.
+        /// </summary>
+        private static void UseConfiguredPickupDirectory(SmtpClient client)
+        {
+            System.Net.Configuration.SmtpSection smtp = (System.Net.Configuration.SmtpSection)System.Configuration.ConfigurationManager.GetSection("system.net/mailSettings/smtp");
+            if (smtp != null && smtp.DeliveryMethod == SmtpDeliveryMethod.SpecifiedPickupDirectory)
+            {
+                client.DeliveryMethod = SmtpDeliveryMethod.SpecifiedPickupDirectory;
+                client.PickupDirectoryLocation = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, smtp.SpecifiedPickupDirectory.PickupDirectoryLocation);
+            }
         }
         /// <summary>
         /// 暂时没用
