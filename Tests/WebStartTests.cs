@@ -73,6 +73,7 @@ namespace Tests
             var html = site.Get("/Default.aspx");
             Site.Scalar("delete from News where Title=@p0", title);
             Site.Scalar("delete from StudentOrder where ID=@p0", orderId);
+            StringAssert.Contains("当前城市：上海市", html);
             StringAssert.Contains(title, html);
             StringAssert.Contains("StudentOrderDetail.aspx?OrderID=" + orderId, html);
             StringAssert.Contains("初二数学", html);

@@ -14,6 +14,8 @@ namespace MIROVIA.Services
                 testCookie.Expires = DateTime.Now.AddDays(strDay);
                 testCookie.Value = strValue;
                 HttpContext.Current.Response.Cookies.Add(testCookie);
+                // The request sees the new value at once, as on .NET (Mono does not copy it over)
+                HttpContext.Current.Request.Cookies.Set(testCookie);
                 isSetCookie = true;
             }
             catch
