@@ -181,33 +181,14 @@ namespace Tests
 
         Site RegisterTeacher()
         {
-            var t = InCity();
-            t.Get("/Register1.aspx");
-            t.Get("/Register2.aspx");
-            t.PostBack("/Register2.aspx", Fields("UserName", teacher, "LoginPassword", "pw1234", "LoginPassword2", "pw1234", "rbnUserStanding", "1", "submitbtnR2.x", "1", "submitbtnR2.y", "1"));
-            t.PostBack("/RegisterEdit.aspx", Form(t.Html, "RealName", "王" + u, "Birthday", "1990", "Profession", "数学", "ddlEducationDegree", "本科", "ddlProvince", "310000",
-                "ddlSchool", "复旦大学", "ddlStanding", "大三学生", "LiveAddress", "徐汇", "PhoneNumber", "13900000000", "Email", teacher + "@example.com", "WorkAddress", "复旦",
-                "CanTeachScience", "2,", "CanTeachAddress", "徐汇区,", "Certification", "无", "OnselfDescription", "认真", "TeachResume", "两年", "ImageButton5.x", "1", "ImageButton5.y", "1"));
-            Assert.AreEqual("注册成功！", Alert(t.Html));
-            return t;
+            return Site.NewTeacher(teacher, "pw1234");
         }
 
         Site RegisterStudent()
         {
-            var s = InCity();
-            s.Get("/StudentRegister.aspx");
-            var type = Regex.Match(s.Html, "name=\"rbStudentType\" value=\"([^\"]+)\"").Groups[1].Value;
-            s.PostBack("/StudentRegister.aspx", Fields("UserName", student, "Password", "pw1234", "Password2", "pw1234", "RealName", "学生" + u, "Email", student + "@example.com",
-                "Gender", "true", "rbStudentType", type, "PhoneNumber", "13800000000", "__EVENTTARGET", "Button1"));
+            var s = Site.NewStudent(student, "pw1234");
             Assert.AreEqual("注册成功！", Alert(s.Html));
             return s;
-        }
-
-        static Site InCity()
-        {
-            var site = new Site(Site.Web);
-            site.Get("/Ajax/SelectArea.aspx?Flag=1&Area=" + WebUtility.UrlEncode("上海市"));
-            return site;
         }
 
         static string PostOrder(Site s, string science)

@@ -3,6 +3,7 @@ using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
 using MySqlConnector;
+using NUnit.Framework;
 
 namespace Tests
 {
@@ -51,6 +52,47 @@ namespace Tests
             foreach (var f in all) content.Add(new StringContent(f.Value), f.Key);
             content.Add(new ByteArrayContent(file), fileField, "photo.jpg");
             return Html = client.PostAsync(path, content).Result.Content.ReadAsStringAsync().Result;
+        }
+
+        /// <summary>A visitor who chose 上海市 as the area.</summary>
+        public static Site InShanghai()
+        {
+            var site = new Site(Web);
+            StringAssert.Contains("OK", site.Get("/Ajax/SelectArea.aspx?Flag=1&Area=" + System.Uri.EscapeDataString("上海市")));
+            return site;
+        }
+
+        /// <summary>A student registered in Shanghai through StudentRegister.aspx; the site stays logged in.</summary>
+        public static Site NewStudent(string name, string password)
+        {
+            var site = InShanghai();
+            site.Get("/StudentRegister.aspx");
+            site.PostBack("/StudentRegister.aspx", new Dictionary<string, string> {
+                { "__EVENTTARGET", "Button1" }, { "UserName", name }, { "Password", password }, { "Password2", password },
+                { "RealName", "学员" + name }, { "Email", name + "@example.com" }, { "Gender", "true" },
+                { "rbStudentType", "student" }, { "Address", "徐汇区" }, { "PhoneNumber", "13800000000" } });
+            return site;
+        }
+
+        /// <summary>A teacher in Shanghai teaching 小学数学 in 徐汇区, registered through Register2 and RegisterEdit; the site stays logged in.</summary>
+        public static Site NewTeacher(string name, string password)
+        {
+            var site = InShanghai();
+            site.Get("/Register2.aspx");
+            site.PostBack("/Register2.aspx", new Dictionary<string, string> {
+                { "UserName", name }, { "LoginPassword", password }, { "LoginPassword2", password },
+                { "rbnUserStanding", "1" }, { "submitbtnR2.x", "1" }, { "submitbtnR2.y", "1" } });
+            var standing = Regex.Match(site.Html, "name=\"ddlStanding\"[\\s\\S]*?<option value=\"([^\"]+)\"").Groups[1].Value;
+            var science = Scalar("select ID from CanTeachScience where CanTeachScienceName='小学数学'").ToString();
+            site.PostBack("/RegisterEdit.aspx", new Dictionary<string, string> {
+                { "RealName", "教员" + name }, { "RbnGender", "1" }, { "Birthday", "1995" }, { "Profession", "数学" },
+                { "ddlEducationDegree", "本科" }, { "ddlProvince", "310000" }, { "ddlSchool", "复旦大学" }, { "ddlStanding", standing },
+                { "LiveAddress", "上海徐汇区" + name }, { "PhoneNumber", "13900000000" }, { "Email", name + "@example.com" },
+                { "WorkAddress", "徐汇区" }, { "CanTeachScience", science + "," }, { "CanTeachAddress", "徐汇区," },
+                { "Certification", "教师资格证" }, { "OnselfDescription", "耐心细致" + name }, { "TeachResume", "两年" }, { "rblResumeStatus", "网站公开简历" },
+                { "ImageButton5.x", "1" }, { "ImageButton5.y", "1" } });
+            StringAssert.Contains("注册成功", site.Html);
+            return site;
         }
 
         public static object Scalar(string sql, params object[] values)

@@ -23,46 +23,6 @@ namespace Tests
             return Path.Combine(dir.FullName, "010_Web", "src");
         }
 
-        static Site InShanghai()
-        {
-            var site = new Site(Site.Web);
-            site.Get("/Ajax/SelectArea.aspx?Flag=1&Area=" + Uri.EscapeDataString("上海市"));
-            return site;
-        }
-
-        static Site RegisterStudent(string name)
-        {
-            var site = InShanghai();
-            site.Get("/StudentRegister.aspx");
-            site.PostBack("/StudentRegister.aspx", new Dictionary<string, string> {
-                { "__EVENTTARGET", "Button1" }, { "UserName", name }, { "Password", "pw123456" }, { "Password2", "pw123456" },
-                { "RealName", "学员" + name }, { "Email", name + "@example.com" }, { "Gender", "true" },
-                { "rbStudentType", "student" }, { "PhoneNumber", "13800000000" } });
-            StringAssert.Contains("注册成功", site.Html);
-            return site;
-        }
-
-        /// <summary>Registers a teacher in Shanghai teaching 小学数学 in 徐汇区 (Register2, then RegisterEdit); the site stays logged in.</summary>
-        static Site RegisterTeacher(string name)
-        {
-            var site = InShanghai();
-            site.Get("/Register2.aspx");
-            site.PostBack("/Register2.aspx", new Dictionary<string, string> {
-                { "UserName", name }, { "LoginPassword", "pw123456" }, { "LoginPassword2", "pw123456" },
-                { "rbnUserStanding", "1" }, { "submitbtnR2.x", "1" }, { "submitbtnR2.y", "1" } });
-            var standing = Regex.Match(site.Html, "name=\"ddlStanding\"[\\s\\S]*?<option value=\"([^\"]+)\"").Groups[1].Value;
-            var science = Site.Scalar("select ID from CanTeachScience where CanTeachScienceName='小学数学'").ToString();
-            site.PostBack("/RegisterEdit.aspx", new Dictionary<string, string> {
-                { "RealName", "教员" + name }, { "RbnGender", "1" }, { "Birthday", "1995" }, { "Profession", "数学" },
-                { "ddlEducationDegree", "本科" }, { "ddlProvince", "310000" }, { "AddSchool", "示例大学" }, { "ddlStanding", standing },
-                { "LiveAddress", "上海徐汇区" + name }, { "PhoneNumber", "13900000000" }, { "Email", name + "@example.com" },
-                { "WorkAddress", "徐汇区" }, { "CanTeachScience", science + "," }, { "CanTeachAddress", "徐汇区," },
-                { "Certification", "教师资格证" }, { "OnselfDescription", "耐心细致" + name }, { "rblResumeStatus", "网站公开简历" },
-                { "ImageButton5.x", "1" }, { "ImageButton5.y", "1" } });
-            StringAssert.Contains("注册成功", site.Html);
-            return site;
-        }
-
         /// <summary>The student posts an order through CommitOrders and gets its order number back.</summary>
         static string PostOrder(Site student, string science, string price)
         {
@@ -79,7 +39,7 @@ namespace Tests
         public void J4_ForgottenPasswordIsResetThroughTheMailedLink()
         {
             var name = Unique("fp");
-            RegisterStudent(name);
+            Site.NewStudent(name, "pw123456");
             var site = new Site(Site.Web);
             site.Get("/forgetpassword.aspx");
             site.PostBack("/forgetpassword.aspx", new Dictionary<string, string> { { "userName", Unique("nobody") }, { "Submit2", "发送邮件" } });
@@ -121,9 +81,9 @@ namespace Tests
         public void J7_SearchBySubjectAndAreaFindsTheNewTeacherAndBothDetailUrlsShowIt()
         {
             var name = Unique("tf");
-            RegisterTeacher(name);
+            Site.NewTeacher(name, "pw123456");
             var id = (string)Site.Scalar("select ID from Teacher where UserName=@p0", name);
-            var visitor = InShanghai();
+            var visitor = Site.InShanghai();
             var subject = Pick(visitor, "CanTeachScience", "小学数学");
             var area = Pick(visitor, "select_Area", "徐汇区");
             visitor.Get("/TeacherList.aspx");
@@ -146,7 +106,7 @@ namespace Tests
         public void J8_VisitorsMessageToATeacherIsStored()
         {
             var name = Unique("tm");
-            RegisterTeacher(name);
+            Site.NewTeacher(name, "pw123456");
             var serial = (string)Site.Scalar("select SarialNumber from Teacher where UserName=@p0", name);
             var visitor = new Site(Site.Web);
             var fields = new Dictionary<string, string> {
@@ -165,8 +125,8 @@ namespace Tests
         public void J9_NewOrderIsInTheOrderListAndItsDetail()
         {
             var science = Unique("数学");
-            var orderId = PostOrder(RegisterStudent(Unique("so")), science, "120");
-            var visitor = InShanghai();
+            var orderId = PostOrder(Site.NewStudent(Unique("so"), "pw123456"), science, "120");
+            var visitor = Site.InShanghai();
             visitor.Get("/StudentList.aspx");
             visitor.PostBack("/StudentList.aspx", new Dictionary<string, string> {
                 { "StudentOrderScience", science }, { "head$Image2.x", "1" }, { "head$Image2.y", "1" } });
@@ -182,7 +142,7 @@ namespace Tests
         public void J10_StudentPostsAndEditsAnOrderAndAPriceMustBeANumber()
         {
             var name = Unique("se");
-            var student = RegisterStudent(name);
+            var student = Site.NewStudent(name, "pw123456");
             var science = Unique("英语");
             Assert.IsNull(PostOrder(student, science, "很多"));
             StringAssert.Contains("报酬只能填写数字", student.Html);
@@ -203,9 +163,9 @@ namespace Tests
         [Test]
         public void J11_LoggedInTeacherAppliesForAnOrderOnce()
         {
-            var orderId = PostOrder(RegisterStudent(Unique("sa")), Unique("物理"), "100");
+            var orderId = PostOrder(Site.NewStudent(Unique("sa"), "pw123456"), Unique("物理"), "100");
             var name = Unique("ta");
-            var teacher = RegisterTeacher(name);
+            var teacher = Site.NewTeacher(name, "pw123456");
             var page = "/ApplicationStudentOrder.aspx?OrderID=" + orderId;
             StringAssert.Contains(orderId, teacher.Get(page));
             teacher.PostBack(page, new Dictionary<string, string> {
@@ -223,7 +183,7 @@ namespace Tests
             var title = Unique("新闻");
             Site.Scalar("insert into News (Title, Type, NewsContent, Author, Editor, IsChecked, AddTime) values (@p0, 2, @p1, 'admin', 'admin', 1, now())", title, "<p>内容" + title + "</p>");
             var id = Site.Scalar("select ID from News where Title=@p0", title).ToString();
-            var visitor = InShanghai();
+            var visitor = Site.InShanghai();
             StringAssert.Contains("News_" + id + ".htm", visitor.Get("/NewsList.aspx"));
             StringAssert.Contains("内容" + title, visitor.Get("/NewsDetail.aspx?ID=" + id));
             StringAssert.Contains("内容" + title, visitor.Get("/News_" + id + ".htm"));
@@ -252,7 +212,7 @@ namespace Tests
         [Test]
         public void J20_SiteMapAndFeesPagesRender()
         {
-            var visitor = InShanghai();
+            var visitor = Site.InShanghai();
             StringAssert.Contains("<h3>网站地图</h3>", visitor.Get("/SiteMap.aspx"));
             StringAssert.Contains("<h3>收费标准</h3>", visitor.Get("/zifei.aspx"));
         }
@@ -263,7 +223,7 @@ namespace Tests
             var note = Unique("推广");
             Site.Scalar("insert into Promotion (PromotionUrl, PV, Notes) values ('', 0, @p0)", note);
             var id = Site.Scalar("select ID from Promotion where Notes=@p0", note).ToString();
-            StringAssert.Contains("最新学员订单", InShanghai().Get("/Promotion.aspx?id=" + id));
+            StringAssert.Contains("最新学员订单", Site.InShanghai().Get("/Promotion.aspx?id=" + id));
             Assert.AreEqual(1, Convert.ToInt32(Site.Scalar("select PV from Promotion where ID=@p0", id)));
             Site.Scalar("delete from Promotion where ID=@p0", id);
         }
@@ -279,7 +239,7 @@ namespace Tests
                 Assert.GreaterOrEqual(File.GetLastWriteTime(Path.Combine(WebRoot(), file)), started, file);
             StringAssert.DoesNotContain("清空缓存", new Site(Site.Web).Get("/ClearCache.aspx?Pwd=wrong"));
             StringAssert.Contains("清空缓存", new Site(Site.Web).Get("/ClearCache.aspx?Pwd=CLEAR_CACHE_PASSWORD"));
-            var visitor = InShanghai();
+            var visitor = Site.InShanghai();
             StringAssert.Contains("清除成功", visitor.Get("/ClearCookies.aspx"));
             var province = visitor.Cookies.GetCookies(new Uri(Site.Web))["ProvinceID"];
             Assert.IsTrue(province == null || province.Value == "", "ProvinceID cookie still set");

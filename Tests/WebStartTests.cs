@@ -19,24 +19,6 @@ namespace Tests
             return cookie == null ? null : cookie.Value;
         }
 
-        static Site InShanghai()
-        {
-            var site = new Site(Site.Web);
-            StringAssert.Contains("OK", site.Get("/Ajax/SelectArea.aspx?Flag=1&Area=" + Uri.EscapeDataString("上海市")));
-            return site;
-        }
-
-        static Site RegisterStudent(string name)
-        {
-            var site = InShanghai();
-            site.Get("/StudentRegister.aspx");
-            site.PostBack("/StudentRegister.aspx", new Dictionary<string, string> {
-                { "UserName", name }, { "Password", "pw1234" }, { "Password2", "pw1234" }, { "RealName", "李同学" },
-                { "Email", name + "@example.com" }, { "Gender", "false" }, { "rbStudentType", "student" },
-                { "Address", "徐汇区" }, { "PhoneNumber", "13900000001" }, { "__EVENTTARGET", "Button1" } });
-            return site;
-        }
-
         static string AjaxLogin(Site site, string name, string password)
         {
             return site.Get("/Ajax/Login.aspx?UserName=" + name + "&LoginPassword=" + password + "&MemberType=").Trim();
@@ -84,7 +66,7 @@ namespace Tests
         public void J3_StudentLogsInAndOutOnLoginPageAndThroughTheAjaxBox()
         {
             var name = NewName("j3s");
-            var site = RegisterStudent(name);
+            var site = Site.NewStudent(name, "pw1234");
             var id = Site.Scalar("select ID from Student where UserName=@p0", name).ToString();
             StringAssert.Contains("安全退出！", site.Get("/LoginOut.aspx"));
             Assert.IsEmpty(site.Get("/Ajax/Login.aspx?CheckLogin=1").Trim());
@@ -112,7 +94,7 @@ namespace Tests
         public void J5_TeacherRegistersWithPhotoLogsOutAndInAndSeesTheDashboard()
         {
             var name = NewName("j5t");
-            var site = InShanghai();
+            var site = Site.InShanghai();
             StringAssert.Contains("/Register2.aspx", site.Get("/Register1.aspx"));
             var step1 = new Dictionary<string, string> { { "UserName", name }, { "LoginPassword", "pw1234" }, { "LoginPassword2", "other" },
                 { "rbnUserStanding", "1" }, { "submitbtnR2.x", "5" }, { "submitbtnR2.y", "5" } };
@@ -152,7 +134,7 @@ namespace Tests
         public void J6_StudentRegistersAndSeesTheStudentDashboard()
         {
             var name = NewName("j6s");
-            var site = RegisterStudent(name);
+            var site = Site.NewStudent(name, "pw1234");
             StringAssert.Contains("注册成功！", site.Html);
             StringAssert.Contains("/SMember/Default.aspx", site.Html);
             Assert.AreEqual("310100", Site.Scalar("select CityID from Student where UserName=@p0", name).ToString());
@@ -160,7 +142,7 @@ namespace Tests
             var dashboard = site.Get("/SMember/Default.aspx");
             StringAssert.Contains("欢迎您，" + name, dashboard);
             StringAssert.Contains(serial, dashboard);
-            StringAssert.Contains("用户名已经存在！", RegisterStudent(name).Html);
+            StringAssert.Contains("用户名已经存在！", Site.NewStudent(name, "pw1234").Html);
             Site.Scalar("delete from Student where UserName=@p0", name);
         }
 
