@@ -66,7 +66,10 @@ namespace Tests
         /// <summary>The forgetpassword link in a mail written by the pickup folder (a base64 body).</summary>
         static string MailLink(string eml)
         {
-            var body = System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(Regex.Split(eml, "\r?\n\r?\n")[1].Trim()));
+            var parts = Regex.Split(eml, "\r?\n\r?\n");
+            var base64 = parts.Length < 2 ? "" : Regex.Replace(parts[1], "\\s", "");
+            if (base64.Length % 4 != 0) return "";  // still being written
+            var body = System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(base64));
             return Regex.Match(System.Net.WebUtility.HtmlDecode(body), "/forgetpassword\\.aspx\\?[^\"<\\s]+").Value;
         }
 
