@@ -13,53 +13,9 @@ namespace Tests
     {
         static string Tag() { return Guid.NewGuid().ToString("N").Substring(0, 8); }
 
-        /// <summary>What a browser posts from the page's form: its fields as shown, then the given
-        /// name/value pairs (a name also matches a field whose name ends in "$" + name).</summary>
-        static Dictionary<string, string> Form(string html, params string[] pairs)
-        {
-            var f = new Dictionary<string, string>();
-            var names = new List<string>();
-            Func<string, string, string> attr = (tag, a) =>
-            {
-                var m = Regex.Match(tag, "\\s" + a + "=\"([^\"]*)\"");
-                return m.Success ? WebUtility.HtmlDecode(m.Groups[1].Value) : null;
-            };
-            foreach (Match m in Regex.Matches(html, "<input[^>]*>"))
-            {
-                var name = attr(m.Value, "name");
-                var type = (attr(m.Value, "type") ?? "text").ToLower();
-                if (name != null) names.Add(name);
-                if (name == null || type == "submit" || type == "button" || type == "image" || type == "file" || type == "reset") continue;
-                if ((type == "checkbox" || type == "radio") && !Regex.IsMatch(m.Value, "\\schecked")) continue;
-                f[name] = attr(m.Value, "value") ?? (type == "checkbox" || type == "radio" ? "on" : "");
-            }
-            foreach (Match m in Regex.Matches(html, "(<textarea[^>]*>)(.*?)</textarea>", RegexOptions.Singleline))
-            {
-                var name = attr(m.Groups[1].Value, "name");
-                if (name != null) f[name] = WebUtility.HtmlDecode(Regex.Replace(m.Groups[2].Value, "^\r?\n", ""));
-            }
-            foreach (Match m in Regex.Matches(html, "(<select[^>]*>)(.*?)</select>", RegexOptions.Singleline))
-            {
-                var name = attr(m.Groups[1].Value, "name");
-                var options = Regex.Matches(m.Groups[2].Value, "<option([^>]*)>");
-                if (name == null || options.Count == 0) continue;
-                Match chosen = options[0];
-                foreach (Match o in options) if (Regex.IsMatch(o.Value, "\\sselected")) chosen = o;
-                f[name] = attr(chosen.Value, "value") ?? "";
-            }
-            names.AddRange(f.Keys);
-            for (int i = 0; i + 1 < pairs.Length; i += 2)
-            {
-                var key = pairs[i];
-                if (!f.ContainsKey(key)) foreach (var k in names) if (k.EndsWith("$" + pairs[i])) key = k;
-                f[key] = pairs[i + 1];
-            }
-            return f;
-        }
-
         static string Submit(Site site, string path, params string[] pairs)
         {
-            return site.PostBack(path, Form(site.Html, pairs));
+            return site.PostBack(path, Site.Form(site.Html, pairs));
         }
 
         static string AddNews(Site admin, string title, string body)
@@ -170,7 +126,7 @@ namespace Tests
             var web = TeacherLogIn(name);
             web.Get("/Member/Attestation.aspx");
             var gif = Convert.FromBase64String("R0lGODlhAQABAIAAAAAAAP///yH5BAEAAAAALAAAAAABAAEAAAIBRAA7");
-            web.PostBack("/Member/Attestation.aspx", Form(web.Html, "ddlIDCardType", "身份证", "IDCardNumber", "110101199001011234",
+            web.PostBack("/Member/Attestation.aspx", Site.Form(web.Html, "ddlIDCardType", "身份证", "IDCardNumber", "110101199001011234",
                 "tbRealName", "张三", "Submit1", "提交认证"), Regex.Match(web.Html, "name=\"([^\"]*photofile)\"").Groups[1].Value, gif);
             StringAssert.Contains("等待审核", web.Get("/Member/T_index.aspx"));
             StringAssert.Contains(name, admin.Get("/Attestation.aspx"));

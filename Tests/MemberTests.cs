@@ -86,7 +86,7 @@ namespace Tests
             var t = RegisterTeacher();
             StringAssert.Contains("欢迎您，" + teacher, t.Get("/Member/T_index.aspx"));
             t.Get("/Member/ResumeEdit.aspx");
-            t.PostBack("/Member/ResumeEdit.aspx", Form(t.Html, P + "tbRealName", "李" + u, P + "tbTelePhoneNumber", "021-1234", P + "tbAddress", "上海", P + "tbPostcode", "200000", P + "Button1", "保存"));
+            t.PostBack("/Member/ResumeEdit.aspx", Site.Form(t.Html, P + "tbRealName", "李" + u, P + "tbTelePhoneNumber", "021-1234", P + "tbAddress", "上海", P + "tbPostcode", "200000", P + "Button1", "保存"));
             Assert.AreEqual("修改成功", Alert(t.Html));
             Assert.AreEqual("李" + u, Site.Scalar("select RealName from Teacher where UserName=@p0", teacher));
             t.Get("/Member/T_Photo.aspx");
@@ -94,7 +94,7 @@ namespace Tests
             Assert.AreEqual("添加成功！", Alert(t.Html));
             StringAssert.Contains((string)Site.Scalar("select Photo from Teacher where UserName=@p0", teacher), t.Get("/Member/T_Photo.aspx"));
             t.Get("/Member/Attestation.aspx");
-            t.PostBack("/Member/Attestation.aspx", Form(t.Html, P + "ddlIDCardType", "身份证", P + "IDCardNumber", "310101199001011234", P + "Submit1", "提交认证"), P + "photofile", Picture);
+            t.PostBack("/Member/Attestation.aspx", Site.Form(t.Html, P + "ddlIDCardType", "身份证", P + "IDCardNumber", "310101199001011234", P + "Submit1", "提交认证"), P + "photofile", Picture);
             Assert.AreEqual("添加成功！", Alert(t.Html));
             Assert.AreEqual(1, Site.Scalar("select AttestationState from Teacher where UserName=@p0", teacher));
             StringAssert.Contains("身份认证状态：等待审核", t.Get("/Member/T_index.aspx"));
@@ -113,9 +113,9 @@ namespace Tests
             var s = RegisterStudent();
             StringAssert.Contains("欢迎您，" + student, s.Get("/SMember/Default.aspx"));
             s.Get("/SMember/EditStudentInfo.aspx");
-            s.PostBack("/SMember/EditStudentInfo.aspx", Form(s.Html, P + "RealName", "", "__EVENTTARGET", P + "Button1"));
+            s.PostBack("/SMember/EditStudentInfo.aspx", Site.Form(s.Html, P + "RealName", "", "__EVENTTARGET", P + "Button1"));
             Assert.AreEqual("真实姓名不能为空！", Alert(s.Html));
-            s.PostBack("/SMember/EditStudentInfo.aspx", Form(s.Html, P + "RealName", "赵" + u, P + "Address", "徐汇" + u, "__EVENTTARGET", P + "Button1"));
+            s.PostBack("/SMember/EditStudentInfo.aspx", Site.Form(s.Html, P + "RealName", "赵" + u, P + "Address", "徐汇" + u, "__EVENTTARGET", P + "Button1"));
             Assert.AreEqual("修改成功！", Alert(s.Html));
             s.Get("/SMember/StudentInfo.aspx");
             StringAssert.Contains("赵" + u, s.Html);
@@ -132,17 +132,17 @@ namespace Tests
         {
             Site t = RegisterTeacher(), s = RegisterStudent();
             var write = "/Member/MessageWrite.aspx?MessageWriteState=1&Receiver=" + student;
-            Assert.AreEqual(student, Form(t.Get(write))[P + "Receiver"]);
-            t.PostBack(write, Form(t.Html, P + "Receiver", "nobody" + u, P + "subject", "问候" + u, P + "body", "你好" + u, P + "Submit1", "发送"));
+            Assert.AreEqual(student, Site.Form(t.Get(write))[P + "Receiver"]);
+            t.PostBack(write, Site.Form(t.Html, P + "Receiver", "nobody" + u, P + "subject", "问候" + u, P + "body", "你好" + u, P + "Submit1", "发送"));
             Assert.AreEqual("不存在接收人", Alert(t.Html));
-            t.PostBack(write, Form(t.Html, P + "Receiver", student, P + "subject", "问候" + u, P + "body", "你好" + u, "iscopy", "1", P + "Submit1", "发送"));
+            t.PostBack(write, Site.Form(t.Html, P + "Receiver", student, P + "subject", "问候" + u, P + "body", "你好" + u, "iscopy", "1", P + "Submit1", "发送"));
             StringAssert.Contains("问候" + u, t.Get("/Member/MessagesSend.aspx"));
             StringAssert.Contains("未读站内信（2）", s.Get("/SMember/index.aspx"));
             var id = Regex.Match(s.Get("/SMember/MessagesRecevi.aspx"), "MessageDetail.aspx\\?ID=(\\w+)\">问候" + u).Groups[1].Value;
             Assert.AreEqual(2, Regex.Matches(s.Html, "email1.jpg").Count);
             StringAssert.Contains("你好" + u, s.Get("/SMember/MessageDetail.aspx?ID=" + id));
             s.PostBack("/SMember/MessageDetail.aspx?ID=" + id, Fields(P + "Submit1", "回复"));
-            s.PostBack("/SMember/MessageWrite.aspx?MessageWriteState=2&ReplayToMessageID=" + id, Form(s.Html, P + "Submit1", "发送"));
+            s.PostBack("/SMember/MessageWrite.aspx?MessageWriteState=2&ReplayToMessageID=" + id, Site.Form(s.Html, P + "Submit1", "发送"));
             Assert.AreEqual(1, Regex.Matches(s.Get("/SMember/MessagesRecevi.aspx"), "email1.jpg").Count);
             StringAssert.Contains("未读站内信（1）", s.Get("/SMember/index.aspx"));
             StringAssert.Contains("Re：" + teacher + "：问候" + u, t.Get("/Member/MessagesRecevi.aspx"));
@@ -194,7 +194,7 @@ namespace Tests
         static string PostOrder(Site s, string science)
         {
             s.Get("/SMember/CommitOrders.aspx");
-            s.PostBack("/SMember/CommitOrders.aspx", Form(s.Html, P + "Grade", "9", P + "Science", science, P + "Price", "80", P + "Submit1", "提交订单"));
+            s.PostBack("/SMember/CommitOrders.aspx", Site.Form(s.Html, P + "Grade", "9", P + "Science", science, P + "Price", "80", P + "Submit1", "提交订单"));
             StringAssert.StartsWith("订单已经发布成功", Alert(s.Html));
             return (string)Site.Scalar("select OrderID from StudentOrder where Science=@p0", science);
         }
@@ -242,35 +242,6 @@ namespace Tests
             var fields = new Dictionary<string, string>();
             for (int i = 0; i < pairs.Length; i += 2) fields[pairs[i]] = pairs[i + 1];
             return fields;
-        }
-
-        /// <summary>The values a browser would post from the page's form (text, checked boxes, selected options), then the given ones.</summary>
-        static Dictionary<string, string> Form(string html, params string[] pairs)
-        {
-            var fields = new Dictionary<string, string>();
-            foreach (Match m in Regex.Matches(html, "<input([^>]*)>"))
-            {
-                string tag = m.Groups[1].Value, name = Attribute(tag, "name"), type = (Attribute(tag, "type") ?? "text").ToLower();
-                if (name == null || tag.Contains("disabled")) continue;
-                if (type == "text" || type == "hidden" || type == "password") fields[name] = Attribute(tag, "value") ?? "";
-                else if ((type == "radio" || type == "checkbox") && tag.Contains("checked")) fields[name] = Attribute(tag, "value") ?? "on";
-            }
-            foreach (Match m in Regex.Matches(html, "<textarea([^>]*)>(.*?)</textarea>", RegexOptions.Singleline))
-                fields[Attribute(m.Groups[1].Value, "name")] = WebUtility.HtmlDecode(m.Groups[2].Value).TrimStart('\r', '\n');
-            foreach (Match m in Regex.Matches(html, "<select([^>]*)>(.*?)</select>", RegexOptions.Singleline))
-            {
-                var option = Regex.Match(m.Groups[2].Value, "<option[^>]*selected[^>]*>");
-                if (!option.Success) option = Regex.Match(m.Groups[2].Value, "<option[^>]*>");
-                if (option.Success && !m.Groups[1].Value.Contains("multiple")) fields[Attribute(m.Groups[1].Value, "name")] = Attribute(option.Value, "value") ?? "";
-            }
-            foreach (var f in Fields(pairs)) fields[f.Key] = f.Value;
-            return fields;
-        }
-
-        static string Attribute(string tag, string name)
-        {
-            var m = Regex.Match(tag, "\\s" + name + "=\"([^\"]*)\"");
-            return m.Success ? WebUtility.HtmlDecode(m.Groups[1].Value) : null;
         }
     }
 }

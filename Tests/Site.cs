@@ -95,6 +95,51 @@ namespace Tests
             return site;
         }
 
+        /// <summary>What a browser posts from a page's form: its enabled fields as shown (text, checked
+        /// boxes, selected options), then the given name/value pairs (a name also matches a field whose
+        /// name ends in "$" + name).</summary>
+        public static Dictionary<string, string> Form(string html, params string[] pairs)
+        {
+            var f = new Dictionary<string, string>();
+            foreach (Match m in Regex.Matches(html, "<input[^>]*>"))
+            {
+                var name = Attribute(m.Value, "name");
+                var type = (Attribute(m.Value, "type") ?? "text").ToLower();
+                if (name == null || Regex.IsMatch(m.Value, "\\sdisabled") || type == "submit" || type == "button" || type == "image" || type == "file" || type == "reset") continue;
+                if ((type == "checkbox" || type == "radio") && !Regex.IsMatch(m.Value, "\\schecked")) continue;
+                f[name] = Attribute(m.Value, "value") ?? (type == "checkbox" || type == "radio" ? "on" : "");
+            }
+            foreach (Match m in Regex.Matches(html, "(<textarea[^>]*>)(.*?)</textarea>", RegexOptions.Singleline))
+            {
+                var name = Attribute(m.Groups[1].Value, "name");
+                if (name != null) f[name] = WebUtility.HtmlDecode(Regex.Replace(m.Groups[2].Value, "^\r?\n", ""));
+            }
+            foreach (Match m in Regex.Matches(html, "(<select[^>]*>)(.*?)</select>", RegexOptions.Singleline))
+            {
+                var name = Attribute(m.Groups[1].Value, "name");
+                var options = Regex.Matches(m.Groups[2].Value, "<option([^>]*)>");
+                if (name == null || options.Count == 0 || Regex.IsMatch(m.Groups[1].Value, "\\smultiple")) continue;
+                Match chosen = options[0];
+                foreach (Match o in options) if (Regex.IsMatch(o.Value, "\\sselected")) chosen = o;
+                f[name] = Attribute(chosen.Value, "value") ?? "";
+            }
+            var names = new List<string>(f.Keys);
+            foreach (Match m in Regex.Matches(html, "<input[^>]*\\sname=\"([^\"]+)\"")) names.Add(m.Groups[1].Value);
+            for (int i = 0; i + 1 < pairs.Length; i += 2)
+            {
+                var key = pairs[i];
+                if (!f.ContainsKey(key)) foreach (var k in names) if (k.EndsWith("$" + pairs[i])) key = k;
+                f[key] = pairs[i + 1];
+            }
+            return f;
+        }
+
+        static string Attribute(string tag, string name)
+        {
+            var m = Regex.Match(tag, "\\s" + name + "=\"([^\"]*)\"");
+            return m.Success ? WebUtility.HtmlDecode(m.Groups[1].Value) : null;
+        }
+
         public static object Scalar(string sql, params object[] values)
         {
             using (var c = new MySqlConnection(Db))
