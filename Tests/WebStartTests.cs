@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using NUnit.Framework;
 
 namespace Tests
@@ -50,9 +51,13 @@ namespace Tests
             Site.Scalar("insert into News (Title, Type, NewsContent, IsDel) values (@p0, 2, 'x', 0)", title);
             Site.Scalar("insert into StudentOrder (ID, OrderID, UserName, Science, Grade) values (@p0, @p0, 'j2student', '初二数学', 0)", orderId);
             var teacherId = (string)Site.Scalar("select ID from Teacher order by RegisterDate desc limit 1");
+            var subjects = Site.Scalar("select CanTeachScience from Teacher where ID=@p0", teacherId);
+            Site.Scalar("update Teacher set CanTeachScience=(select ID from CanTeachScience where CanTeachScienceName='钢琴'), LastModified=now() where ID=@p0", teacherId);
             var site = new Site(Site.Web);
             StringAssert.Contains("清空缓存", site.Get("/ClearCache.aspx?Pwd=CLEAR_CACHE_PASSWORD"));
             var html = site.Get("/Default.aspx");
+            Site.Scalar("update Teacher set CanTeachScience=@p1 where ID=@p0", teacherId, subjects);
+            StringAssert.Contains("Teacher_" + teacherId + ".htm", Regex.Match(html, "<h3>艺术教员</h3>(.*?)<h3>", RegexOptions.Singleline).Groups[1].Value);
             Site.Scalar("delete from News where Title=@p0", title);
             Site.Scalar("delete from StudentOrder where ID=@p0", orderId);
             StringAssert.Contains("当前城市：上海市", html);

@@ -62,14 +62,14 @@ INSERT INTO CanTeachScienceType (ID, TypeName) VALUES
 (2, '初中'),
 (3, '高中'),
 (4, '外语'),
-(5, '艺术');
+(12, '艺术');
 
 INSERT INTO CanTeachScience (CanTeachScienceName, CanTeachScienceTypeID, Orders) VALUES
 ('小学语文', 1, 4), ('小学数学', 1, 3), ('小学英语', 1, 2), ('小学奥数', 1, 1),
 ('初中语文', 2, 5), ('初中数学', 2, 4), ('初中英语', 2, 3), ('初中物理', 2, 2), ('初中化学', 2, 1),
 ('高中语文', 3, 6), ('高中数学', 3, 5), ('高中英语', 3, 4), ('高中物理', 3, 3), ('高中化学', 3, 2), ('高中生物', 3, 1),
 ('英语口语', 4, 4), ('日语', 4, 3), ('法语', 4, 2), ('德语', 4, 1),
-('钢琴', 5, 5), ('小提琴', 5, 4), ('吉他', 5, 3), ('美术', 5, 2), ('书法', 5, 1);
+('钢琴', 12, 5), ('小提琴', 12, 4), ('吉他', 12, 3), ('美术', 12, 2), ('书法', 12, 1);
 
 -- Standings; TeacherStanding: 1 名校大学生, 2 专业教师, 3 海归外籍人士, 4 专业人士其它, 5 No1教员
 INSERT INTO Standing (StandingName, TeacherStanding, Orders) VALUES
