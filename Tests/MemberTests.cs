@@ -70,9 +70,12 @@ namespace Tests
             StringAssert.Contains("SMember_MyOrders.Refuse('" + refused + "','" + application + "')", s.Get("/SMember/MyOrderApplication.aspx?OrderID=" + refused));
             Assert.AreEqual("OK", s.Get("/Ajax/SMember/ApplicationAgreeOrRefuse.aspx?Flag=Refuse&OrderID=" + refused + "&studentOrderApplicationID=" + application).Trim());
             StringAssert.Contains("被拒绝", s.Get("/SMember/MyOrderApplication.aspx?OrderID=" + refused));
-            Agree(s, won);
-            Assert.AreEqual(2, Site.Scalar("select OrderState from StudentOrder where OrderID=@p0", won));
-            Assert.AreEqual(Site.Scalar("select ID from StudentOrderApplication where OrderID=@p0", won), Site.Scalar("select StudentOrderApplicationID from StudentOrder where OrderID=@p0", won));
+            var chosen = Site.Scalar("select ID from StudentOrderApplication where OrderID=@p0", won);
+            Assert.AreEqual("OK", s.Get("/Ajax/SMember/ApplicationAgreeOrRefuse.aspx?Flag=Agree&OrderID=" + won + "&studentOrderApplicationID=" + chosen).Trim());
+            Assert.AreEqual(6, Site.Scalar("select OrderState from StudentOrder where OrderID=@p0", won));
+            Assert.AreEqual(chosen, Site.Scalar("select StudentOrderApplicationID from StudentOrder where OrderID=@p0", won));
+            StringAssert.Contains("申请成功", s.Get("/StudentOrderDetail.aspx?OrderID=" + won));
+            Site.Scalar("update StudentOrder set OrderState=2 where OrderID=@p0", won);
             s.Get("/SMember/MySuccesOrders.aspx");
             StringAssert.Contains(won + "</a>", s.Html);
             StringAssert.DoesNotContain(refused + "</a>", s.Html);

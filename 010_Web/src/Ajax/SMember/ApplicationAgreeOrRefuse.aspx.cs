@@ -109,6 +109,7 @@ namespace Web.Ajax.SMember
                                             if (item.ID == studentOrderApplicationID)
                                             {
                                                 item.StudentOrderApplicationState = StudentOrderApplicationState.Succes;
+                                                order.StudentOrderApplication = item;
                                             }
                                             else
                                             {
@@ -117,8 +118,9 @@ namespace Web.Ajax.SMember
                                         }
                                         //修改订单状态
                                         order.OrderState = OrderState.待付款;
-                                        applicationList.Add(order);
-                                        PersistenceService.Instance().SaveOrUpdateAll(applicationList);
+                                        IList saveList = new ArrayList(applicationList);
+                                        saveList.Add(order);
+                                        PersistenceService.Instance().SaveOrUpdateAll(saveList);
 
                                         msg = "OK";
                                     }
