@@ -23,15 +23,15 @@
         function R4Fill() {
             var s = document.getElementById('lbCanTeachScience2'), a = document.getElementById('lbCanTeachAddress2');
             var sv = '', av = '';
-            for (var i = 0; i < s.options.length; i++) { s.options[i].selected = true; sv += s.options[i].value + ','; }
-            for (var j = 0; j < a.options.length; j++) { a.options[j].selected = true; av += a.options[j].text + ','; }
+            for (var i = 0; i < s.options.length; i++) { s.options[i].selected = false; sv += s.options[i].value + ','; }
+            for (var j = 0; j < a.options.length; j++) { a.options[j].selected = false; av += a.options[j].text + ','; }
             document.querySelector('input[type=hidden][name=CanTeachScience]').value = sv;
             document.querySelector('input[type=hidden][name=CanTeachAddress]').value = av;
         }
     </script>
 </head>
 <body>
-    <form id="form1" runat="server" onsubmit="R4Fill();">
+    <form id="form1" runat="server" onsubmit="R4Fill(); document.querySelector('input[type=text][name=CanTeachScience]').disabled = true;">
     <input type="hidden" id="CanTeachScience" runat="server" />
     <input type="hidden" id="CanTeachAddress" runat="server" />
     <uc:Top ID="top" runat="server" />
