@@ -94,6 +94,8 @@ namespace Tests
                 { "__EVENTTARGET", "head$imageField1" }, { "CanTeachScience", subject }, { "select_Area", area } });
             StringAssert.Contains("Teacher_" + id + ".htm", visitor.Html);
             StringAssert.Contains("耐心细致" + name, visitor.Html);
+            foreach (Match image in Regex.Matches(visitor.Html, "src=\"(images/[^\"]+)\""))
+                visitor.Get("/" + image.Groups[1].Value);
             visitor.Get("/TeacherList.aspx?CanTeachScience=" + Uri.EscapeDataString(subject) + "&select_Area=" + Uri.EscapeDataString(Pick(visitor, "select_Area", "黄浦区")));
             StringAssert.DoesNotContain("Teacher_" + id + ".htm", visitor.Html);
             foreach (var url in new[] { "/TeacherDetail.aspx?ID=" + id, "/Teacher_" + id + ".htm" })
@@ -226,7 +228,9 @@ namespace Tests
             var note = Unique("推广");
             Site.Scalar("insert into Promotion (PromotionUrl, PV, Notes) values ('', 0, @p0)", note);
             var id = Site.Scalar("select ID from Promotion where Notes=@p0", note).ToString();
-            StringAssert.Contains("最新学员订单", Site.InShanghai().Get("/Promotion.aspx?id=" + id));
+            var home = Site.InShanghai().Get("/Promotion.aspx?id=" + id);
+            StringAssert.Contains("最新学员订单", home);
+            Assert.AreEqual(1, Regex.Matches(home, "<html").Count);
             Assert.AreEqual(1, Convert.ToInt32(Site.Scalar("select PV from Promotion where ID=@p0", id)));
             Site.Scalar("delete from Promotion where ID=@p0", id);
         }
@@ -235,11 +239,17 @@ namespace Tests
         public void J22_SitemapIsWrittenAndCacheAndCookiesAreCleared()
         {
             var started = DateTime.Now.AddSeconds(-2);
+            var title = Unique("地图");
+            Site.Scalar("insert into News (Title, Type, NewsContent, AddTime) values (@p0, 2, 'x', now())", title);
+            var newsId = Site.Scalar("select ID from News where Title=@p0", title);
+            new Site(Site.Web).Get("/ClearCache.aspx?Pwd=CLEAR_CACHE_PASSWORD");
             var html = new Site(Site.Web).Get("/BuildGoogleSitemap.aspx");
+            Site.Scalar("delete from News where ID=@p0", newsId);
             StringAssert.Contains("Google 生成成功", html);
             StringAssert.Contains("Baidu 生成成功", html);
             foreach (var file in new[] { "GoogleSitemaps.xml", "sitemap_baidu.xml" })
                 Assert.GreaterOrEqual(File.GetLastWriteTime(Path.Combine(WebRoot(), file)), started, file);
+            StringAssert.Contains("<link>" + Site.Web + "/News_" + newsId + ".htm</link>", File.ReadAllText(Path.Combine(WebRoot(), "sitemap_baidu.xml")));
             StringAssert.DoesNotContain("清空缓存", new Site(Site.Web).Get("/ClearCache.aspx?Pwd=wrong"));
             StringAssert.Contains("清空缓存", new Site(Site.Web).Get("/ClearCache.aspx?Pwd=CLEAR_CACHE_PASSWORD"));
             var visitor = Site.InShanghai();

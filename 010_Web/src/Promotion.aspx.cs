@@ -34,6 +34,9 @@ namespace Web
                     Server.Transfer("/Default.aspx");
                 }
             }
+            catch (System.Threading.ThreadAbortException)
+            {
+            }
             catch
             {
                 Server.Transfer("/Default.aspx");

@@ -84,7 +84,7 @@ namespace Web
                 root.AppendChild(element_item);
 
                 XmlElement element_itemlink = xmlDoc.CreateElement("link");
-                element_itemlink.InnerText = string.Format("http://{0}/News_{1}.htm", ConfigurationManager.AppSettings["WebSiteUrl"].ToString(), id);
+                element_itemlink.InnerText = string.Format("{0}/News_{1}.htm", ConfigurationManager.AppSettings["WebSiteUrl"].ToString(), id);
                 element_item.AppendChild(element_itemlink);
 
                 XmlElement element_itemTitle = xmlDoc.CreateElement("title");
