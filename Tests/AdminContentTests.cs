@@ -102,6 +102,9 @@ namespace Tests
             StringAssert.Contains("用户名称不能为空", admin.Html);
             var id = AddTeacher(admin, name);
             StringAssert.Contains(name, admin.Get("/UserInfo_Index.aspx"));
+            StringAssert.DoesNotContain("Teacher_" + id, Submit(admin, "/UserInfo_Index.aspx", "txtUserName", "x" + name, "Button1", "查询"));
+            StringAssert.Contains("Teacher_" + id, Submit(admin, "/UserInfo_Index.aspx", "txtUserName", name, "Button1", "查询"));
+            StringAssert.Contains("\"UserTeacherInfo_Edit.aspx?id=" + id + "\">管理</a>", admin.Html);
             admin.Get("/UserInfo_Edit.aspx?id=" + id);
             Submit(admin, "/UserInfo_Edit.aspx?id=" + id, "txtQQNumber", "12345", "btnAdd", "提交");
             StringAssert.Contains("修改成功", admin.Html);
@@ -168,9 +171,16 @@ namespace Tests
             admin.Get("/Lanletia/StudentAndOrder_Add.aspx");
             Submit(admin, "/Lanletia/StudentAndOrder_Add.aspx", "UserName", both, "Password", "pw1234", "Password2", "pw1234", "RealName", "李四",
                 "Email", both + "@example.com", "ddlProvince", "310000", "ddlCity", "310100", "ddlGrade", "8", "txtTel", "021-6666",
-                "txtScience", "英语", "txtPrice", "120", "btnAdd", "提交");
+                "txtScience", "英语", "txtPrice", "120", "rbStudentType", "madam", "btnAdd", "提交");
             StringAssert.Contains("添加成功", admin.Html);
             Assert.AreEqual(310100, Site.Scalar("select CityID from Student where UserName=@p0", both));
+            var bothOrder = (string)Site.Scalar("select ID from StudentOrder where UserName=@p0", both);
+            var created = Site.Scalar("select CreateDate from StudentOrder where ID=@p0", bothOrder);
+            admin.Get("/Lanletia/StudentAndOrder_Add.aspx?id=" + bothOrder);
+            Submit(admin, "/Lanletia/StudentAndOrder_Add.aspx?id=" + bothOrder, "PhoneNumber", "13911112222", "btnAdd", "提交");
+            StringAssert.Contains("修改成功", admin.Html);
+            Assert.AreEqual(2, Site.Scalar("select StudentType from Student where UserName=@p0", both));
+            Assert.AreEqual(created, Site.Scalar("select CreateDate from StudentOrder where ID=@p0", bothOrder));
             StringAssert.Contains(both, admin.Get("/Student_Order_Index.aspx"));
             Site.Scalar("delete from StudentOrder where UserName in (@p0, @p1)", student, both);
             Site.Scalar("delete from Student where UserName=@p0", both);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using NUnit.Framework;
 
 namespace Tests
@@ -266,6 +267,7 @@ namespace Tests
             var schools = Site.Scalar("select count(*) from School").ToString();
             StringAssert.Contains("<anyType xsi:type=\"xsd:long\">" + schools + "</anyType>", Soap("Find", "<HQLQuery>select count(s) from School s</HQLQuery>"));
             StringAssert.Contains("<anyType xsi:type=\"xsd:string\">上海市</anyType>", Soap("Find", "<HQLQuery>select p.ProvinceName from Province p where p.ProvinceID=310000</HQLQuery>"));
+            Assert.AreEqual(2, Regex.Matches(Soap("Find_4", "<currentPage>1</currentPage><pageSize>2</pageSize><queryString>select s.SchoolName from School s</queryString><OrderByStr>order by s.ID</OrderByStr>"), "<anyType").Count);
         }
     }
 }

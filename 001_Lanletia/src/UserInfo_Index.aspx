@@ -25,7 +25,7 @@
                 <a href="UserInfo_Edit.aspx?id=<%# Eval("ID") %>">修改</a>
                 <a href="UserTeacherInfo_Edit.aspx?id=<%# Eval("ID") %>">简历</a>
                 <a href="UserInfo_Del.aspx?id=<%# Eval("ID") %>" onclick="return confirm('确定删除吗？');">删除</a>
-                <%# AddTecharURL(Convert.ToString(Eval("SarialNumber"))) %>
+                <%# AddTecharURL(Convert.ToString(Eval("ID"))) %>
             </ItemTemplate>
         </asp:DataList>
         <div>

@@ -94,9 +94,17 @@ public partial class Lanletia_UserInfo_Index : System.Web.UI.Page
         }
 
         int totalCount = 0;
-        string strHQL = "From Teacher t Where 1=1";
+        string strHQL = "From Teacher t Where t.RegisterDate >= ? and t.RegisterDate < ?";
+        ArrayList values = new ArrayList();
+        values.Add(DateTime.Parse(inputStartDate.Value.Trim()));
+        values.Add(DateTime.Parse(inputEndDate.Value.Trim()).AddDays(1));
+        if (txtUserName.Text.Trim() != "")
+        {
+            strHQL += " and t.UserName like ?";
+            values.Add("%" + txtUserName.Text.Trim() + "%");
+        }
         string strSort = " order By t.RegisterDate desc ";
-        IList ilist = PersistenceService.Instance().Find(currentPage, PageSize, ref totalCount, strHQL, (object[])null,strSort);
+        IList ilist = PersistenceService.Instance().Find(currentPage, PageSize, ref totalCount, strHQL, values.ToArray(),strSort);
         dlUserInfoList.DataSource = ilist;
         dlUserInfoList.DataBind();
         lblTotalRecord.Text = totalCount.ToString();
@@ -125,7 +133,7 @@ public partial class Lanletia_UserInfo_Index : System.Web.UI.Page
     public string AddTecharURL(string SarialNumber)
     {
         string strURL;
-        strURL = "&nbsp;&nbsp;<a href=\"UserTeacherInfo_Edit.aspx?SerialNumber=" +  SarialNumber + "\">管理</a>";       
+        strURL = "&nbsp;&nbsp;<a href=\"UserTeacherInfo_Edit.aspx?id=" +  SarialNumber + "\">管理</a>";       
         return strURL;
     }
     #endregion

@@ -25,6 +25,7 @@ namespace Lanletia
             }
             if (!this.IsPostBack)
             {
+                StudentService.Instance().BindList(rbStudentType);
                 if (Request.QueryString["id"] != null)
                 {
                     if (!string.IsNullOrEmpty(Request.QueryString["id"].ToString()))
@@ -37,8 +38,10 @@ namespace Lanletia
                         Response.End();
                     }
                 }
-                Bind();
-                StudentService.Instance().BindList(rbStudentType);
+                else
+                {
+                    Bind();
+                }
 
 
 
@@ -122,20 +125,7 @@ namespace Lanletia
 
             // 绑定省份
             MIROVIA.Services.AreaService objArea = MIROVIA.Services.AreaService.Instance();
-            objArea.province_bind(ddlProvince);
-            ddlProvince.Attributes.Add("onchange", "XmlCityPost(this);");
-
-            foreach (string grade in Enum.GetNames(typeof(GradeState)))
-            {
-                ddlGrade.Items.Add(new ListItem(grade, ((int)Enum.Parse(typeof(GradeState), grade)).ToString()));
-
-            }
-            ddlGrade.Items.Insert(0, new ListItem("请选择学员年级", "0"));
-
-
-
-            txtCreateTime.Text = System.DateTime.Now.ToString();
-            txtCloseDate.Text = "1970-1-1";
+            Bind();
 
 
 

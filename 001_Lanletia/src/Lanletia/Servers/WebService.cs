@@ -52,7 +52,7 @@ namespace Lanletia.Servers
         public IList Find_4(int currentPage, int pageSize, string queryString, string OrderByStr)
         {
             PersistenceService service = PersistenceService.Instance();
-            return service.Find(currentPage, 1, queryString, OrderByStr);
+            return service.Find(currentPage, pageSize, queryString, OrderByStr);
         }
 
         [WebMethod]
