@@ -242,7 +242,8 @@ namespace Tests
             var title = Unique("地图");
             Site.Scalar("insert into News (Title, Type, NewsContent, AddTime) values (@p0, 2, 'x', now())", title);
             var newsId = Site.Scalar("select ID from News where Title=@p0", title);
-            new Site(Site.Web).Get("/ClearCache.aspx?Pwd=CLEAR_CACHE_PASSWORD");
+            StringAssert.DoesNotContain("清空缓存", new Site(Site.Web).Get("/ClearCache.aspx?Pwd=wrong"));
+            StringAssert.Contains("清空缓存", new Site(Site.Web).Get("/ClearCache.aspx?Pwd=CLEAR_CACHE_PASSWORD"));
             var html = new Site(Site.Web).Get("/BuildGoogleSitemap.aspx");
             Site.Scalar("delete from News where ID=@p0", newsId);
             StringAssert.Contains("Google 生成成功", html);
@@ -250,8 +251,6 @@ namespace Tests
             foreach (var file in new[] { "GoogleSitemaps.xml", "sitemap_baidu.xml" })
                 Assert.GreaterOrEqual(File.GetLastWriteTime(Path.Combine(WebRoot(), file)), started, file);
             StringAssert.Contains("<link>" + Site.Web + "/News_" + newsId + ".htm</link>", File.ReadAllText(Path.Combine(WebRoot(), "sitemap_baidu.xml")));
-            StringAssert.DoesNotContain("清空缓存", new Site(Site.Web).Get("/ClearCache.aspx?Pwd=wrong"));
-            StringAssert.Contains("清空缓存", new Site(Site.Web).Get("/ClearCache.aspx?Pwd=CLEAR_CACHE_PASSWORD"));
             var visitor = Site.InShanghai();
             StringAssert.Contains("清除成功", visitor.Get("/ClearCookies.aspx"));
             var province = visitor.Cookies.GetCookies(new Uri(Site.Web))["ProvinceID"];
