@@ -105,16 +105,20 @@ namespace Tests
             StringAssert.DoesNotContain("Teacher_" + id, Submit(admin, "/UserInfo_Index.aspx", "txtUserName", "x" + name, "Button1", "查询"));
             StringAssert.Contains("Teacher_" + id, Submit(admin, "/UserInfo_Index.aspx", "txtUserName", name, "Button1", "查询"));
             StringAssert.Contains("\"UserTeacherInfo_Edit.aspx?id=" + id + "\">管理</a>", admin.Html);
+            StringAssert.Contains("数据异常", admin.Get("/UserInfo_Edit.aspx?id=x" + id));
             admin.Get("/UserInfo_Edit.aspx?id=" + id);
             Submit(admin, "/UserInfo_Edit.aspx?id=" + id, "txtQQNumber", "12345", "btnAdd", "提交");
             StringAssert.Contains("修改成功", admin.Html);
             Assert.AreEqual("12345", Site.Scalar("select QQNumber from Teacher where ID=@p0", id));
+            Site.Scalar("update Teacher set Standing=NULL where ID=@p0", id);
             admin.Get("/UserTeacherInfo_Edit.aspx?id=" + id);
             Submit(admin, "/UserTeacherInfo_Edit.aspx?id=" + id, "txtTeachingAge", "三年", "btnAdd", "提交");
             StringAssert.Contains("教龄必须数字", admin.Html);
             Submit(admin, "/UserTeacherInfo_Edit.aspx?id=" + id, "txtTeachingAge", "3", "txtProfession", "数学" + name, "btnAdd", "提交");
             StringAssert.Contains("修改成功", admin.Html);
             Assert.AreEqual("数学" + name, Site.Scalar("select Profession from Teacher where ID=@p0", id));
+            admin.Get("/UserTeacherInfo_Edit.aspx?id=" + id);
+            StringAssert.Contains("修改成功", Submit(admin, "/UserTeacherInfo_Edit.aspx?id=" + id, "txtTeachingAge", "", "btnAdd", "提交"));
             StringAssert.Contains("删除成功", admin.Get("/UserInfo_Del.aspx?id=" + id));
             Assert.AreEqual(true, Site.Scalar("select IsDel from Teacher where ID=@p0", id));
             Site.Scalar("delete from Teacher where ID=@p0", id);
@@ -174,11 +178,18 @@ namespace Tests
                 "txtScience", "英语", "txtPrice", "120", "rbStudentType", "madam", "btnAdd", "提交");
             StringAssert.Contains("添加成功", admin.Html);
             Assert.AreEqual(310100, Site.Scalar("select CityID from Student where UserName=@p0", both));
+            admin.Get("/Lanletia/StudentAndOrder_Add.aspx");
+            StringAssert.Contains("用户名已经存在", Submit(admin, "/Lanletia/StudentAndOrder_Add.aspx", "UserName", both, "Password", "pw1234", "Password2", "pw1234", "RealName", "李四",
+                "Email", "x" + both + "@example.com", "ddlProvince", "310000", "ddlCity", "310100", "ddlGrade", "8", "txtTel", "021-6666", "txtScience", "英语", "txtPrice", "120", "btnAdd", "提交"));
+            admin.Get("/Lanletia/StudentAndOrder_Add.aspx");
+            StringAssert.Contains("注册的邮箱已经存在", Submit(admin, "/Lanletia/StudentAndOrder_Add.aspx", "UserName", "x" + both, "Password", "pw1234", "Password2", "pw1234", "RealName", "李四",
+                "Email", both + "@example.com", "ddlProvince", "310000", "ddlCity", "310100", "ddlGrade", "8", "txtTel", "021-6666", "txtScience", "英语", "txtPrice", "120", "btnAdd", "提交"));
             var bothOrder = (string)Site.Scalar("select ID from StudentOrder where UserName=@p0", both);
             var created = Site.Scalar("select CreateDate from StudentOrder where ID=@p0", bothOrder);
             admin.Get("/Lanletia/StudentAndOrder_Add.aspx?id=" + bothOrder);
-            Submit(admin, "/Lanletia/StudentAndOrder_Add.aspx?id=" + bothOrder, "PhoneNumber", "13911112222", "btnAdd", "提交");
+            Submit(admin, "/Lanletia/StudentAndOrder_Add.aspx?id=" + bothOrder, "PhoneNumber", "13911112222", "ddlOrderState", "2", "btnAdd", "提交");
             StringAssert.Contains("修改成功", admin.Html);
+            Assert.AreEqual(2, Site.Scalar("select OrderState from StudentOrder where ID=@p0", bothOrder));
             Assert.AreEqual(2, Site.Scalar("select StudentType from Student where UserName=@p0", both));
             Assert.AreEqual(created, Site.Scalar("select CreateDate from StudentOrder where ID=@p0", bothOrder));
             StringAssert.Contains(both, admin.Get("/Student_Order_Index.aspx"));
@@ -203,6 +214,8 @@ namespace Tests
             Submit(admin, "/Send_Mail_Edit.aspx?id=" + id, "rbtGender", "女", "btnAdd", "提交");
             StringAssert.Contains("修改成功", admin.Html);
             Assert.AreEqual("女", Site.Scalar("select Gender from SendMail where ID=@p0", id));
+            admin.Get("/Send_Mail_Edit.aspx?id=" + id);
+            StringAssert.Contains("修改成功", Submit(admin, "/Send_Mail_Edit.aspx?id=" + id, "txtReadDate", "", "btnAdd", "提交"));
             StringAssert.Contains("删除成功", admin.Get("/Send_Mail_Del.aspx?id=" + id));
             Assert.AreEqual(true, Site.Scalar("select IsDel from SendMail where ID=@p0", id));
             Site.Scalar("delete from SendMail where ID=@p0", id);

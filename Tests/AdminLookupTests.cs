@@ -106,6 +106,9 @@ namespace Tests
             var admin = Admin();
             string degree = Name("学历"), standing = Name("身份");
             int degreeId = Add(admin, "EducationDegree", "EducationDegreeName", degree, Form("txtEducationDegreeName", degree, "txtColumns", "1", "txtOrders", "9"));
+            admin.Get("/EducationDegree_Add.aspx");
+            StringAssert.DoesNotContain("Exception", admin.PostBack("/EducationDegree_Add.aspx", Form("txtEducationDegreeName", degree + "2", "txtColumns", "1", "txtOrders", "9")));
+            Site.Scalar("delete from EducationDegree where EducationDegreeName=@p0", degree + "2");
             int standingId = Add(admin, "Standing", "StandingName", standing, Form("txtStandingName", standing, "ddlUserStanding", "名校大学生", "txtOrders", "9"));
             Assert.AreEqual(1, Convert.ToInt32(Site.Scalar("select TeacherStanding from Standing where ID=@p0", standingId)));
 
@@ -182,6 +185,8 @@ namespace Tests
             admin.Get(page);
             StringAssert.Contains("网站名称 不能为空", admin.PostBack(page, Form("txtWebName", "", "txtURL", "http://x.example/", "txtRank", "0")));
             admin.Get(page);
+            StringAssert.Contains("排序必须是数字", admin.PostBack(page, Form("txtWebName", name, "txtURL", "http://x.example/", "txtRank", "")));
+            admin.Get(page);
             StringAssert.Contains("添加成功", admin.PostBack(page, Form("txtWebName", name, "txtURL", "http://x.example/" + name, "txtTitle", "t",
                 "txtUserName", "张三", "txtQQMsn", "1", "txtTel", "123", "txtRank", "5")));
             StringAssert.Contains(name, admin.Get("/Lanletia/Friendlink_Index.aspx"));
@@ -189,8 +194,11 @@ namespace Tests
             StringAssert.Contains(">" + name + "</a>", Web().Get("/Default.aspx"));
 
             admin.Get("/Lanletia/Friendlink_Edit.aspx?id=" + id);
+            StringAssert.Contains("排序必须是数字", admin.PostBack("/Lanletia/Friendlink_Edit.aspx?id=" + id, Form("txtWebName", name, "txtURL", "http://x.example/", "txtRank", "x")));
+            admin.Get("/Lanletia/Friendlink_Edit.aspx?id=" + id);
             StringAssert.Contains("修改成功", admin.PostBack("/Lanletia/Friendlink_Edit.aspx?id=" + id, Form("txtWebName", name + "改",
-                "txtURL", "http://x.example/" + name, "txtTitle", "t", "txtUserName", "张三", "txtQQMsn", "1", "txtTel", "123", "txtRank", "6")));
+                "txtURL", "http://x.example/" + name, "txtTitle", "t", "txtUserName", "张三", "txtQQMsn", "1", "txtTel", "123", "txtRank", "6", "txtEmail", name + "@x.example")));
+            Assert.AreEqual(name + "@x.example", Site.Scalar("select Email from Friendlink where ID=@p0", id));
             StringAssert.Contains(name + "改", admin.Get("/Lanletia/Friendlink_Index.aspx"));
             StringAssert.Contains(">" + name + "改</a>", Web().Get("/Default.aspx"));
 
@@ -206,6 +214,8 @@ namespace Tests
             string notes = Name("推广");
             admin.Get("/Promotion_Edit.aspx");
             StringAssert.Contains("请填写备注", admin.PostBack("/Promotion_Edit.aspx", Form("txtNotes", "", "txtPV", "0")));
+            admin.Get("/Promotion_Edit.aspx");
+            StringAssert.Contains("访问量必须是数字", admin.PostBack("/Promotion_Edit.aspx", Form("txtNotes", notes, "txtPV", "")));
             admin.Get("/Promotion_Edit.aspx");
             StringAssert.Contains("添加成功", admin.PostBack("/Promotion_Edit.aspx", Form("txtNotes", notes, "txtPV", "0")));
             var id = Convert.ToInt32(Site.Scalar("select ID from Promotion where Notes=@p0", notes));
@@ -249,12 +259,13 @@ namespace Tests
             StringAssert.DoesNotContain(title, Web().Get("/zifei.aspx"));
         }
 
-        static string Soap(string method, string body)
+        /// <summary>Calls the web service with the given site's session cookie.</summary>
+        static string Soap(Site site, string method, string body)
         {
             var content = new System.Net.Http.StringContent("<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body><"
                 + method + " xmlns=\"http://tempuri.org/\">" + body + "</" + method + "></soap:Body></soap:Envelope>", System.Text.Encoding.UTF8, "text/xml");
             content.Headers.Add("SOAPAction", "\"http://tempuri.org/" + method + "\"");
-            return new System.Net.Http.HttpClient().PostAsync(Site.Admin + "/Lanletia/Servers/WebService.asmx", content).Result.Content.ReadAsStringAsync().Result;
+            return new System.Net.Http.HttpClient(new System.Net.Http.HttpClientHandler { CookieContainer = site.Cookies }).PostAsync(Site.Admin + "/Lanletia/Servers/WebService.asmx", content).Result.Content.ReadAsStringAsync().Result;
         }
 
         [Test]
@@ -263,11 +274,12 @@ namespace Tests
             var admin = Admin();
             StringAssert.Contains("缓存已清除", admin.Get("/ClearCache.aspx"));
             StringAssert.IsMatch("^\\s*\\d+\\s*$", admin.Get("/Lanletia/test.aspx"));
-            StringAssert.Contains("<HelloWorldResult>Hello World</HelloWorldResult>", Soap("HelloWorld", ""));
+            StringAssert.Contains("<HelloWorldResult>Hello World</HelloWorldResult>", Soap(admin, "HelloWorld", ""));
             var schools = Site.Scalar("select count(*) from School").ToString();
-            StringAssert.Contains("<anyType xsi:type=\"xsd:long\">" + schools + "</anyType>", Soap("Find", "<HQLQuery>select count(s) from School s</HQLQuery>"));
-            StringAssert.Contains("<anyType xsi:type=\"xsd:string\">上海市</anyType>", Soap("Find", "<HQLQuery>select p.ProvinceName from Province p where p.ProvinceID=310000</HQLQuery>"));
-            Assert.AreEqual(2, Regex.Matches(Soap("Find_4", "<currentPage>1</currentPage><pageSize>2</pageSize><queryString>select s.SchoolName from School s</queryString><OrderByStr>order by s.ID</OrderByStr>"), "<anyType").Count);
+            StringAssert.Contains("<anyType xsi:type=\"xsd:long\">" + schools + "</anyType>", Soap(admin, "Find", "<HQLQuery>select count(s) from School s</HQLQuery>"));
+            StringAssert.Contains("<anyType xsi:type=\"xsd:string\">上海市</anyType>", Soap(admin, "Find", "<HQLQuery>select p.ProvinceName from Province p where p.ProvinceID=310000</HQLQuery>"));
+            StringAssert.DoesNotContain("上海市", Soap(new Site(Site.Admin), "Find", "<HQLQuery>select p.ProvinceName from Province p where p.ProvinceID=310000</HQLQuery>"));
+            Assert.AreEqual(2, Regex.Matches(Soap(admin, "Find_4", "<currentPage>1</currentPage><pageSize>2</pageSize><queryString>select s.SchoolName from School s</queryString><OrderByStr>order by s.ID</OrderByStr>"), "<anyType").Count);
         }
     }
 }

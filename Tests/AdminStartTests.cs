@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Drawing;
 using NUnit.Framework;
 
 namespace Tests
@@ -11,8 +12,46 @@ namespace Tests
         {
             var site = new Site(Site.Admin);
             site.Get("/login.aspx");
-            site.PostBack("/login.aspx", new Dictionary<string, string> { { "admin_user", user }, { "admin_pass", password } });
+            string code = ReadCode(site.GetBytes("/Lanletia/gif.aspx"));
+            site.PostBack("/login.aspx", new Dictionary<string, string> { { "admin_user", user }, { "admin_pass", password }, { "txtValidCode", code } });
             return site;
+        }
+
+        /// <summary>Reads the login image's four digits as a person does: digit by digit, the one whose drawing
+        /// in the image's font and colour (later places drawn as 0) lies closest to the image.</summary>
+        static string ReadCode(byte[] gif)
+        {
+            using (var shown = new Bitmap(new System.IO.MemoryStream(gif)))
+            {
+                string code = "";
+                while (code.Length < 4)
+                {
+                    int best = 0;
+                    long bestMiss = long.MaxValue;
+                    for (int d = 0; d < 10; d++)
+                    {
+                        long miss = 0;
+                        using (var drawn = new Bitmap(shown.Width, shown.Height))
+                        {
+                            using (Graphics g = Graphics.FromImage(drawn))
+                            {
+                                g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
+                                g.Clear(Color.White);
+                                g.DrawString((code + d).PadRight(4, '0'), new Font("Arial", 14, FontStyle.Bold), new SolidBrush(Color.FromArgb(203, 73, 10)), 1, 1);
+                            }
+                            for (int x = 2; x < shown.Width - 2; x++)
+                                for (int y = 2; y < shown.Height - 2; y++)
+                                {
+                                    Color a = drawn.GetPixel(x, y), b = shown.GetPixel(x, y);
+                                    miss += System.Math.Abs(a.R - b.R) + System.Math.Abs(a.G - b.G) + System.Math.Abs(a.B - b.B);
+                                }
+                        }
+                        if (miss < bestMiss) { bestMiss = miss; best = d; }
+                    }
+                    code += best;
+                }
+                return code;
+            }
         }
 
         [Test]
@@ -20,6 +59,10 @@ namespace Tests
         {
             StringAssert.Contains("用户名或密码出错", LogIn("admin", "wrong").Html);
             StringAssert.Contains("请输入用户名", LogIn("", "admin888").Html);
+            var noImage = new Site(Site.Admin);
+            noImage.Get("/login.aspx");
+            noImage.PostBack("/login.aspx", new Dictionary<string, string> { { "admin_user", "admin" }, { "admin_pass", "admin888" }, { "txtValidCode", "" } });
+            StringAssert.Contains("所填写的验证码与所给的不符", noImage.Html, "no code without the image");
             var site = new Site(Site.Admin);
             site.Get("/login.aspx");
             var image = new System.Net.Http.HttpClient().GetAsync(Site.Admin + "/Lanletia/gif.aspx").Result;

@@ -159,6 +159,9 @@ namespace Tests
                 IList page3 = PersistenceService.Instance().Find(3, 2, ref count, "select k from NewsKeyword k where k.Keyword like '" + prefix + "%'", null, "order by k.Keyword desc");
                 Assert.AreEqual(5, count);
                 CollectionAssert.AreEqual(new[] { prefix + 0 }, page3.Cast<NewsKeyword>().Select(k => k.Keyword));
+                DaoTemplate dao = new DaoTemplate();
+                Assert.AreEqual(5, dao.GetRecordCount<NewsKeyword>("Keyword like '" + prefix + "%'"));
+                Assert.AreEqual(5, dao.GetRecordCount<NewsKeyword>("Keyword like '" + prefix + "%'"), "a second count on the same instance");
             }
             finally
             {
@@ -174,6 +177,7 @@ namespace Tests
             Assert.AreEqual("上海市", a.GetProvinceNameByID(310000));
             Assert.AreEqual("未知省", a.GetProvinceNameByID(999999));
             Assert.AreEqual("上海市", a.GetCityNameByCityID(310100));
+            Assert.AreEqual("310000", ProvinceService.Instance().GetProvinceID("上海市"));
 
             IList<string[]> provinces = a.GetAllProvinceID();
             Assert.IsTrue(provinces.Any(p => p[0] == "310000" && p[1] == "上海市"));
@@ -208,6 +212,105 @@ namespace Tests
                 PersistenceService.Instance().Delete(live);
                 PersistenceService.Instance().Delete(gone);
                 DataCache.Instance().Remove("NewsNotice");
+            }
+        }
+
+        [Test]
+        public void DeletedAdminCannotLogIn()
+        {
+            SystemAdmin admin = new SystemAdmin { UserName = Unique("a"), UserPwd = Utility.Utility.MD5("pw"), IsDel = true };
+            SystemAdminService.Instance().Add(admin);
+            try
+            {
+                Assert.IsFalse(SystemAdminService.Instance().Login(admin.UserName, admin.UserPwd));
+                admin.IsDel = false;
+                SystemAdminService.Instance().Update(admin);
+                Assert.IsTrue(SystemAdminService.Instance().Login(admin.UserName, admin.UserPwd));
+            }
+            finally
+            {
+                DeleteWhere("from SystemAdmin where UserName=?", admin.UserName);
+            }
+        }
+
+        [Test]
+        public void SubjectNamesMapBackToTheirIds()
+        {
+            string math = Site.Scalar("select ID from CanTeachScience where CanTeachScienceName='小学数学'").ToString();
+            string both = math + "," + Site.Scalar("select ID from CanTeachScience where CanTeachScienceName='钢琴'");
+            CanTeachScienceService service = CanTeachScienceService.Instance();
+            Assert.AreEqual(math, service.GetCanTeachScienceID("小学—小学数学"));
+            Assert.AreEqual(both, service.GetCanTeachScienceID(service.GetGetCanTeachScienceAllName(both)));
+        }
+
+        [Test]
+        public void FavouritesListShowsTheMemberNameAsText()
+        {
+            Collection c = new Collection { ID = "1", CollectionUserID = "1", CollectionUserName = "<b>Bold</b>", CollectionUserType = MemberType.S };
+            string html = CollectionService.Instance().BindList(new ArrayList { c });
+            StringAssert.Contains(">&lt;b&gt;Bold&lt;/b&gt;</a>", html);
+            StringAssert.DoesNotContain("<b>", html);
+        }
+
+        [Test]
+        public void MusicTeacherListTakesTheAskedSize()
+        {
+            string subject = Unique("m"), result;
+            for (int i = 0; i < 6; i++)
+            {
+                Teacher t = TeacherService.Instance().Add(subject + i, Utility.Utility.MD5("pw"), TeacherStanding.名校大学生, 310000, 310100, out result);
+                t.CanTeachScience = subject;
+                PersistenceService.Instance().SaveOrUpdate(t);
+            }
+            try
+            {
+                Assert.AreEqual(6, TeacherService.Instance().GetTeacherMusicList(6, subject).Count);
+            }
+            finally
+            {
+                DeleteWhere("from Teacher where CanTeachScience=?", subject);
+            }
+        }
+
+        [Test]
+        public void NewsKeywordsLinkEachOccurrenceOnce()
+        {
+            string word = Unique("kw");
+            NewsKeyword longer = new NewsKeyword { Keyword = word + "长", LinkUrl = "/" + word, CreateDate = DateTime.Now };
+            NewsKeyword shorter = new NewsKeyword { Keyword = word, LinkUrl = "/b", CreateDate = DateTime.Now.AddDays(-1) };
+            PersistenceService.Instance().Save(longer);
+            PersistenceService.Instance().Save(shorter);
+            try
+            {
+                DataCache.Instance().Remove("NewsKeyword#GetAllNewsKeyword");
+                string html = NewsKeywordService.Instance().ChangeNewsKeyword("学" + word + "长和" + word);
+                Assert.AreEqual(2, html.Split(new[] { "<a " }, StringSplitOptions.None).Length - 1, html);
+                StringAssert.Contains("<a href=\"/" + word + "\"", html);
+            }
+            finally
+            {
+                DeleteWhere("from NewsKeyword where Keyword like ?", word + "%");
+                DataCache.Instance().Remove("NewsKeyword#GetAllNewsKeyword");
+            }
+        }
+
+        [Test]
+        public void ApplicationListsShowANewApplication()
+        {
+            string order = Unique("o"), teacher = Unique("ts");
+            StudentOrderApplicationService service = StudentOrderApplicationService.Instance();
+            try
+            {
+                service.Save(new StudentOrderApplication { OrderID = order, TeacherSerialNo = teacher });
+                Assert.AreEqual(1, service.GetApplicationsByOrderID(order).Count);
+                Assert.AreEqual(1, service.GetApplicationsByTeacherSerialNo(teacher).Count);
+                service.Save(new StudentOrderApplication { OrderID = order, TeacherSerialNo = teacher });
+                Assert.AreEqual(2, service.GetApplicationsByOrderID(order).Count);
+                Assert.AreEqual(2, service.GetApplicationsByTeacherSerialNo(teacher).Count);
+            }
+            finally
+            {
+                DeleteWhere("from StudentOrderApplication where OrderID=?", order);
             }
         }
 

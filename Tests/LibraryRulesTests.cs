@@ -53,6 +53,7 @@ namespace Tests
             Assert.IsNull(dc.Get(k));
             Assert.AreEqual("c", dc.Get(other));
             dc.Remove(other);
+            Assert.AreEqual(5, dc.GetCache<int>(k, DateTime.Now.AddSeconds(-1), () => 5), "a value the store refuses is still returned");
         }
 
         [Test]
@@ -74,6 +75,42 @@ namespace Tests
             {
                 dc.RemoveALL();
             }
+        }
+
+        public class Cloned : BaseObject
+        {
+            public string Title;
+            public System.Collections.Generic.List<string> Tags = new System.Collections.Generic.List<string> { "a", "b" };
+            public System.Collections.Generic.List<string> None;
+            public System.Collections.Generic.Dictionary<string, string> Names = new System.Collections.Generic.Dictionary<string, string> { { "k", "v" } };
+        }
+
+        [Test]
+        public void CloneCopiesNullFieldsListsAndDictionaries()
+        {
+            Cloned source = new Cloned();
+            Cloned copy = (Cloned)source.Clone();
+            Assert.IsNull(copy.Title);
+            Assert.IsNull(copy.None);
+            CollectionAssert.AreEqual(source.Tags, copy.Tags);
+            Assert.AreNotSame(source.Tags, copy.Tags);
+            Assert.AreEqual("v", copy.Names["k"]);
+        }
+
+        [Test]
+        public void XmlConfigKeepsRepeatedNamesSkipsCommentsAndSavesATableTwice()
+        {
+            string file = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(file, "<root><a>1</a><a>2</a><items><!-- note --><item name=\"x\"/></items></root>");
+            Assert.AreEqual("2", Utility.XmlBaseFunc.ReadConfiguration(file, "root")["a"]);
+            Assert.AreEqual("x", ((System.Collections.Hashtable)Utility.XmlBaseFunc.ReadConfigurationByAttribute(file, "root/items", "", "")["#0#_item"])["name"]);
+            Utility.XmlBaseFunc x = new Utility.XmlBaseFunc(file, false, "");
+            System.Data.DataTable dt = new System.Data.DataTable("t");
+            dt.Columns.Add("c");
+            dt.Rows.Add("v");
+            Assert.IsTrue(x.SaveDataTableToXmlFile(dt, file));
+            Assert.IsTrue(x.SaveDataTableToXmlFile(x.ReadXmlFileToDataTable(file), file), x.GetLastError());
+            Assert.AreEqual("v", x.ReadXmlFileToDataTable(file).Rows[0]["c"]);
         }
 
         [Test]

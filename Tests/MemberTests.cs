@@ -43,6 +43,10 @@ namespace Tests
             var cancelled = Apply(t, other);
             StringAssert.Contains("ApplicationState_cancel_ID_" + cancelled, t.Get("/Member/OrderApplication.aspx"));
             StringAssert.Contains("内容" + other, t.Get("/Ajax/StudentOrderApplicatonDetail.aspx?ID=" + cancelled));
+            StringAssert.Contains("内容" + other, s.Get("/Ajax/StudentOrderApplicatonDetail.aspx?ID=" + cancelled));
+            StringAssert.DoesNotContain("内容" + other, new Site(Site.Web).Get("/Ajax/StudentOrderApplicatonDetail.aspx?ID=" + cancelled));
+            Site.Scalar("update StudentOrderApplication set Title=concat('<b>', Title, '</b>') where ID=@p0", cancelled);
+            StringAssert.Contains("&lt;b&gt;申请" + other, t.Get("/Member/OrderApplication.aspx"));
             Assert.AreEqual("撤消", t.Get("/Ajax/Member/StudentOrderApplicationCancel.aspx?ID=" + cancelled).Trim());
             Assert.AreEqual("已撤消", t.Get("/Ajax/Member/StudentOrderApplicationCancel.aspx?ID=" + cancelled).Trim());
             Assert.AreEqual(4, Site.Scalar("select StudentOrderApplicationState from StudentOrderApplication where ID=@p0", cancelled));
@@ -81,6 +85,17 @@ namespace Tests
             StringAssert.DoesNotContain(refused + "</a>", s.Html);
             StringAssert.Contains(won + "</a>", t.Get("/Member/T_MySuccessOrders.aspx"));
             Assert.AreEqual("订单已经成功，不可以再同意其他教员的申请了！", s.Get("/Ajax/SMember/ApplicationAgreeOrRefuse.aspx?Flag=Agree&OrderID=" + won + "&studentOrderApplicationID=" + application).Trim());
+            string third = PostOrder(s, "物理" + u), cancelled = Apply(t, third);
+            t.Get("/Ajax/Member/StudentOrderApplicationCancel.aspx?ID=" + cancelled);
+            Assert.AreEqual("申请已被教员撤消不能操作", s.Get("/Ajax/SMember/ApplicationAgreeOrRefuse.aspx?Flag=Agree&OrderID=" + third + "&studentOrderApplicationID=" + cancelled).Trim());
+            Site.Scalar("update StudentOrderApplication set Title='<b>粗体</b>' where ID=@p0", application);
+            StringAssert.Contains("&lt;b&gt;粗体", s.Get("/SMember/MyOrderApplication.aspx?OrderID=" + refused));
+            StringAssert.Contains("location.replace('/Default.aspx')", s.Get("/SMember/MyOrderApplication.aspx"));
+            s.Get("/SMember/MyOrders.aspx");
+            s.PostBack("/SMember/MyOrders.aspx", Fields("__EVENTTARGET", P + "LinkButton3"));
+            s.PostBack("/SMember/MyOrders.aspx", Fields(P + "btnGo", "GO"));
+            StringAssert.Contains("MyOrders_" + won, s.Html);
+            StringAssert.DoesNotContain("MyOrders_" + refused, s.Html);
         }
 
         [Test]
@@ -88,10 +103,16 @@ namespace Tests
         {
             var t = RegisterTeacher();
             StringAssert.Contains("欢迎您，" + teacher, t.Get("/Member/T_index.aspx"));
+            StringAssert.Contains("简历被查看次数：</td><td>0<", t.Html, "viewing the dashboard is no visit");
             t.Get("/Member/ResumeEdit.aspx");
-            t.PostBack("/Member/ResumeEdit.aspx", Site.Form(t.Html, P + "tbRealName", "李" + u, P + "tbTelePhoneNumber", "021-1234", P + "tbAddress", "上海", P + "tbPostcode", "200000", P + "Button1", "保存"));
+            t.PostBack("/Member/ResumeEdit.aspx", Site.Form(t.Html, P + "tbRealName", "李" + u, P + "tbTelePhoneNumber", "021-1234", P + "tbAddress", "上海", P + "tbPostcode", "200000", P + "Button1", "保存",
+                P + "CanTeachScience", "1,2,", P + "ddlProvince", "110000", P + "ddlSchool", "", P + "AddSchool", "夜大" + u));
             Assert.AreEqual("修改成功", Alert(t.Html));
             Assert.AreEqual("李" + u, Site.Scalar("select RealName from Teacher where UserName=@p0", teacher));
+            Assert.AreEqual("1,2", Site.Scalar("select CanTeachScience from Teacher where UserName=@p0", teacher));
+            Assert.AreEqual(110000, Site.Scalar("select NativePlace from Teacher where UserName=@p0", teacher));
+            StringAssert.Contains("selected=\"selected\" value=\"110000\"", t.Get("/Member/ResumeEdit.aspx"));
+            StringAssert.Contains("value=\"夜大" + u + "\"", t.Html);
             t.Get("/Member/T_Photo.aspx");
             t.PostBack("/Member/T_Photo.aspx", Fields(P + "Submit1", "上传"), P + "photofile", Picture);
             Assert.AreEqual("添加成功！", Alert(t.Html));
@@ -108,6 +129,9 @@ namespace Tests
             Assert.AreEqual("修改成功", Alert(t.Html));
             StringAssert.Contains("用户名或密码出错", LogIn("Teacher", teacher, "pw1234").Html);
             StringAssert.Contains("欢迎您，" + teacher, LogIn("Teacher", teacher, "new123").Get("/Member/T_index.aspx"));
+            Site.Scalar("update Teacher set QQNumber=null, Profession=null, CanTeachScience=null where UserName=@p0", teacher);
+            Assert.AreEqual("", Alert(t.Get("/Member/ResumeEdit.aspx")));
+            StringAssert.Contains(teacher, t.Get("/RegisterEdit.aspx?Flag=1"));
         }
 
         [Test]
@@ -128,6 +152,10 @@ namespace Tests
             Assert.AreEqual("修改成功", Alert(s.Html));
             StringAssert.Contains("用户名或密码出错", LogIn("Student", student, "pw1234").Html);
             StringAssert.Contains("欢迎您，" + student, LogIn("Student", student, "new123").Get("/SMember/index.aspx"));
+            string edit = s.Get("/SMember/EditStudentInfo.aspx"), pwd = s.Get("/SMember/UpdatePWD.aspx");
+            s.Get("/LoginOut.aspx");
+            Assert.AreEqual("对不起您不是学员不可以使用学员后台！", Alert(s.Post("/SMember/EditStudentInfo.aspx", Site.Form(edit, "__EVENTTARGET", P + "Button1"))));
+            Assert.AreEqual("对不起您不是学员不可以使用学员后台！", Alert(s.Post("/SMember/UpdatePWD.aspx", Site.Form(pwd, P + "tbOldPwd", "new123", P + "tbNewPwd", "new456", P + "tbNewPwd2", "new456", P + "Submit1", "修改"))));
         }
 
         [Test]
@@ -142,6 +170,7 @@ namespace Tests
             StringAssert.Contains("问候" + u, t.Get("/Member/MessagesSend.aspx"));
             StringAssert.Contains("未读站内信（2）", s.Get("/SMember/index.aspx"));
             var id = Regex.Match(s.Get("/SMember/MessagesRecevi.aspx"), "MessageDetail.aspx\\?ID=(\\w+)\">问候" + u).Groups[1].Value;
+            foreach (var dir in new[] { "/Member/", "/SMember/" }) StringAssert.DoesNotContain("你好" + u, new Site(Site.Web).Get(dir + "MessageDetail.aspx?ID=" + id));
             Assert.AreEqual(2, Regex.Matches(s.Html, "email1.jpg").Count);
             StringAssert.Contains("你好" + u, s.Get("/SMember/MessageDetail.aspx?ID=" + id));
             s.PostBack("/SMember/MessageDetail.aspx?ID=" + id, Fields(P + "Submit1", "回复"));
@@ -152,6 +181,12 @@ namespace Tests
             Assert.AreEqual("OK", s.Get("/Ajax/MessageDel.aspx?ID=" + id).Trim());
             StringAssert.DoesNotContain("问候" + u, s.Get("/SMember/MessagesRecevi.aspx"));
             Assert.AreEqual(true, Site.Scalar("select IsDel from Message where ID=@p0", id));
+            t.PostBack(write, Site.Form(t.Get(write), P + "subject", "粗体" + u, P + "body", "{$b#$}粗体{$/b#$}", "iscopy", "1", P + "Submit1", "发送"));
+            foreach (var m in new[] { new { Site = s, Dir = "/SMember/", List = "MessagesRecevi.aspx" }, new { Site = t, Dir = "/Member/", List = "MessagesSend.aspx" } })
+                StringAssert.Contains("{$b#$}粗体", m.Site.Get(m.Dir + "MessageDetail.aspx?ID=" + Regex.Match(m.Site.Get(m.Dir + m.List), "MessageDetail.aspx\\?ID=(\\w+)\">粗体" + u).Groups[1].Value));
+            var inbox = s.Get("/SMember/MessagesRecevi.aspx");
+            s.Get("/LoginOut.aspx");
+            Assert.AreEqual("对不起您不是学员不可以使用学员后台！", Alert(s.Post("/SMember/MessagesRecevi.aspx", Site.Form(inbox, P + "txtJumpTo", "", P + "btnGo", "GO"))));
         }
 
         [Test]
@@ -169,6 +204,8 @@ namespace Tests
             {
                 StringAssert.Contains(member.Other, member.Site.Get(member.Page));
                 var id = Regex.Match(member.Site.Html, "Collection.Del\\('(\\w+)'\\)").Groups[1].Value;
+                (member.Site == s ? t : s).Get("/Ajax/DoCollection.aspx?DelID=" + id);
+                StringAssert.Contains(member.Other, member.Site.Get(member.Page), "another member cannot remove it");
                 Assert.AreEqual("OK", member.Site.Get("/Ajax/DoCollection.aspx?DelID=" + id).Trim());
                 StringAssert.DoesNotContain(member.Other, member.Site.Get(member.Page));
             }

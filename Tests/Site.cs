@@ -24,11 +24,17 @@ namespace Tests
         public Site(string baseUrl)
         {
             client = new HttpClient(new HttpClientHandler { CookieContainer = Cookies }) { BaseAddress = new System.Uri(baseUrl) };
+            client.DefaultRequestHeaders.Referrer = client.BaseAddress; // as a browser on the site's own pages
         }
 
         public string Get(string path)
         {
             return Html = client.GetStringAsync(path).Result;
+        }
+
+        public byte[] GetBytes(string path)
+        {
+            return client.GetByteArrayAsync(path).Result;
         }
 
         public string Post(string path, IDictionary<string, string> fields)

@@ -54,6 +54,8 @@ namespace Tests
                 link = mails.GetFiles("*.eml").Where(f => f.LastWriteTime >= sent).Select(f => MailLink(File.ReadAllText(f.FullName)))
                     .FirstOrDefault(l => l.Contains("username=" + name + "&"));
             Assert.IsNotNull(link, "no mail with the link");
+            StringAssert.Contains("传入参数与网站提供的链接参数不符", site.Get(link.Replace("&key=", "&key=0")));
+            StringAssert.Contains("传入参数与网站提供的链接参数不符", site.Get(link.Replace("username=" + name, "username=" + name + "x")), "the link is for its own user");
             site.Get(link);
             site.PostBack(link, new Dictionary<string, string> { { "pwd1", "newpw789" }, { "pwd2", "newpw789" }, { "Submit1", "修改密码" } });
             StringAssert.Contains("修改成功", site.Html);
@@ -86,6 +88,7 @@ namespace Tests
             var name = Unique("tf");
             Site.NewTeacher(name, "pw123456");
             var id = (string)Site.Scalar("select ID from Teacher where UserName=@p0", name);
+            Site.Scalar("update Teacher set Profession='<b>数学</b>' where ID=@p0", id);
             var visitor = Site.InShanghai();
             var subject = Pick(visitor, "CanTeachScience", "小学数学");
             var area = Pick(visitor, "select_Area", "徐汇区");
@@ -94,6 +97,7 @@ namespace Tests
                 { "__EVENTTARGET", "head$imageField1" }, { "CanTeachScience", subject }, { "select_Area", area } });
             StringAssert.Contains("Teacher_" + id + ".htm", visitor.Html);
             StringAssert.Contains("耐心细致" + name, visitor.Html);
+            StringAssert.Contains("&lt;b&gt;数学", visitor.Html);
             foreach (Match image in Regex.Matches(visitor.Html, "src=\"(images/[^\"]+)\""))
                 visitor.Get("/" + image.Groups[1].Value);
             visitor.Get("/TeacherList.aspx?CanTeachScience=" + Uri.EscapeDataString(subject) + "&select_Area=" + Uri.EscapeDataString(Pick(visitor, "select_Area", "黄浦区")));
@@ -104,7 +108,18 @@ namespace Tests
                 StringAssert.Contains("用户名：" + name, html);
                 StringAssert.Contains("耐心细致" + name, html);
                 StringAssert.Contains("小学数学", html);
+                StringAssert.Contains("&lt;b&gt;数学&lt;/b&gt;", html);
             }
+            visitor.Get("/ClearCache.aspx?Pwd=CLEAR_CACHE_PASSWORD");
+            StringAssert.Contains("&lt;b&gt;数", visitor.Get("/Default.aspx"));
+            var tag = Unique("pg");
+            for (int i = 0; i < 21; i++) Site.Scalar("insert into Teacher (ID, UserName, ProvinceID, CityID) values (@p0, @p0, 310000, 310100)", tag + i);
+            visitor.Get("/TeacherList.aspx");
+            visitor.PostBack("/TeacherList.aspx", new Dictionary<string, string> { { "ImageButton_40.x", "1" }, { "ImageButton_40.y", "1" } });
+            visitor.PostBack("/TeacherList.aspx", new Dictionary<string, string> { { "txtJumpTo", "1" }, { "btnGo", "GO" } });
+            Site.Scalar("delete from Teacher where ID like concat(@p0, '%')", tag);
+            var total = int.Parse(Regex.Match(visitor.Html, "lblTotalRecord\">(\\d+)<").Groups[1].Value);
+            StringAssert.Contains("lblPageInfo\">" + (total + 39) / 40 + "<", visitor.Html);
         }
 
         [Test]
@@ -124,6 +139,7 @@ namespace Tests
             StringAssert.Contains("发送成功", visitor.PostBack("/Send_Mail.aspx?TeacherNo=" + serial, fields));
             Assert.AreEqual("想请您教数学", Site.Scalar("select Message from SendMail where ReciveTeacherSarialNumber=@p0 and UserName=@p1", serial, "家长" + name));
             Site.Scalar("delete from SendMail where ReciveTeacherSarialNumber=@p0", serial);
+            StringAssert.Contains("&lt;b&gt;Bold", visitor.Get("/Send_Mail.aspx?TeacherNo=" + Uri.EscapeDataString("<b>Bold</b>")));
         }
 
         [Test]
@@ -141,6 +157,13 @@ namespace Tests
             StringAssert.Contains("周末上课", html);
             StringAssert.Contains("ApplicationStudentOrder.aspx?OrderID=" + orderId, html);
             Site.Scalar("delete from StudentOrder where OrderID=@p0", orderId);
+            var bold = "<b>" + science + "</b>";
+            PostOrder(Site.NewStudent(Unique("sb"), "pw123456"), bold, "120");
+            visitor.Get("/ClearCache.aspx?Pwd=CLEAR_CACHE_PASSWORD");
+            html = visitor.Get("/StudentList.aspx");
+            Site.Scalar("delete from StudentOrder where Science=@p0", bold);
+            StringAssert.DoesNotContain(bold, html);
+            StringAssert.Contains("&lt;b&gt;" + science, html);
         }
 
         [Test]
@@ -178,6 +201,7 @@ namespace Tests
             StringAssert.Contains("您的申请已发送成功", teacher.Html);
             Assert.AreEqual("我能教物理", Site.Scalar("select Content from StudentOrderApplication where OrderID=@p0 and UserName=@p1", orderId, name));
             StringAssert.Contains("您之前已经对此订单申请过了", teacher.Get(page));
+            StringAssert.Contains("&lt;b&gt;" + orderId, teacher.Get("/ApplicationStudentOrder.aspx?OrderID=" + Uri.EscapeDataString("<b>" + orderId + "</b>")));
             Site.Scalar("delete from StudentOrderApplication where OrderID=@p0", orderId);
             Site.Scalar("delete from StudentOrder where OrderID=@p0", orderId);
         }
@@ -194,6 +218,7 @@ namespace Tests
             StringAssert.Contains("内容" + title, visitor.Get("/News_" + id + ".htm"));
             Assert.AreEqual(2, Convert.ToInt32(Site.Scalar("select Hits from News where ID=@p0", id)));
             StringAssert.Contains("新闻不存在或已经被删除", visitor.Get("/NewsDetail.aspx?ID=" + (int.Parse(id) + 100000)));
+            Assert.AreEqual(System.Net.HttpStatusCode.NotFound, new System.Net.Http.HttpClient().GetAsync(Site.Web + "/News_first.htm").Result.StatusCode);
             Site.Scalar("delete from News where ID=@p0", id);
         }
 

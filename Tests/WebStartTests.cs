@@ -20,9 +20,11 @@ namespace Tests
             return cookie == null ? null : cookie.Value;
         }
 
-        static string AjaxLogin(Site site, string name, string password)
+        static string AjaxLogin(Site site, string name, string password, string type = null)
         {
-            return site.Get("/Ajax/Login.aspx?UserName=" + name + "&LoginPassword=" + password + "&MemberType=").Trim();
+            var form = new Dictionary<string, string> { { "UserName", name }, { "LoginPassword", password } };
+            if (type != null) form["MemberType"] = type;
+            return site.Post("/Ajax/Login.aspx", form).Trim();
         }
 
         [Test]
@@ -78,6 +80,8 @@ namespace Tests
 
             var form = new Dictionary<string, string> { { "UserType", "Student" }, { "UserName", "" }, { "UserPassword", "pw1234" }, { "Button1", "登录" } };
             site.Get("/Login.aspx");
+            StringAssert.Contains("name=\"Password2\"", site.PostBack("/Login.aspx", new Dictionary<string, string> { { "__EVENTTARGET", "Button2" } }));
+            site.Get("/Login.aspx");
             StringAssert.Contains("请填写用户名", site.PostBack("/Login.aspx", form));
             form["UserName"] = name;
             form["UserPassword"] = "wrong";
@@ -92,6 +96,9 @@ namespace Tests
             StringAssert.StartsWith("用户名或密码出错", AjaxLogin(site, name, "wrong"));
             StringAssert.StartsWith(name + "|登录成功|Student|", AjaxLogin(site, name, "pw1234"));
             StringAssert.Contains(name, site.Get("/SMember/index.aspx"));
+            site.Get("/LoginOut.aspx");
+            StringAssert.StartsWith(name + "|登录成功|Student|", AjaxLogin(site, name, "pw1234", "S"));
+            StringAssert.StartsWith(name + "|登录成功|Student|", site.Get("/Ajax/Login.aspx?CheckLogin=1").Trim());
             Site.Scalar("delete from Student where UserName=@p0", name);
         }
 
@@ -109,12 +116,19 @@ namespace Tests
             site.Get("/Register2.aspx");
             StringAssert.Contains(name, site.PostBack("/Register2.aspx", step1));
 
-            site.PostBack("/RegisterEdit.aspx", new Dictionary<string, string> {
+            var profile = new Dictionary<string, string> {
                 { "RealName", "王老师" }, { "RbnGender", "1" }, { "Birthday", "1995" }, { "Profession", "数学" }, { "ddlEducationDegree", "本科" },
                 { "ddlProvince", "310000" }, { "ddlStanding", "大三学生" }, { "LiveAddress", "徐汇区" }, { "PhoneNumber", "13800000005" },
                 { "Email", name + "@example.com" }, { "WorkAddress", "复旦大学" }, { "CanTeachScience", "1,2," }, { "Certification", "英语六级" },
                 { "OnselfDescription", "认真负责" }, { "CanTeachAddress", "徐汇区," }, { "cblCanTeachType$0", "本人上门" },
-                { "rblResumeStatus", "网站公开简历" }, { "ImageButton5.x", "5" }, { "ImageButton5.y", "5" } });
+                { "rblResumeStatus", "网站公开简历" }, { "ImageButton5.x", "5" }, { "ImageButton5.y", "5" } };
+            profile["CanTeachScience"] = "";
+            StringAssert.Contains("可教授科目 请保持在1-15个之间", site.PostBack("/RegisterEdit.aspx", profile));
+            profile["CanTeachScience"] = "1,2,";
+            profile["CanTeachAddress"] = "";
+            StringAssert.Contains("可授课区域 请保持在1-18个之间", site.PostBack("/RegisterEdit.aspx", profile));
+            profile["CanTeachAddress"] = "徐汇区,";
+            site.PostBack("/RegisterEdit.aspx", profile);
             StringAssert.Contains("注册成功！", site.Html);
             StringAssert.Contains("/Member/T_index.aspx", site.Html);
             Assert.AreEqual("王老师", Site.Scalar("select RealName from Teacher where UserName=@p0", name));
@@ -132,6 +146,18 @@ namespace Tests
             var dashboard = site.Get("/Member/T_index.aspx");
             StringAssert.Contains("欢迎您，" + name, dashboard);
             StringAssert.Contains(photo, dashboard);
+            site.Get("/Register4.aspx");
+            var step4 = new Dictionary<string, string> { { "CanTeachScience", "1," }, { "CanTeachAddress", "徐汇区," }, { "Certification", "英语六级" },
+                { "OnselfDescription", "认真负责" }, { "R4Submit.x", "5" }, { "R4Submit.y", "5" } };
+            StringAssert.Contains("alert('简历状态')", site.PostBack("/Register4.aspx", step4));
+            step4["rblResumeStatus"] = "网站公开简历";
+            step4["CanTeachScience"] = "";
+            StringAssert.Contains("可教授科目 请保持在1-15个之间", site.PostBack("/Register4.aspx", step4));
+            step4["CanTeachScience"] = "1,";
+            step4["CanTeachAddress"] = "";
+            StringAssert.Contains("可授课区域 请保持在1-18个之间", site.PostBack("/Register4.aspx", step4));
+            step4["CanTeachAddress"] = "徐汇区,";
+            StringAssert.Contains("注册成功！", site.PostBack("/Register4.aspx", step4));
             Site.Scalar("delete from Teacher where UserName=@p0", name);
         }
 
@@ -149,6 +175,9 @@ namespace Tests
             StringAssert.Contains(serial, dashboard);
             StringAssert.Contains("用户名已经存在！", Site.NewStudent(name, "pw1234").Html);
             Site.Scalar("delete from Student where UserName=@p0", name);
+            var bold = "<b>" + NewName("j6b") + "</b>";
+            StringAssert.Contains(System.Net.WebUtility.HtmlEncode(bold), Site.NewStudent(bold, "pw1234").Get("/Default.aspx"));
+            Site.Scalar("delete from Student where UserName=@p0", bold);
         }
 
         static byte[] Jpeg()

@@ -19,6 +19,15 @@ public class AdminUtility
         }
 	}
 
+    /// <summary>
+    /// 请求是否来自本站页面（来源页的主机和端口与本请求地址的相同），删除页只接受本站发起的请求
+    /// </summary>
+    public static bool IsFromSite()
+    {
+        HttpRequest request = HttpContext.Current.Request;
+        return request.UrlReferrer != null && string.Equals(request.UrlReferrer.Authority, request.Url.Authority, StringComparison.OrdinalIgnoreCase);
+    }
+
     #region 是否被删 + public static string GetIsDelName(object IsDel)
     /// <summary>
     /// 是否被删

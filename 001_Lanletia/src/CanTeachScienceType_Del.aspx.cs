@@ -10,7 +10,7 @@ using Utility;
 public partial class Lanletia_CanTeachScienceType_Del : System.Web.UI.Page
 {
     /// <summary>
-    /// Deletion runs on the first GET with an id in the query string, not on a postback.
+    /// Deletion runs on the first GET from a page of this site with an id in the query string, not on a postback.
     /// </summary>
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -21,7 +21,7 @@ public partial class Lanletia_CanTeachScienceType_Del : System.Web.UI.Page
         }
         if (!this.Page.IsPostBack)
         {
-            if (Request.QueryString["id"] != null)
+            if (Request.QueryString["id"] != null && AdminUtility.IsFromSite())
             {
                 if (Utility.Utility.IsNum(Request.QueryString["id"].ToString()))
                 {

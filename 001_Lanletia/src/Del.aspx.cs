@@ -25,7 +25,7 @@ public partial class Lanletia_Student_Order_Del : System.Web.UI.Page
         }
         if (!this.Page.IsPostBack)
         {
-            if (Request.QueryString["id"] != null)
+            if (Request.QueryString["id"] != null && AdminUtility.IsFromSite())
             {
                 if (!string.IsNullOrEmpty(Request.QueryString["id"].ToString()))
                 {

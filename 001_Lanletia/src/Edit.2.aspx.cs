@@ -133,7 +133,7 @@ public partial class Lanletia_Send_Mail_Edit : System.Web.UI.Page
         model.Address = this.txtAddress.Text;
         model.Message = this.txtMessage.Text;
         model.IsRead = this.cbxIsRead.Checked;
-        model.ReadDate = DateTime.Parse(this.txtReadDate.Text);
+        model.ReadDate = String.IsNullOrEmpty(this.txtReadDate.Text) ? new DateTime(1970, 1, 1) : DateTime.Parse(this.txtReadDate.Text);
         model.IsDel = this.chxIsDel.Checked;
         try
         {

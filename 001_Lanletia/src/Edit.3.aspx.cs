@@ -86,7 +86,7 @@ public partial class Lanletia_UserTeacherInfo_Edit : System.Web.UI.Page
         lbID.Text = _modelUserInfo.ID.ToString();
         txtProfession.Text = _modelUserInfo.Profession.ToString();
         ddlEducationDegree.SelectedValue = _modelUserInfo.EducationDegree;
-        ddlStanding.SelectedValue = String.IsNullOrEmpty(_modelUserInfo.Standing.ToString()) == true ? "" : _modelUserInfo.Standing;
+        ddlStanding.SelectedValue = String.IsNullOrEmpty(_modelUserInfo.Standing) == true ? "" : _modelUserInfo.Standing;
         txtStanding.Text = _modelUserInfo.OtherStanding.ToString();
         ddlSchool.SelectedValue = _modelUserInfo.School;
         txtProfessionalTitle.Text = _modelUserInfo.ProfessionalTitle.ToString();
@@ -252,7 +252,7 @@ public partial class Lanletia_UserTeacherInfo_Edit : System.Web.UI.Page
         _modelUserInfo.OtherStanding = txtStanding.Text.ToString();
         _modelUserInfo.School = ddlSchool.SelectedValue;
         _modelUserInfo.ProfessionalTitle = txtProfessionalTitle.Text;
-        _modelUserInfo.TeachingAge = int.Parse(txtTeachingAge.Text.ToString());
+        _modelUserInfo.TeachingAge = string.IsNullOrEmpty(txtTeachingAge.Text) ? 0 : int.Parse(txtTeachingAge.Text.ToString());
         _modelUserInfo.LastServiceSchool = txtLastServiceSchool.Text;
         _modelUserInfo.TeachScience = ddlTeachScience.SelectedValue;
         _modelUserInfo.TeachSchoolType = txtTeachSchoolType.Text;

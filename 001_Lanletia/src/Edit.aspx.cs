@@ -62,6 +62,11 @@ public partial class Lanletia_Promotion_Edit : System.Web.UI.Page
             Utility.Jscript.Alert("请填写备注！", this.Page);
             return;
         }
+        if (!Utility.Utility.IsNum(txtPV.Text.Trim()))
+        {
+            Utility.Jscript.Alert("访问量必须是数字！", this.Page);
+            return;
+        }
         // Editing changes only PV and notes; the stored PromotionUrl is kept.
         if (this.Request["id"] != null)
         {

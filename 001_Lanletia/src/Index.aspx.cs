@@ -68,7 +68,7 @@ public partial class Lanletia_Student_Order_Index : System.Web.UI.Page
     protected string GetUrl(object title, object id)
     {
         if (title == null || id == null) { return string.Empty; }
-        return string.Format("<a href=\"{0}\" target=\"_blank\">{1}</a>", ConfigData.WebUrl.ToString() + "StudentOrderDetail.aspx?OrderID=" + id.ToString(), title.ToString());
+        return string.Format("<a href=\"{0}\" target=\"_blank\">{1}</a>", ConfigData.WebUrl.ToString() + "StudentOrderDetail.aspx?OrderID=" + id.ToString(), HttpUtility.HtmlEncode(title.ToString()));
     }
 
     protected string GetOrderStateName(object state)

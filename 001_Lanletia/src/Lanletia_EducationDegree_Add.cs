@@ -55,9 +55,9 @@ public partial class Lanletia_EducationDegree_Add : System.Web.UI.Page
             Jscript.AlertAndRedirect("添加成功！", this.Page.Request.Url.ToString());
             Response.End();
         }
-        catch (Exception ex)
+        catch (Exception ex) when (!(ex is System.Threading.ThreadAbortException))
         {
-            // The full exception text is shown in the alert.
+            // The full exception text of a failed save is shown in the alert; Response.End's abort passes by.
             Jscript.AlertAndRedirect(ex.ToString(), this.Page.Request.Url.ToString());
             Response.End();
         }

@@ -36,7 +36,8 @@ public class Lanletia_Login : System.Web.UI.Page
         if (DNTRequest.GetFormString("flag") == "admin_login")
         {
             string url = "login.aspx";
-            if (txtValidCode.Text.Trim() != Convert.ToString(Session["VNum"]))
+            // With no image loaded the session holds no code, and no typed code matches.
+            if (Session["VNum"] == null || txtValidCode.Text.Trim() != Session["VNum"].ToString())
             {
                 Jscript.AlertAndRedirect("所填写的验证码与所给的不符", url);
                 Response.End();

@@ -24,7 +24,7 @@ public class Lanletia_School_Del : System.Web.UI.Page
         }
         if (!Page.IsPostBack)
         {
-            if (Request.QueryString["id"] != null)
+            if (Request.QueryString["id"] != null && AdminUtility.IsFromSite())
             {
                 if (Utility.Utility.IsNum(Request.QueryString["id"].ToString()))
                 {

@@ -32,7 +32,7 @@ public class Lanletia_SystemAdmin_Del : System.Web.UI.Page
         }
         
       
-        if (Request.QueryString["id"] != null)
+        if (Request.QueryString["id"] != null && AdminUtility.IsFromSite())
         {
             SystemAdmin mdl = new SystemAdmin();
             int sr = 0;

@@ -21,7 +21,7 @@ public partial class Lanletia_NewsKeyword_Del : System.Web.UI.Page
         }
         if (!Page.IsPostBack)
         {
-            if (Request.QueryString["id"] != null)
+            if (Request.QueryString["id"] != null && AdminUtility.IsFromSite())
             {
                 // Convert.ToInt32 throws on an empty or non-numeric id, so only a missing id gets
                 // the friendly parameter error.

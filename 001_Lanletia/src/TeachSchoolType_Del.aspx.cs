@@ -17,7 +17,7 @@ public partial class Lanletia_TeachSchoolType_Del : System.Web.UI.Page
         }
         if (!this.Page.IsPostBack)
         {
-            if (Request.QueryString["id"] != null)
+            if (Request.QueryString["id"] != null && AdminUtility.IsFromSite())
             {
                 if (Utility.Utility.IsNum(Request.QueryString["id"].ToString()))
                 {

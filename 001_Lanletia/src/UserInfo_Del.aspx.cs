@@ -26,7 +26,7 @@ public partial class Lanletia_UserInfo_Del : System.Web.UI.Page
         
         // The missing-id check runs on every request, but the delete itself runs only on a first
         // GET, so a postback with an id does nothing.
-        if (Request.QueryString["id"] != null)
+        if (Request.QueryString["id"] != null && AdminUtility.IsFromSite())
         { 
             if (!Page.IsPostBack)
             {

@@ -43,6 +43,11 @@ public partial class Lanletia_UserInfo_Edit : System.Web.UI.Page
         Teacher model =new Teacher();
         string _id = this.ViewState["id"].ToString();
         model = UserInfoDAL.GetModelByID(_id);
+        if (model == null)
+        {
+            Jscript.Alert("数据异常！", this.Page);
+            return;
+        }
 
         lbID.Text = model.ID.ToString();
         this.txtSarialNumber.Text = model.SarialNumber;

@@ -52,6 +52,15 @@ namespace DomainModel.Entities
             set { _SendTime = value; }
         }
 
+        private string _UserName;
+        /// <summary>
+        /// 找回密码的用户名，修改密码时与链接中的用户名核对
+        /// </summary>
+        public string UserName
+        {
+            get { return _UserName; }
+            set { _UserName = value; }
+        }
         private bool _IsUse;
         /// <summary>
         /// 是否使用了

@@ -332,9 +332,9 @@ namespace Utility
             try
             {
                 System.Data.DataSet aDS = new System.Data.DataSet();
-                // A DataTable can belong to only one DataSet. Adding a table that already has a
-                // DataSet throws, and the catch below turns that into a false result.
-                aDS.Tables.Add(dt);
+                // A DataTable can belong to only one DataSet, so a copy is added: a table read from
+                // a file, or saved before, already has one.
+                aDS.Tables.Add(dt.Copy());
                 // WriteSchema puts the table schema in the file, so column types survive a later
                 // ReadXmlFileToDataTable.
                 aDS.WriteXml(sXmlFile, System.Data.XmlWriteMode.WriteSchema);
@@ -395,10 +395,9 @@ namespace Utility
             System.Collections.Hashtable ht = new System.Collections.Hashtable();
             foreach (System.Xml.XmlNode x in childnodes)
             {
-                // Hashtable.Add throws on a duplicate key, so two sibling elements with the same
-                // name make ReadConfig throw instead of keeping one. Comments and text nodes are
-                // added too, under names like "#comment" and "#text".
-                ht.Add(x.Name, x.InnerText);
+                // Of two sibling elements with the same name the last is kept. Comments and text
+                // nodes are kept too, under names like "#comment" and "#text".
+                ht[x.Name] = x.InnerText;
             }
             return ht;
         }
@@ -460,6 +459,8 @@ namespace Utility
             int i = 0;
             foreach (System.Xml.XmlNode x in childnodes)
             {
+                // Comments and text nodes have no attributes and are skipped.
+                if (x.Attributes == null) continue;
                 System.Collections.Hashtable ht1 = new System.Collections.Hashtable();
                 foreach (System.Xml.XmlAttribute attr in x.Attributes)
                 {

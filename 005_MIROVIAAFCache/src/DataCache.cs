@@ -201,9 +201,13 @@ namespace MIROVIA.AF.Cache
                 else
                 {
                     System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
-                    foreach (string current in this._cache.Keys)
+                    // Set and Add change the table under SyncRoot, so the keys are copied under it.
+                    lock (this._cache.SyncRoot)
                     {
-                        arrayList.Add(current);
+                        foreach (string current in this._cache.Keys)
+                        {
+                            arrayList.Add(current);
+                        }
                     }
                     foreach (string text in arrayList)
                     {
@@ -260,9 +264,10 @@ namespace MIROVIA.AF.Cache
                 {
                     return default(T);
                 }
+                // The loaded value is returned even when the store refuses it (full, or already expired).
                 Set(CacheKey, cacheResult, CacheTime);
+                return cacheResult;
             }
-            // The value is read back from the store rather than returning cacheResult.
             return (T)Get(CacheKey);
         }
 
@@ -277,6 +282,7 @@ namespace MIROVIA.AF.Cache
                     return default(T);
                 }
                 Set(CacheKey, cacheResult, CacheTime);
+                return cacheResult;
             }
             return (T)Get(CacheKey);
         }

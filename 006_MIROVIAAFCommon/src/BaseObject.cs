@@ -30,7 +30,7 @@ namespace MIROVIA.AF.Common
                 if (t != null)
                 {
                     ICloneable cloneableObject = (ICloneable)fi.GetValue(this);
-                    fis[i].SetValue(o, cloneableObject.Clone());
+                    fis[i].SetValue(o, cloneableObject == null ? null : cloneableObject.Clone());
                 }
                 else
                 {
@@ -39,9 +39,9 @@ namespace MIROVIA.AF.Common
 
                 // For collections, cloneable elements in the copied value are then replaced in
                 // place: by position in lists, by key in dictionaries. Non-cloneable elements keep
-                // their references.
+                // their references. A collection still shared with the source is copied first.
                 t = fi.FieldType.GetInterface("IEnumerable", true);
-                if (t != null)
+                if (t != null && fi.GetValue(this) != null)
                 {
                     IEnumerable oldValue = (IEnumerable)fi.GetValue(this);
                     Type UL = fis[i].FieldType.GetInterface("IList", true);
@@ -50,6 +50,11 @@ namespace MIROVIA.AF.Common
                     if (UL != null)
                     {
                         IList li = ((IList)fis[i].GetValue(o));
+                        if (li == oldValue)
+                        {
+                            li = (IList)Activator.CreateInstance(li.GetType(), oldValue);
+                            fis[i].SetValue(o, li);
+                        }
                         foreach (object oldo in oldValue)
                         {
                             t = oldo.GetType().GetInterface("ICloneable", true);
@@ -64,8 +69,13 @@ namespace MIROVIA.AF.Common
                     else if (UD != null)
                     {
                         IDictionary di = ((IDictionary)fis[i].GetValue(o));
+                        if (di == oldValue)
+                        {
+                            di = (IDictionary)Activator.CreateInstance(di.GetType(), oldValue);
+                            fis[i].SetValue(o, di);
+                        }
                         j = 0;
-                        foreach (DictionaryEntry oldo in oldValue)
+                        foreach (DictionaryEntry oldo in (IDictionary)oldValue)
                         {
                             t = oldo.Value.GetType().GetInterface("ICloneable", true);
                             if (t != null)

@@ -27,6 +27,8 @@ namespace MIROVIA.AF.Common
             // Default hold is 60 seconds.
             return this.Lock(type, id, 60);
         }
+        // The table is shared by all threads: Lock and Free run one at a time.
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public bool Lock(string type, string id, int sec)
         {
             lockitem l = new lockitem();
@@ -56,6 +58,7 @@ namespace MIROVIA.AF.Common
             return true;
         }
 
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void Free(string type, string id)
         {
             string index = type + id;

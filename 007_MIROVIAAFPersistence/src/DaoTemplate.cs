@@ -422,6 +422,8 @@ namespace MIROVIA.AF.Persistence
             finally
             {
                 Session.Close();
+                // The field is shared by later calls on this instance: they get a new session.
+                Session = NHibernateHelper.GetCurrentSession();
             }
         }
 
@@ -466,6 +468,8 @@ namespace MIROVIA.AF.Persistence
             finally
             {
                 Session.Close();
+                // The field is shared by later calls on this instance: they get a new session.
+                Session = NHibernateHelper.GetCurrentSession();
             }
         }
 
@@ -530,6 +534,8 @@ namespace MIROVIA.AF.Persistence
             finally
             {
                 Session.Close();
+                // The field is shared by later calls on this instance: they get a new session.
+                Session = NHibernateHelper.GetCurrentSession();
             }
         }
     }

@@ -102,7 +102,7 @@ namespace MIROVIA.Services
             {
                 throw new Exception("不能为空！");
             }
-            string[] strCanTeachScienceNameArray = inputString.Split(new string[] { "—" }, StringSplitOptions.RemoveEmptyEntries);
+            string[] strCanTeachScienceNameArray = inputString.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
             if (strCanTeachScienceNameArray.Length > 1)
             {
                 StringBuilder returnValue = new StringBuilder();

@@ -183,7 +183,7 @@ namespace MIROVIA.Services
                 return;
             }
             Collection model = (Collection)PersistenceService.Instance().Get(typeof(Collection), collectionID);
-            if (model == null)
+            if (model == null || model.UserID != UserService.Instance().GetUserIDCookies())
             {
                 return;
             }
@@ -331,10 +331,10 @@ namespace MIROVIA.Services
             }
             string template_Clone = template;
             template_Clone = template_Clone.Replace("{CollectionID}", collection.ID.ToString());
-            template_Clone = template_Clone.Replace("{UserName}", collection.CollectionUserName);
+            template_Clone = template_Clone.Replace("{UserName}", System.Web.HttpUtility.HtmlEncode(collection.CollectionUserName));
             template_Clone = template_Clone.Replace("{MemberType}", MemberTypeHelper.GetMemberTypeName(collection.CollectionUserType));
             template_Clone = template_Clone.Replace("{CreateDate}", collection.CreateDate.ToString());
-            template_Clone = template_Clone.Replace("{NewMessage}", MessageService.Instance().GetNewMessageUrl(collection.CollectionUserName));
+            template_Clone = template_Clone.Replace("{NewMessage}", System.Web.HttpUtility.HtmlEncode(MessageService.Instance().GetNewMessageUrl(collection.CollectionUserName)));
 
             if (collection.CollectionUserType == MemberType.T)
             {
@@ -342,7 +342,7 @@ namespace MIROVIA.Services
             }
             else if (collection.CollectionUserType == MemberType.S)
             {
-                template_Clone = template_Clone.Replace("{UserDetail}", StudentService.Instance().GetStudentDetailUrl(collection.CollectionUserName));
+                template_Clone = template_Clone.Replace("{UserDetail}", System.Web.HttpUtility.HtmlEncode(StudentService.Instance().GetStudentDetailUrl(collection.CollectionUserName)));
             }
             else
             { 

@@ -108,7 +108,7 @@ namespace MIROVIA.Services
             mail.IsBodyHtml = true;
             mail.Priority = MailPriority.High;
             SmtpClient client = new SmtpClient();
-            client.Credentials = new System.Net.NetworkCredential("mailer@mail.example", "<password>");
+            client.Credentials = new System.Net.NetworkCredential("mailer@mail.example", System.Configuration.ConfigurationManager.AppSettings["MailPassword"]);
             // No port is set, so the client's default port is used.
             client.Host = "smtp.163.com";
             UseConfiguredPickupDirectory(client);

@@ -72,6 +72,7 @@ namespace MIROVIA.Services
             string MD5key = Utility.Utility.MD5(key);
             ForgetPassword modelFpw = new ForgetPassword();
             modelFpw.MD5key = MD5key;
+            modelFpw.UserName = userName;
             PersistenceService.Instance().Save(modelFpw);
             forgetPasswordUrl = forgetPasswordUrl.Replace("{0}", "teacher");
             forgetPasswordUrl = forgetPasswordUrl.Replace("{1}", userName);
@@ -95,6 +96,7 @@ namespace MIROVIA.Services
             string MD5key = Utility.Utility.MD5(key);
             ForgetPassword modelFpw = new ForgetPassword();
             modelFpw.MD5key = MD5key;
+            modelFpw.UserName = userName;
             PersistenceService.Instance().Save(modelFpw);
             forgetPasswordUrl = forgetPasswordUrl.Replace("{0}", "student");
             forgetPasswordUrl = forgetPasswordUrl.Replace("{1}", userName);

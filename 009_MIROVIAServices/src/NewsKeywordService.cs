@@ -102,9 +102,9 @@ namespace MIROVIA.Services
             {
                 if (content.IndexOf(newsKeyword.Keyword) > -1)
                 {
-                    // Replace swaps every occurrence, including text inside anchors added for
-                    // earlier keywords, such as their LinkUrl.
-                    content = content.Replace(newsKeyword.Keyword,string.Format("<a href=\"{0}\" target=\"_blank\" style=\"color:#003EB2;text-decoration:underline;\">{1}</a>",newsKeyword.LinkUrl,newsKeyword.Keyword));
+                    // Every occurrence is linked except those inside anchors (also the ones added for
+                    // earlier keywords) or inside a tag, such as a LinkUrl.
+                    content = System.Text.RegularExpressions.Regex.Replace(content, "(?is:<a\\b.*?</a>)|<[^>]*>|" + System.Text.RegularExpressions.Regex.Escape(newsKeyword.Keyword), m => m.Value != newsKeyword.Keyword ? m.Value : string.Format("<a href=\"{0}\" target=\"_blank\" style=\"color:#003EB2;text-decoration:underline;\">{1}</a>",newsKeyword.LinkUrl,newsKeyword.Keyword));
                 }
             }
             return content;

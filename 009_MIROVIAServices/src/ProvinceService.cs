@@ -79,9 +79,9 @@ namespace MIROVIA.Services
         ///</summary>
         ///<param name="ProvinceName"></param>
         ///<returns>省份ID</returns>
-        public string GetProvinceID(int ProvinceName)
+        public string GetProvinceID(string ProvinceName)
         {
-            if (string.IsNullOrEmpty(ProvinceName.ToString()))
+            if (string.IsNullOrEmpty(ProvinceName))
             {
                 throw new Exception("DAL.GetProvinceID 的参数不能为空");
             }

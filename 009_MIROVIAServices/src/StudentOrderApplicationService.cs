@@ -165,6 +165,8 @@ namespace MIROVIA.Services
             PersistenceService.Instance().SaveOrUpdate(entiti);
             string cacheKey = StudentOrderApplication.GetCacheKey() + entiti.SerialNo;
             DataCache.Instance().Remove(cacheKey);
+            DataCache.Instance().Remove(StudentOrderApplication.GetCacheKey() + entiti.OrderID);
+            DataCache.Instance().Remove(StudentOrderApplication.GetCacheKey() + entiti.TeacherSerialNo);
         }
 
 

@@ -80,7 +80,7 @@ namespace MIROVIA.Services
         public bool Login(string UserName,string UserPwd)
         {
             IList list;
-            list= PersistenceService.Instance().Find("From SystemAdmin Where UserName = '"+SqlEscape(UserName)+"'");
+            list= PersistenceService.Instance().Find("From SystemAdmin Where IsDel=0 and UserName = '"+SqlEscape(UserName)+"'");
             if (list == null)
             {
                 return false;

@@ -24,8 +24,8 @@ namespace MIROVIA.Services
             }
             return _instance;
         }
-        string TeacherXmlFilePaht  = HttpContext.Current.Server.MapPath(@"XML\MessageXML\Teachermessage.xml");
-        string StudentXmlFilePaht = HttpContext.Current.Server.MapPath(@"XML\MessageXML\Studentmessage.xml");
+        string TeacherXmlFilePaht  = HttpContext.Current.Server.MapPath("~/XML/MessageXML/Teachermessage.xml");
+        string StudentXmlFilePaht = HttpContext.Current.Server.MapPath("~/XML/MessageXML/Studentmessage.xml");
 
         
 

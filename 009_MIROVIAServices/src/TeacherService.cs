@@ -378,7 +378,7 @@ namespace MIROVIA.Services
 
         public IList GetTeacherMusicList(int size, string musicSeachString)
         {
-            string key = "GetTeacherMusicList";
+            string key = "GetTeacherMusicList" + size.ToString();
             if (DataCache.Instance().Get(key) == null)
             {
                 string sqlComnaind = string.Empty;
@@ -395,7 +395,7 @@ namespace MIROVIA.Services
                 sqlComnaind = " and (" + sqlComnaind + ")";
                 string OrderByStr = " Order by U.LastModified desc";
                 int count = 0;
-                IList list = this.Find(1, 5, ref count, sqlComnaind, OrderByStr, vaules);
+                IList list = this.Find(1, size, ref count, sqlComnaind, OrderByStr, vaules);
                 if (list == null)
                 {
                     return null;

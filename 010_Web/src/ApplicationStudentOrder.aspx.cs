@@ -14,7 +14,7 @@ namespace Web
 {
     public partial class ApplicationStudentOrder : PageBase
     {
-        static string orderID;
+        string orderID;
         protected void Page_Load(object sender, EventArgs e)
         {
             SEOService.Instance().SetSEO(this.Page);
@@ -23,7 +23,7 @@ namespace Web
                 if (this.Request["OrderID"] != null && !string.IsNullOrEmpty(this.Request["OrderID"].ToString()))
                 {
                     orderID = this.Request["OrderID"].ToString();
-                    ltOrderID.Text = orderID;
+                    ltOrderID.Text = Server.HtmlEncode(orderID);
                     TeacherService ts = TeacherService.Instance();
                     if (!ts.CheckTeacherUser())
                     {
@@ -53,7 +53,7 @@ namespace Web
                         return;
                     }
                     ltTSNo.Text = teacher.SarialNumber;
-                    ltUserName.Text = teacher.UserName;
+                    ltUserName.Text = Server.HtmlEncode(teacher.UserName);
                     teacher = null;
                 }
 
@@ -66,7 +66,7 @@ namespace Web
             if (Request["OrderID"] != null && !string.IsNullOrEmpty(Request["OrderID"].ToString()))
             {
                 orderID = Request["OrderID"].ToString();
-                ltOrderID.Text = orderID;
+                ltOrderID.Text = Server.HtmlEncode(orderID);
                 TeacherService ts = TeacherService.Instance();
                 if (!ts.CheckTeacherUser())
                 {

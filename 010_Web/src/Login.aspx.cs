@@ -18,6 +18,7 @@ namespace Web
             if (!Page.IsPostBack)
             {
                 ViewState["urlReferrer"] = Request["UrlReferrer"] == null ? string.Empty : Request["UrlReferrer"].ToString().Replace("-", "&");
+                if (!Uri.TryCreate(Request.Url, ViewState["urlReferrer"].ToString(), out Uri referrer) || referrer.Host != Request.Url.Host) ViewState["urlReferrer"] = string.Empty;
                 CheckLogin();
 
                 MIROVIA.Enums.MemberType mt = UserService.Instance().GetCurrentUserMemberType();
@@ -147,7 +148,7 @@ namespace Web
 
         protected void Button2_ServerClick(object sender, EventArgs e)
         {
-            if (Request["UserType"].ToString() == "Teacher")
+            if (Request["UserType"] == "Teacher")
             {
                 Response.Redirect("Register1.aspx");
             }

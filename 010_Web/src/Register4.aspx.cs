@@ -96,7 +96,8 @@ namespace Web
         protected void R4Submit_Click(object sender, ImageClickEventArgs e)
         {
             baseBind();
-            if (this.lbCanTeachScience2.Rows < 1 || this.lbCanTeachScience2.Rows > 15)
+            int scienceCount = this.CanTeachScience.Value.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Length;
+            if (scienceCount < 1 || scienceCount > 15)
             {
                 Utility.Jscript.Alert("可教授科目 请保持在1-15个之间");
                 return;
@@ -116,11 +117,17 @@ namespace Web
             }
 
 
-            if (this.lbCanTeachAddress2.Rows < 1 || this.lbCanTeachAddress2.Rows > 18)
+            int addressCount = this.CanTeachAddress.Value.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Length;
+            if (addressCount < 1 || addressCount > 18)
             {
                 Utility.Jscript.Alert("可授课区域 请保持在1-18个之间");
                 return;
 
+            }
+            if (string.IsNullOrEmpty(this.rblResumeStatus.SelectedValue))
+            {
+                Utility.Jscript.Alert("简历状态");
+                return;
             }
             //注册4 的Validation完成
             string tmp = this.CanTeachScience.Value;
@@ -140,7 +147,7 @@ namespace Web
                     tmp3 = tmp3 + teacher.Value.ToString() + ",";
                 }
             }
-            tmp3 = tmp3.Substring(0, tmp3.Length - 1);
+            tmp3 = tmp3.Length > 0 ? tmp3.Substring(0, tmp3.Length - 1) : tmp3;
             this.userInfoModel.CanTeachType = tmp3;
             this.userInfoModel.AskForMoney = this.AskForMoney.Value;
             this.userInfoModel.ResumeStatus = (MIROVIA.Enums.ResumeStatus)Enum.Parse(typeof(MIROVIA.Enums.ResumeStatus), this.rblResumeStatus.SelectedValue);

@@ -105,21 +105,21 @@ namespace Web
                 this.HyperLink2.Target = "_blank";
             }
             this.RealName.Value = Server.HtmlDecode(the_UserInfoEntiti.RealName);
-            this.Profession.Value = Server.HtmlDecode(the_UserInfoEntiti.Profession.ToString());
-            this.ddlEducationDegree.SelectedValue = the_UserInfoEntiti.EducationDegree.ToString();
-            this.IDCardNumber.Value = Server.HtmlDecode(the_UserInfoEntiti.IDCardNumber.ToString());
-            this.ddlStanding.SelectedValue = the_UserInfoEntiti.Standing.ToString();
+            this.Profession.Value = Server.HtmlDecode(the_UserInfoEntiti.Profession);
+            this.ddlEducationDegree.SelectedValue = the_UserInfoEntiti.EducationDegree;
+            this.IDCardNumber.Value = Server.HtmlDecode(the_UserInfoEntiti.IDCardNumber);
+            this.ddlStanding.SelectedValue = the_UserInfoEntiti.Standing;
             this.ddlProvince.SelectedValue = the_UserInfoEntiti.NativePlace.ToString();
-            this.ddlSchool.SelectedValue = string.IsNullOrEmpty(the_UserInfoEntiti.School.ToString()) ? the_UserInfoEntiti.AddSchool.ToString() : the_UserInfoEntiti.School.ToString();
-            this.ddlProfessionalTitle.SelectedValue = the_UserInfoEntiti.ProfessionalTitle.ToString();
+            this.ddlSchool.SelectedValue = the_UserInfoEntiti.School;
+            this.ddlProfessionalTitle.SelectedValue = the_UserInfoEntiti.ProfessionalTitle;
             this.selTeachingAge.Value = Server.HtmlDecode(the_UserInfoEntiti.TeachingAge.ToString());
-            this.selTeachScience.Value = Server.HtmlDecode(the_UserInfoEntiti.TeachScience.ToString());
-            this.txtLastServiceSchool.Value = Server.HtmlDecode(the_UserInfoEntiti.LastServiceSchool.ToString());
-            this.ddlTeachSchoolType.SelectedValue = the_UserInfoEntiti.TeachSchoolType.ToString();
-            this.LiveAddress.Value = Server.HtmlDecode(the_UserInfoEntiti.LiveAddress.ToString());
-            this.PhoneNumber.Value = Server.HtmlDecode(the_UserInfoEntiti.PhoneNumber.ToString());
-            this.TelePhoneNumber.Value = Server.HtmlDecode(the_UserInfoEntiti.TelePhoneNumber.ToString());
-            this.QQNumber.Value = Server.HtmlDecode(the_UserInfoEntiti.QQNumber.ToString());
+            this.selTeachScience.Value = Server.HtmlDecode(the_UserInfoEntiti.TeachScience);
+            this.txtLastServiceSchool.Value = Server.HtmlDecode(the_UserInfoEntiti.LastServiceSchool);
+            this.ddlTeachSchoolType.SelectedValue = the_UserInfoEntiti.TeachSchoolType;
+            this.LiveAddress.Value = Server.HtmlDecode(the_UserInfoEntiti.LiveAddress);
+            this.PhoneNumber.Value = Server.HtmlDecode(the_UserInfoEntiti.PhoneNumber);
+            this.TelePhoneNumber.Value = Server.HtmlDecode(the_UserInfoEntiti.TelePhoneNumber);
+            this.QQNumber.Value = Server.HtmlDecode(the_UserInfoEntiti.QQNumber);
             this.Email.Value = Server.HtmlDecode(the_UserInfoEntiti.Email);
             if (!string.IsNullOrEmpty(the_UserInfoEntiti.Email))
             {
@@ -127,7 +127,7 @@ namespace Web
             }
             this.WorkAddress.Value = Server.HtmlDecode(the_UserInfoEntiti.WorkAddress);
             int result = 0;
-            string[] strArray = the_UserInfoEntiti.CanTeachScience.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+            string[] strArray = (the_UserInfoEntiti.CanTeachScience ?? "").Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
             this.lbCanTeachScience2.Items.Clear();
             for (int j = 0; j < strArray.Length; j++)
             {
@@ -143,7 +143,7 @@ namespace Web
             this.OthersTeachScience.Value = Utility.SqlDecode(Server.HtmlDecode(the_UserInfoEntiti.OthersTeachScience));
             this.Certification.Value = Utility.SqlDecode(Server.HtmlDecode(the_UserInfoEntiti.Certification));
             this.OnselfDescription.Value = Utility.SqlDecode(Server.HtmlDecode(the_UserInfoEntiti.OnselfDescription));
-            string[] strArray2 = the_UserInfoEntiti.CanTeachAddress.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+            string[] strArray2 = (the_UserInfoEntiti.CanTeachAddress ?? "").Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
             this.lbCanTeachAddress2.Items.Clear();
             for (int k = 0; k < strArray2.Length; k++)
             {
@@ -600,11 +600,13 @@ namespace Web
                     {
                         DomainModel.Entities.Teacher currentUser = new DomainModel.Entities.Teacher();
                         currentUser = TeacherService.Instance().GetCurrentUser();
+                        int scienceCount = this.CanTeachScience.Value.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Length;
+                        int addressCount = this.CanTeachAddress.Value.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Length;
                         if (currentUser == null)
                         {
                             Jscript.Alert("系统异常-register-832", this.Page);
                         }
-                        else if ((this.lbCanTeachScience2.Rows < 1) || (this.lbCanTeachScience2.Rows > 15))
+                        else if ((scienceCount < 1) || (scienceCount > 15))
                         {
                             Jscript.Alert("可教授科目 请保持在1-15个之间", this.Page);
                         }
@@ -628,7 +630,7 @@ namespace Web
                             Jscript.Alert("自我描述内容不能超过1200个字符！", this.Page);
                             this.OnselfDescription.Focus();
                         }
-                        else if ((this.lbCanTeachAddress2.Rows < 1) || (this.lbCanTeachAddress2.Rows > 0x12))
+                        else if ((addressCount < 1) || (addressCount > 0x12))
                         {
                             Jscript.Alert("可授课区域 请保持在1-18个之间", this.Page);
                             this.lbCanTeachAddress2.Focus();

@@ -27,7 +27,7 @@ namespace Web
                     if (!string.IsNullOrEmpty(Request.QueryString["TeacherNo"].ToString()))
                     {
                         ViewState["TeacherNo"] = Utility.Utility.SqlIn(Request.QueryString["TeacherNo"].ToString());
-                        ltTeacherNo.Text = ViewState["TeacherNo"].ToString();
+                        ltTeacherNo.Text = Server.HtmlEncode(ViewState["TeacherNo"].ToString());
                     }
                     else
                     {

@@ -299,12 +299,12 @@ namespace Web
             {
                 string str = GetShowWord()[1].ToString();
                 str = str.Replace("{OrderID}", model.OrderID.ToString());
-                str = str.Replace("{UserName}", model.UserName);
+                str = str.Replace("{UserName}", Server.HtmlEncode(model.UserName));
                 str = str.Replace("{学员年级}", model.Grade.ToString());
-                str = str.Replace("{求教科目}", model.Science);
-                str = str.Replace("{地址}", model.Address);
+                str = str.Replace("{求教科目}", Server.HtmlEncode(model.Science));
+                str = str.Replace("{地址}", Server.HtmlEncode(model.Address));
                 str = str.Replace("{报酬}", model.Price < 1 ? "面议" : model.Price.ToString("F0"));
-                str = str.Replace("{对教员的其它要求}", Utility.Utility.LeftStr(model.Others, 20));
+                str = str.Replace("{对教员的其它要求}", Server.HtmlEncode(Utility.Utility.LeftStr(model.Others, 20)));
                 str = str.Replace("{2009-11-23 14:11:44}", model.RefreshTime.ToString());
                 str = str.Replace("{ID}", model.OrderID.ToString());//模板替代
                 str = str.Replace("{NewMessage}", MessageService.Instance().GetNewMessageUrl(model.UserName));

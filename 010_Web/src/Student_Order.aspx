@@ -19,6 +19,7 @@
         <tr><td>年级：</td><td><input type="text" name="Grade" /></td></tr>
         <tr><td>科目：</td><td><input type="text" name="Science" /></td></tr>
         <tr><td>报酬：</td><td><input type="text" name="Price" /></td></tr>
+        <tr><td>地址：</td><td><input type="text" name="Address" /></td></tr>
         <tr><td>其它要求：</td><td><textarea name="Others" rows="4" cols="40"></textarea></td></tr>
         <tr><td></td><td><input type="submit" id="Submit1" runat="server" value="提交" onserverclick="Submit1_ServerClick" /></td></tr>
     </table>

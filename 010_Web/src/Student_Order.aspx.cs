@@ -40,11 +40,11 @@ namespace Web
             model.Grade = (GradeState)Enum.Parse(typeof(GradeState), Request["Grade"].ToString());
             model.Science = Request["Science"].ToString();
             model.Price = decimal.Parse(Request["Price"].ToString());
-            model.Address = Request["Science"] == null ? "" : Request["Science"].ToString();
+            model.Address = Request["Address"] == null ? "" : Request["Address"].ToString();
             model.Others = Request["Others"] == null ? "" : Request["Others"].ToString().Length > 400
                                                                 ? Request["Others"].ToString().Substring(0, 400)
                                                                 : Request["Others"].ToString();
-            model.Address = Request["Science"] == null ? "" : Request["Science"].ToString();
+            model.Address = Request["Address"] == null ? "" : Request["Address"].ToString();
 
             model.ProvinceID = CheckCookieService.Instance().GetProvinceID();
             model.CityID = CheckCookieService.Instance().GetCityID();

@@ -96,8 +96,8 @@ namespace Web
         {
             NewMessageURL = MessageService.Instance().GetNewMessageUrl(model.UserName);
             CollectionURL = CollectionService.Instance().GetCollectionUrl(model.UserName);
-            ltPhoneNumber.Text = Server.HtmlDecode(model.PhoneNumber);
-            ltTelePhoneNumber.Text = Server.HtmlDecode(model.TelePhoneNumber);
+            ltPhoneNumber.Text = Server.HtmlEncode(Server.HtmlDecode(model.PhoneNumber));
+            ltTelePhoneNumber.Text = Server.HtmlEncode(Server.HtmlDecode(model.TelePhoneNumber));
             ltQQNumber.Text = string.IsNullOrEmpty(model.QQNumber) ? string.Empty : UserService.Instance().GetOnlineQQCode(model.QQNumber);
 
             ltAttestationState.Text = model.AttestationState == MIROVIA.Enums.AttestationState.Checked ? "<img src=\"images/shenfenzheng.png\" alt=\"认证教员\"/>" : "未认证";
@@ -124,27 +124,27 @@ namespace Web
             ltLastLoginTime.Text = Server.HtmlDecode(model.LastModified.ToShortDateString());
             ltSarialNumber.Text = Server.HtmlDecode(model.SarialNumber.ToString());
             ltSarialNumber2.Text = Server.HtmlDecode(model.SarialNumber.ToString());
-            ltUserName.Text = Server.HtmlDecode(model.UserName);
+            ltUserName.Text = Server.HtmlEncode(Server.HtmlDecode(model.UserName));
             ltRealName.Text = uDAL.GetRealName(model);
             ltGender.Text = model.Gender ? "男" : "女";
             ltTNativePlace.Text = ProvinceService.Instance().GetPovinceName(model.NativePlace);
             ltBirthday.Text = model.Birthday.ToString();
-            ltTSchool.Text = Server.HtmlDecode(model.School.ToString()); ;
-            ltTEducationDegree.Text = Server.HtmlDecode(model.EducationDegree);
-            ltTProfession.Text = Server.HtmlDecode(model.Profession);
-            ltTStanding.Text = Server.HtmlDecode(model.Standing);
-            ltTTeachScience.Text = Server.HtmlDecode(model.TeachScience);
+            ltTSchool.Text = Server.HtmlEncode(Server.HtmlDecode(model.School.ToString())); ;
+            ltTEducationDegree.Text = Server.HtmlEncode(Server.HtmlDecode(model.EducationDegree));
+            ltTProfession.Text = Server.HtmlEncode(Server.HtmlDecode(model.Profession));
+            ltTStanding.Text = Server.HtmlEncode(Server.HtmlDecode(model.Standing));
+            ltTTeachScience.Text = Server.HtmlEncode(Server.HtmlDecode(model.TeachScience));
             ltTTeachingAge.Text = Server.HtmlDecode(model.TeachingAge.ToString());
-            ltTProfessionalTitle.Text = Server.HtmlDecode(model.ProfessionalTitle);
-            ltTLiveAddress.Text = Server.HtmlDecode(model.LiveAddress);
-            ltTWorkAddress.Text = Server.HtmlDecode(model.WorkAddress.ToString());
+            ltTProfessionalTitle.Text = Server.HtmlEncode(Server.HtmlDecode(model.ProfessionalTitle));
+            ltTLiveAddress.Text = Server.HtmlEncode(Server.HtmlDecode(model.LiveAddress));
+            ltTWorkAddress.Text = Server.HtmlEncode(Server.HtmlDecode(model.WorkAddress.ToString()));
             ltTCanTeachScience.Text = CanTeachScienceService.Instance().GetGetCanTeachScienceAllName(model.CanTeachScience);
-            ltTOnselfDescription.Text = Server.HtmlDecode(model.OnselfDescription.ToString());
-            ltTCertification.Text = Server.HtmlDecode(model.Certification.ToString());
-            ltTCanTeachAddress.Text = Server.HtmlDecode(model.CanTeachAddress.ToString());
-            ltTCanTeachDetailsAddress.Text = Server.HtmlDecode(model.CanTeachDetailsAddress.ToString());
-            ltTCanTeachType.Text = Server.HtmlDecode(model.CanTeachType.ToString());
-            ltTTeachResume.Text = Server.HtmlDecode(model.TeachResume.ToString());
+            ltTOnselfDescription.Text = Utility.Utility.SqlEncode(Utility.Utility.SqlDecode(Server.HtmlDecode(model.OnselfDescription.ToString())));
+            ltTCertification.Text = Utility.Utility.SqlEncode(Utility.Utility.SqlDecode(Server.HtmlDecode(model.Certification.ToString())));
+            ltTCanTeachAddress.Text = Utility.Utility.SqlEncode(Utility.Utility.SqlDecode(Server.HtmlDecode(model.CanTeachAddress.ToString())));
+            ltTCanTeachDetailsAddress.Text = Utility.Utility.SqlEncode(Utility.Utility.SqlDecode(Server.HtmlDecode(model.CanTeachDetailsAddress.ToString())));
+            ltTCanTeachType.Text = Server.HtmlEncode(Server.HtmlDecode(model.CanTeachType.ToString()));
+            ltTTeachResume.Text = Utility.Utility.SqlEncode(Utility.Utility.SqlDecode(Server.HtmlDecode(model.TeachResume.ToString())));
 
             if (string.IsNullOrEmpty(model.AskForMoney))
             {
@@ -152,7 +152,7 @@ namespace Web
             }
             else
             {
-                ltTAskForMoney.Text = model.AskForMoney.ToString();
+                ltTAskForMoney.Text = Server.HtmlEncode(model.AskForMoney.ToString());
             }
         }
 
@@ -175,7 +175,7 @@ namespace Web
                         TeacherShowDiv_1.Visible = false;
                         TeacherShowDiv_2.Visible = false;
                         ltTStanding.Text = string.Empty;
-                        ltTStanding.Text = model.OtherStanding.ToString();
+                        ltTStanding.Text = Server.HtmlEncode(model.OtherStanding.ToString());
                         break;
                     }
                 case MIROVIA.Enums.TeacherStanding.名校大学生:

@@ -20,7 +20,7 @@ namespace Web
     /// </summary>
     public partial class TeacherList : PageBase
     {
-        int PageSize = 20;
+        int PageSize { get { return ViewState["PageSize"] == null ? 20 : (int)ViewState["PageSize"]; } set { ViewState["PageSize"] = value; } }
         string[] values = new string[6];
         protected string[] WordOrImgList = new string[2] { "Word", "Img" };
         protected string[] WrodButtonUrl = new string[2] { "images/display_mode_list.gif", "images/display_mode_list_act.gif" };
@@ -543,15 +543,15 @@ namespace Web
                 string tempStr = GetShowImg()[1].ToString();
                 tempStr = tempStr.Replace("{教员图片}", string.IsNullOrEmpty(model.Photo) ? "<img src=\"images/photo1.gif\" width=\"91\" height=\"76\" border=\"0\" onload=\"javascript:DrawImage2(this,91,76);\" />" : "<img src=\"" + model.Photo.ToString() + "\" width=\"91\" height=\"76\" onload=\"javascript:DrawImage2(this,91,76);\" />");
                 tempStr = tempStr.Replace("{TeacherSarialNumber}", model.SarialNumber);
-                tempStr = tempStr.Replace("{UserName}", Server.HtmlDecode(model.UserName));
+                tempStr = tempStr.Replace("{UserName}", Server.HtmlEncode(Server.HtmlDecode(model.UserName)));
                 tempStr = tempStr.Replace("{UserRealName}", TeacherService.Instance().GetRealName(model));
                 tempStr = tempStr.Replace("{认证}", model.AttestationState == AttestationState.Checked ? "<img src=\"images/shenfenzheng.png\" />" : "");
-                tempStr = tempStr.Replace("{目前身份}", Server.HtmlDecode(model.Standing));
-                tempStr = tempStr.Replace("{目前学历}", Server.HtmlDecode(model.EducationDegree));
-                tempStr = tempStr.Replace("{毕业就读学校}", Server.HtmlDecode(model.School));
-                tempStr = tempStr.Replace("{专业}", Server.HtmlDecode(model.Profession));
+                tempStr = tempStr.Replace("{目前身份}", Server.HtmlEncode(Server.HtmlDecode(model.Standing)));
+                tempStr = tempStr.Replace("{目前学历}", Server.HtmlEncode(Server.HtmlDecode(model.EducationDegree)));
+                tempStr = tempStr.Replace("{毕业就读学校}", Server.HtmlEncode(Server.HtmlDecode(model.School)));
+                tempStr = tempStr.Replace("{专业}", Server.HtmlEncode(Server.HtmlDecode(model.Profession)));
                 tempStr = tempStr.Replace("{可教授科目}", CanTeachScienceService.Instance().GetGetCanTeachScienceAllName(Server.HtmlDecode(model.CanTeachScience)));
-                tempStr = tempStr.Replace("{自我描述特长}", Server.HtmlDecode(model.OnselfDescription));
+                tempStr = tempStr.Replace("{自我描述特长}", Utility.Utility.SqlEncode(Utility.Utility.SqlDecode(Server.HtmlDecode(model.OnselfDescription))));
                 tempStr = tempStr.Replace("{2009-11-23 14:11:44}", model.LastModified.ToString());
                 tempStr = tempStr.Replace("{TeacherDetailUrlID}", model.ID.ToString());
                 tempStr = tempStr.Replace("{TeacherNo}", model.SarialNumber);
@@ -618,15 +618,15 @@ namespace Web
             {
                 string tempStr = GetShowWord()[1].ToString();
                 tempStr = tempStr.Replace("{TeacherSarialNumber}", model.SarialNumber);
-                tempStr = tempStr.Replace("{UserName}", model.UserName);
+                tempStr = tempStr.Replace("{UserName}", Server.HtmlEncode(model.UserName));
                 tempStr = tempStr.Replace("{UserRealName}", TeacherService.Instance().GetRealName(model));
                 tempStr = tempStr.Replace("{认证}", model.AttestationState == AttestationState.Checked ? "<img src=\"images/shenfenzheng.png\" />" : "");
-                tempStr = tempStr.Replace("{目前身份}", Server.HtmlDecode(model.Standing));
-                tempStr = tempStr.Replace("{目前学历}", Server.HtmlDecode(model.EducationDegree));
-                tempStr = tempStr.Replace("{毕业就读学校}", Server.HtmlDecode(model.School));
-                tempStr = tempStr.Replace("{专业}", Server.HtmlDecode(model.Profession));
+                tempStr = tempStr.Replace("{目前身份}", Server.HtmlEncode(Server.HtmlDecode(model.Standing)));
+                tempStr = tempStr.Replace("{目前学历}", Server.HtmlEncode(Server.HtmlDecode(model.EducationDegree)));
+                tempStr = tempStr.Replace("{毕业就读学校}", Server.HtmlEncode(Server.HtmlDecode(model.School)));
+                tempStr = tempStr.Replace("{专业}", Server.HtmlEncode(Server.HtmlDecode(model.Profession)));
                 tempStr = tempStr.Replace("{可教授科目}", CanTeachScienceService.Instance().GetGetCanTeachScienceAllName(Server.HtmlDecode(model.CanTeachScience)));
-                tempStr = tempStr.Replace("{自我描述特长}", Server.HtmlDecode(model.OnselfDescription));
+                tempStr = tempStr.Replace("{自我描述特长}", Utility.Utility.SqlEncode(Utility.Utility.SqlDecode(Server.HtmlDecode(model.OnselfDescription))));
                 tempStr = tempStr.Replace("{2009-11-23 14:11:44}", model.LastModified.ToString());
                 tempStr = tempStr.Replace("{TeacherDetailUrlID}", model.ID.ToString());
                 tempStr = tempStr.Replace("{TeacherNo}", model.SarialNumber);

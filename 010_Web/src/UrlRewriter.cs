@@ -52,12 +52,12 @@ public class UrlRewriter : IHttpHandler, IReadOnlySessionState, IRequiresSession
             }
 
 
-            Context.Response.Redirect(Url);
+            throw new HttpException(404, "Not Found");
 
         }
         catch
         {
-            Context.Response.Redirect(Context.Request.Url.ToString());
+            throw;
         }
     }
 

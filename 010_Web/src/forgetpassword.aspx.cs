@@ -124,7 +124,7 @@ namespace Web
 
                 ForgetPassword fp = ForgetPasswordService.Instance().Get(id);
 
-                if (fp == null)
+                if (fp == null || fp.MD5key != key || fp.UserName != username)
                 {
                     ShowError("传入参数与网站提供的链接参数不符！");
                     return;

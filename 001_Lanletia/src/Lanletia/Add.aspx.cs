@@ -25,8 +25,8 @@ namespace Lanletia
 
         protected void btnAdd_Click(object sender, EventArgs e)
         {
-            // Only the site name and address are required; the other text fields are saved exactly
-            // as typed.
+            // Only the site name and address are required and the rank must be a number; the other
+            // text fields are saved exactly as typed.
             if (string.IsNullOrEmpty(txtWebName.Text))
             {
                 Utility.Jscript.Alert("网站名称 不能为空！", this.Page);
@@ -37,13 +37,18 @@ namespace Lanletia
                 Utility.Jscript.Alert("网站地址 不能为空！", this.Page);
                 return;
             }
+            if (!Utility.Utility.IsNum(txtRank.Text.Trim()))
+            {
+                Utility.Jscript.Alert("排序必须是数字！", this.Page);
+                return;
+            }
 
             DomainModel.Entities.Friendlink fl = new DomainModel.Entities.Friendlink();
             // The deleted and new flags come straight from the two checkboxes.
             fl.IsDel = chxIsDel.Checked;
             fl.IsNew = cbxIsNes.Checked;
             fl.QQMsn = txtQQMsn.Text;
-            // The rank box must hold an integer, because int.Parse throws on anything else.
+            // The rank box holds digits, checked above.
             fl.Rank = int.Parse(txtRank.Text.ToString());
             fl.Tel = txtTel.Text;
             fl.Title = txtTitle.Text;

@@ -23,7 +23,7 @@ namespace Lanletia
             }
             if (!Page.IsPostBack)
             {
-                if (Request.QueryString["id"] != null)
+                if (Request.QueryString["id"] != null && AdminUtility.IsFromSite())
                 {
 
                     // This throws if the id is not numeric. A valid id with no matching row gets

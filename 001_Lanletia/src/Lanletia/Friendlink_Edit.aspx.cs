@@ -84,16 +84,21 @@ namespace Lanletia
                 Jscript.Alert("网站地址 不能为空！", Page);
                 return;
             }
+            if (!Utility.Utility.IsNum(txtRank.Text.Trim()))
+            {
+                Jscript.Alert("排序必须是数字！", Page);
+                return;
+            }
 
-            // The record is re-read by the stored id and updated in place. Email is shown on the
-            // form but never copied back, so edits to it are dropped.
+            // The record is re-read by the stored id and updated in place.
             Friendlink s_Fklink = FriendlinkService.Instance().GetDetailByID(int.Parse(ViewState["id"].ToString()));
 
 
             s_Fklink.IsDel = this.chxIsDel.Checked;
             s_Fklink.IsNew = this.cbxIsNes.Checked;
+            s_Fklink.Email = txtEmail.Text;
             s_Fklink.QQMsn = txtQQMsn.Text;
-            // txtRank is not validated, so text that is not a number throws during the save.
+            // txtRank holds digits, checked above.
             s_Fklink.Rank = int.Parse(txtRank.Text.ToString());
             s_Fklink.Tel = txtTel.Text;
             s_Fklink.Title = txtTitle.Text;

@@ -21,7 +21,7 @@ namespace Lanletia
             }
             if (!Page.IsPostBack)
             {
-                if (Request.QueryString["id"] != null)
+                if (Request.QueryString["id"] != null && AdminUtility.IsFromSite())
                 {
                     // The id is passed to Get as a raw string.
                     Message ui = (Message)PersistenceService.Instance().Get(typeof(Message), Request.QueryString["id"].ToString());

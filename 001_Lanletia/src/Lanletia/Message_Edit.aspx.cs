@@ -16,7 +16,7 @@ namespace Lanletia
     public partial class Message_Edit : System.Web.UI.Page
     {
         /// <summary>
-        /// Needs both an admin login and the 信息管理 power. The message is loaded only on the first
+        /// Needs both an admin login and the 站内信管理 power. The message is loaded only on the first
         /// GET, so a postback keeps whatever the form already holds.
         /// </summary>
         protected void Page_Load(object sender, EventArgs e)

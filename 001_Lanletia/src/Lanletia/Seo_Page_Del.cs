@@ -18,7 +18,7 @@ namespace Lanletia
             }
             if (!Page.IsPostBack)
             {
-                if (Request.QueryString["id"] != null)
+                if (Request.QueryString["id"] != null && AdminUtility.IsFromSite())
                 {
                     // The id must be numeric before int.Parse; any other value, or no value, gets
                     // the same parameter-error redirect.

@@ -209,16 +209,18 @@ namespace Lanletia
             StudentService objStudentService = StudentService.Instance();
             //判断当前用户，是否已经存在了
             var findStudent = objStudentService.GetStudentByUserName(Request["UserName"].ToString());
-            if (findStudent != null)
+            if (findStudent != null && Request.QueryString["id"] == null)
             {
                 Jscript.Alert("用户名已经存在！", this.Page);
+                return;
             }
             //判断邮箱地址是否已经存在在了
 
             UserService objUserService = UserService.Instance();
-            if (objUserService.IsExistsEmail(Request["Email"].ToString()))
+            if (Request.QueryString["id"] == null && !string.IsNullOrEmpty(Request["Email"]) && objUserService.IsExistsEmail(Request["Email"].ToString()))
             {
                 Jscript.Alert("注册的邮箱已经存在！", this.Page);
+                return;
             }
             if (string.IsNullOrEmpty(txtCreateTime.Text))
             {
@@ -336,7 +338,7 @@ namespace Lanletia
             order.Address = txtAddress.Text;
             order.Others = txtOthers.Text;
             order.Price = decimal.Parse(txtPrice.Text);
-            order.OrderState = OrderState.Ongoing;
+            order.OrderState = (OrderState)Enum.Parse(typeof(OrderState), ddlOrderState.SelectedValue);
             order.IsDel = chxIsDel.Checked;
             order.IsReal = cbxIsReal.Checked;
 

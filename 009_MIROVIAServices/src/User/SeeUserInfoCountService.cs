@@ -93,7 +93,8 @@ namespace MIROVIA.Services.User
             string key = SeeUserInfoCount.GetCacheKey() + UserID;
             if (DataCache.Instance().Get(key) == null)
             {
-                Add(UserID);
+                IList list = PersistenceService.Instance().Find("From SeeUserInfoCount s Where s.UserID=?", UserID);
+                return list != null && list.Count > 0 ? ((SeeUserInfoCount)list[0]).SeeCount.ToString() : "0";
             }
             SeeUserInfoCount seeUserInfoCount = DataCache.Instance().Get(key) as SeeUserInfoCount;
             return seeUserInfoCount.SeeCount.ToString();

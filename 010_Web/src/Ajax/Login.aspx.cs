@@ -8,6 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using MIROVIA.Services;
 using MIROVIA.AF.Persistence;
 using DomainModel.Entities;
+using HT.DNTRequest;
 namespace Web.Ajax
 {
     public partial class Login : System.Web.UI.Page
@@ -28,11 +29,11 @@ namespace Web.Ajax
                         }
                     }
                 }
-                else if (Request.QueryString["UserName"] != null && Request.QueryString["LoginPassword"] != null)
+                else if (Request.Form["UserName"] != null && Request.Form["LoginPassword"] != null)
                 {
-                    string mtype = Utility.Utility.SqlIn(Request.QueryString["MemberType"].ToString());
-                    string UserName = HttpUtility.UrlDecode(Utility.Utility.SqlIn(Request.QueryString["UserName"].ToString()), System.Text.Encoding.GetEncoding("GB2312"));
-                    string LoginPassword = Utility.Utility.SqlIn(Request.QueryString["LoginPassword"].ToString());
+                    string mtype = Utility.Utility.SqlIn(DNTRequest.GetFormString("MemberType"));
+                    string UserName = Utility.Utility.SqlIn(HttpUtility.UrlDecode(DNTRequest.GetFormString("UserName"), System.Text.Encoding.GetEncoding("GB2312")));
+                    string LoginPassword = Utility.Utility.SqlIn(DNTRequest.GetFormString("LoginPassword"));
                     if (string.IsNullOrEmpty(mtype))
                     {
                         this.check(UserName, LoginPassword);
@@ -155,6 +156,7 @@ namespace Web.Ajax
             ss = null;
             if (!string.IsNullOrEmpty(userS) && (int.Parse(userS) > 0))
             {
+                UserService.Instance().SetUserIDCookies(userS.ToString());
                 this.Response.Write(this.GetUserName(userS));
                 Response.End();
             }

@@ -139,7 +139,7 @@ namespace Web.Ajax
             int TeacherProvinceID = CheckCookieService.Instance().GetProvinceID();//省份id
             string ProvinceID = TeacherProvinceID.ToString();
             string CityID = CheckCookieService.Instance().GetCityID().ToString();
-            if (string.IsNullOrEmpty(ProvinceID))
+            if (TeacherProvinceID <= 0)
             {
                 ProvinceID = "310000";
             }
@@ -305,7 +305,7 @@ namespace Web.Ajax
 
             string cityID = CheckCookieService.Instance().GetCityID().ToString();
 
-            if (string.IsNullOrEmpty(provinceID))
+            if (studentAreaID <= 0)
             {
                 provinceID = "310000";
             }

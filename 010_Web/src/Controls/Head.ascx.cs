@@ -63,7 +63,7 @@ namespace Web.Controls
                         s_Html.Append("<li><a class=\"hei_balck\">[最新教员]</a>");
                     }
                     Teacher t = (Teacher)teacherList[i];
-                    s_Html.AppendFormat("<a href=\"/Teacher_{0}.htm\" target=\"_blank\" class=\"laoshi\" title=\"{2}\">{1}</a>", t.ID.ToString(), TeacherService.Instance().GetRealName(t), string.Empty);
+                    s_Html.AppendFormat("<a href=\"/Teacher_{0}.htm\" target=\"_blank\" class=\"laoshi\" title=\"{2}\">{1}</a>", t.ID.ToString(), Server.HtmlEncode(TeacherService.Instance().GetRealName(t)), string.Empty);
                     if ((i % 6) == 5)
                     {
                         s_Html.Append("</li>");
@@ -80,7 +80,7 @@ namespace Web.Controls
                         s_Html.Append("<li><a class=\"hei_balck\">[最新订单]</a>");
                     }
                     StudentOrder s = (StudentOrder)studenOrderList[i];
-                    s_Html.AppendFormat("<a href=\"/StudentOrderDetail.aspx?OrderID={0}\" target=\"_blank\" title=\"{2}\">{1}</a>", s.OrderID.ToString(), s.Science.Trim(), string.Empty);
+                    s_Html.AppendFormat("<a href=\"/StudentOrderDetail.aspx?OrderID={0}\" target=\"_blank\" title=\"{2}\">{1}</a>", s.OrderID.ToString(), Server.HtmlEncode(s.Science.Trim()), string.Empty);
                     if ((i % 5) == 4)
                     {
                         s_Html.Append("</li>");

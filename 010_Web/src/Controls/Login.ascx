@@ -11,15 +11,16 @@
     <div id="LoginBox_Info" style="display:none"></div>
 </div>
 <script type="text/javascript">
-function LoginBox_Get(query, done) {
+function LoginBox_Get(query, done, body) {
     var x = new XMLHttpRequest();
-    x.open('GET', '/Ajax/Login.aspx?' + query + '&t=' + new Date().getTime(), true);
+    x.open(body ? 'POST' : 'GET', '/Ajax/Login.aspx?' + query + '&t=' + new Date().getTime(), true);
+    if (body) x.setRequestHeader('Content-Type', 'application/x-www-form-urlencoded');
     x.onreadystatechange = function () {
         if (x.readyState == 4 && x.status == 200) {
             done(x.responseText.replace(/^\s+|\s+$/g, ''));
         }
     };
-    x.send(null);
+    x.send(body || null);
 }
 function LoginBox_Html(s) {
     return s.replace(/&/g, '&amp;').replace(/</g, '&lt;').replace(/>/g, '&gt;').replace(/"/g, '&quot;');
@@ -41,11 +42,11 @@ function LoginBox_Show(text) {
 function LoginBox_Login() {
     var name = document.getElementById('LoginBox_UserName').value;
     var pwd = document.getElementById('LoginBox_Password').value;
-    LoginBox_Get('UserName=' + encodeURIComponent(name) + '&LoginPassword=' + encodeURIComponent(pwd) + '&MemberType=', function (text) {
+    LoginBox_Get('', function (text) {
         if (!LoginBox_Show(text)) {
             alert(text);
         }
-    });
+    }, 'UserName=' + encodeURIComponent(name) + '&LoginPassword=' + encodeURIComponent(pwd) + '&MemberType=');
     return false;
 }
 LoginBox_Get('CheckLogin=1', LoginBox_Show);

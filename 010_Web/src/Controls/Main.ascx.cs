@@ -42,7 +42,7 @@ namespace Web.Controls
                 StringBuilder builder = new StringBuilder();
                 foreach (Teacher teacher in list)
                 {
-                    builder.AppendFormat("<li><a href=\"{0}\" title=\"{4}\">{1}&nbsp;&nbsp;{2}&nbsp;&nbsp;{3}</a></li>", new object[] { TeacherService.Instance().GetTeacherDetailUrl(teacher.ID.ToString()), TeacherService.Instance().GetRealName(teacher), Utility.LeftStr(teacher.School, 6), Utility.LeftStr(CanTeachScienceService.Instance().GetGetCanTeachScienceAllName(teacher.CanTeachScience.ToString()), 6), string.Empty });
+                    builder.AppendFormat("<li><a href=\"{0}\" title=\"{4}\">{1}&nbsp;&nbsp;{2}&nbsp;&nbsp;{3}</a></li>", new object[] { TeacherService.Instance().GetTeacherDetailUrl(teacher.ID.ToString()), HttpUtility.HtmlEncode(TeacherService.Instance().GetRealName(teacher)), HttpUtility.HtmlEncode(Utility.LeftStr(teacher.School, 6)), Utility.LeftStr(CanTeachScienceService.Instance().GetGetCanTeachScienceAllName(teacher.CanTeachScience.ToString()), 6), string.Empty });
                 }
                 this.ltStarTeacherList.Text = builder.ToString();
             }
@@ -80,7 +80,7 @@ namespace Web.Controls
                 {
                     if (teacher != null)
                     {
-                        builder.AppendFormat("<li><a href=\"Teacher_{5}.htm\" target=\"_blank\" style=\"cursor:pointer;\" title=\"{6}\"><dl><dt>{0}</dt><dd class=\"kuan1\">{1}</dd><dd class=\"kuan2\">{2}</dd><dd class=\"kuan3\">{3}级</dd><dd class=\"kuan5\">{4}</dd><dd class=\"kuan4\"><span class=\"orange\">详细</span></dd></dl></a></li>", new object[] { Utility.LeftStr(service.GetRealName(teacher), 3), Utility.LeftStr(teacher.Profession.ToString(), 4), Utility.LeftStr(teacher.Standing.ToString(), 4), Utility.LeftStr(teacher.ProfessionalTitle.ToString(), 2), teacher.RegisterDate.Value.ToString("MM-dd"), teacher.ID.ToString(), string.Empty });
+                        builder.AppendFormat("<li><a href=\"Teacher_{5}.htm\" target=\"_blank\" style=\"cursor:pointer;\" title=\"{6}\"><dl><dt>{0}</dt><dd class=\"kuan1\">{1}</dd><dd class=\"kuan2\">{2}</dd><dd class=\"kuan3\">{3}级</dd><dd class=\"kuan5\">{4}</dd><dd class=\"kuan4\"><span class=\"orange\">详细</span></dd></dl></a></li>", new object[] { HttpUtility.HtmlEncode(Utility.LeftStr(service.GetRealName(teacher), 3)), HttpUtility.HtmlEncode(Utility.LeftStr(HttpUtility.HtmlDecode(teacher.Profession.ToString()), 4)), HttpUtility.HtmlEncode(Utility.LeftStr(teacher.Standing.ToString(), 4)), HttpUtility.HtmlEncode(Utility.LeftStr(teacher.ProfessionalTitle.ToString(), 2)), teacher.RegisterDate.Value.ToString("MM-dd"), teacher.ID.ToString(), string.Empty });
                     }
                 }
                 this.ltTeachList3.Text = string.Empty;
@@ -101,7 +101,7 @@ namespace Web.Controls
                 {
                     if (teacher != null)
                     {
-                        builder.AppendFormat("<li><a href=\"Teacher_{5}.htm\" target=\"_blank\" style=\"cursor:pointer;\" title=\"{6}\"><dl><dt>{0}</dt><dd class=\"kuan1\">{1}</dd><dd class=\"kuan2\">{2}</dd><dd class=\"kuan3\">{3}</dd><dd class=\"kuan5\">{4}</dd><dd class=\"kuan4\"><span class=\"orange\">详细</span></dd></dl></a></li>", new object[] { Utility.LeftStr(service.GetRealName(teacher), 3), Utility.LeftStr(teacher.Profession.ToString(), 4), Utility.LeftStr(teacher.Standing.ToString(), 6), Utility.LeftStr(CanTeachScienceService.Instance().GetGetCanTeachScienceAllName(teacher.CanTeachScience), 4), teacher.RegisterDate.Value.ToString("MM-dd"), teacher.ID.ToString(), string.Empty });
+                        builder.AppendFormat("<li><a href=\"Teacher_{5}.htm\" target=\"_blank\" style=\"cursor:pointer;\" title=\"{6}\"><dl><dt>{0}</dt><dd class=\"kuan1\">{1}</dd><dd class=\"kuan2\">{2}</dd><dd class=\"kuan3\">{3}</dd><dd class=\"kuan5\">{4}</dd><dd class=\"kuan4\"><span class=\"orange\">详细</span></dd></dl></a></li>", new object[] { HttpUtility.HtmlEncode(Utility.LeftStr(service.GetRealName(teacher), 3)), HttpUtility.HtmlEncode(Utility.LeftStr(HttpUtility.HtmlDecode(teacher.Profession.ToString()), 4)), HttpUtility.HtmlEncode(Utility.LeftStr(teacher.Standing.ToString(), 6)), Utility.LeftStr(CanTeachScienceService.Instance().GetGetCanTeachScienceAllName(teacher.CanTeachScience), 4), teacher.RegisterDate.Value.ToString("MM-dd"), teacher.ID.ToString(), string.Empty });
                     }
                 }
                 this.ltTeachList.Text = string.Empty;
@@ -127,7 +127,7 @@ namespace Web.Controls
                     StringBuilder builder = new StringBuilder();
                     foreach (Teacher teacher in teacherMusicList)
                     {
-                        builder.AppendFormat("<li><a href=\"{0}\" title=\"{4}\">{1}&nbsp;&nbsp;{2}&nbsp;&nbsp;{3}</a></li>", new object[] { TeacherService.Instance().GetTeacherDetailUrl(teacher.ID.ToString()), TeacherService.Instance().GetRealName(teacher), Utility.LeftStr(teacher.School, 6), Utility.LeftStr(CanTeachScienceService.Instance().GetGetCanTeachScienceAllName(teacher.CanTeachScience.ToString()), 6), string.Empty });
+                        builder.AppendFormat("<li><a href=\"{0}\" title=\"{4}\">{1}&nbsp;&nbsp;{2}&nbsp;&nbsp;{3}</a></li>", new object[] { TeacherService.Instance().GetTeacherDetailUrl(teacher.ID.ToString()), HttpUtility.HtmlEncode(TeacherService.Instance().GetRealName(teacher)), HttpUtility.HtmlEncode(Utility.LeftStr(teacher.School, 6)), Utility.LeftStr(CanTeachScienceService.Instance().GetGetCanTeachScienceAllName(teacher.CanTeachScience.ToString()), 6), string.Empty });
                     }
                     this.ltTeacherMusic.Text = builder.ToString();
                 }

@@ -35,8 +35,8 @@ namespace Web.Controls
             foreach (Teacher item in blist)
             {
                 t = temp;
-                t = t.Replace("{img}", item.Photo.ToString());
-                t = t.Replace("{userName}", TeacherService.Instance().GetRealName(item));
+                t = t.Replace("{img}", HttpUtility.HtmlEncode(item.Photo.ToString()));
+                t = t.Replace("{userName}", HttpUtility.HtmlEncode(TeacherService.Instance().GetRealName(item)));
                 t = t.Replace("{URL}", TeacherService.Instance().GetTeacherDetailUrl(item.ID.ToString()));
                 t = t.Replace("{title}", string.Empty);
                 sb.Append(t);

@@ -24,7 +24,7 @@ namespace Web.Controls
         {
             if (!string.IsNullOrEmpty(UserService.Instance().GetUserNameCookies()))
             {
-                login_default_1.Text = "<a href=\"/login.aspx\" title=\"进入我的资深家教\">" + UserService.Instance().GetUserNameCookies() + "</a>&nbsp;[<a href=\"/LoginOut.aspx\" title=\"安全退出\">退出</a>]";
+                login_default_1.Text = "<a href=\"/login.aspx\" title=\"进入我的资深家教\">" + Server.HtmlEncode(UserService.Instance().GetUserNameCookies()) + "</a>&nbsp;[<a href=\"/LoginOut.aspx\" title=\"安全退出\">退出</a>]";
             }
             else
             {

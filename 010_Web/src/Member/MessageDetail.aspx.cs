@@ -42,14 +42,14 @@ namespace Web.Member
                 return;
             }
             Message model = MessageService.Instance().Get(ID);
-            if (model == null)
+            if (model == null || (model.Iscopy ? model.SenderID : model.ReceiverID) != UserService.Instance().GetUserIDCookies())
             {
                 Jscript.AlertAndRedirect("不存在此站内信，或已经被删除！", "MessagesRecevi.aspx");
                 return;
             }
-            ltBody.Text = MessageService.Instance().ChangeAhref(Server.HtmlDecode(model.Body));
-            ltSender.Text = model.Sender;
-            ltSubject.Text = model.Subject;
+            ltBody.Text = model.IsSystem ? MessageService.Instance().ChangeAhref(Server.HtmlDecode(model.Body)) : Server.HtmlDecode(model.Body);
+            ltSender.Text = Server.HtmlEncode(model.Sender);
+            ltSubject.Text = Server.HtmlEncode(Server.HtmlDecode(model.Subject));
             if (model.IsSystem)
             {
                 Submit1.Visible = false;

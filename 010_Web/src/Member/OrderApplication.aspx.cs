@@ -80,7 +80,7 @@ namespace Web.Member
                         bindString = bindString.Replace("{成交时间：2010-10-23}", "");
                     }
                     bindString = bindString.Replace("{lookStudentOrder}", "<a href=\"/StudentOrderDetail.aspx?OrderID=" + studentOrder.OrderID.ToString() + "\" target=\"_blank\"><img src=\"/images/lianxixy2.jpg\" border=\"0\" /></a>");
-                    bindString = bindString.Replace("{studentName}", "<a href=\"/StudentOrderDetail.aspx?OrderID=" + studentOrder.OrderID.ToString() + "\" target=\"_blank\">" + studentOrder.UserName + "</a>");
+                    bindString = bindString.Replace("{studentName}", "<a href=\"/StudentOrderDetail.aspx?OrderID=" + studentOrder.OrderID.ToString() + "\" target=\"_blank\">" + Server.HtmlEncode(studentOrder.UserName) + "</a>");
                     bindString = bindString.Replace("{lookStudentOrder}", "");
                     bindString = bindString.Replace("{Collection}", MIROVIA.Services.CollectionService.Instance().GetCollectionUrl(studentOrder.UserName));
                     bindString = bindString.Replace("{NewMessage}", MIROVIA.Services.MessageService.Instance().GetNewMessageUrl(studentOrder.UserName));
@@ -91,7 +91,7 @@ namespace Web.Member
                     bindString = bindString.Replace("{studentName}", "");
                     bindString = bindString.Replace("{lookStudentOrder}", "");
                 }
-                bindString = bindString.Replace("{studentOrderApplicationTitle}", studentOrderApplication.Title);
+                bindString = bindString.Replace("{studentOrderApplicationTitle}", Server.HtmlEncode(studentOrderApplication.Title));
                 bindString = bindString.Replace("{ApplicationTime}", studentOrderApplication.CreateDate.ToString());
                 bindString = bindString.Replace("{applicationDetail}", "<a href=\"#rhis\" onclick=\"OrderApplication.showWin('url','/Ajax/StudentOrderApplicatonDetail.aspx?ID=" + studentOrderApplication.ID + "','',480,0);\">【查看】</a>");
                 bindString = bindString.Replace("{ApplicationState}", (studentOrderApplication.StudentOrderApplicationState == MIROVIA.Enums.StudentOrderApplicationState.Succes) ? "<span style=\"color:red;\">成功</span>" : MIROVIA.Enums.StudentOrderApplicationStateHelper.GetStudentOrderApplicationStateHelper(studentOrderApplication.StudentOrderApplicationState));

@@ -166,6 +166,8 @@
         <tr><td>邮编：</td><td><asp:TextBox ID="tbPostcode" runat="server" /></td></tr>
         <tr><td>可教授科目：</td><td>
             <asp:ListBox ID="lbCanTeachScience" runat="server" SelectionMode="Multiple" Rows="6" />
+            <input type="button" value="添加 &gt;&gt;" onclick="ResumeEdit_Add('<%= lbCanTeachScience.ClientID %>', '<%= lbCanTeachScience2.ClientID %>', false);" />
+            <input type="button" value="&lt;&lt; 删除" onclick="ResumeEdit_Remove('<%= lbCanTeachScience2.ClientID %>');" />
             已选：<asp:ListBox ID="lbCanTeachScience2" runat="server" SelectionMode="Multiple" Rows="6" />
             <input type="hidden" id="CanTeachScience" runat="server" /></td></tr>
         <tr><td>其他科目：</td><td><asp:TextBox ID="tbOthersTeachScience" runat="server" /></td></tr>
@@ -173,12 +175,39 @@
         <tr><td>自我描述/特长展示：</td><td><asp:TextBox ID="tbOnselfDescription" runat="server" TextMode="MultiLine" Rows="3" Columns="50" /></td></tr>
         <tr><td>可授课区域：</td><td>
             <asp:ListBox ID="lbCanTeachAddress" runat="server" SelectionMode="Multiple" Rows="6" />
+            <input type="button" value="添加 &gt;&gt;" onclick="ResumeEdit_Add('<%= lbCanTeachAddress.ClientID %>', '<%= lbCanTeachAddress2.ClientID %>', true);" />
+            <input type="button" value="&lt;&lt; 删除" onclick="ResumeEdit_Remove('<%= lbCanTeachAddress2.ClientID %>');" />
             已选：<asp:ListBox ID="lbCanTeachAddress2" runat="server" SelectionMode="Multiple" Rows="6" />
             <input type="hidden" id="CanTeachAddress" runat="server" /></td></tr>
         <tr><td>详细授课地点：</td><td><asp:TextBox ID="tbCanTeachDetailsAddress" runat="server" TextMode="MultiLine" Rows="3" Columns="50" /></td></tr>
         <tr><td>家教简历/学员评价/教学成果：</td><td><asp:TextBox ID="tbTeachResume" runat="server" TextMode="MultiLine" Rows="3" Columns="50" /></td></tr>
         <tr><td>授课方式：</td><td><asp:CheckBoxList ID="cblCanTeachType" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" /></td></tr>
         <tr><td>薪水要求：</td><td><asp:TextBox ID="tbAskForMoney" runat="server" TextMode="MultiLine" Rows="2" Columns="50" /></td></tr>
-        <tr><td></td><td><asp:Button ID="Button1" runat="server" Text="保存" OnClick="Button1_Click" /></td></tr>
+        <tr><td></td><td><asp:Button ID="Button1" runat="server" Text="保存" OnClientClick="ResumeEdit_Fill();" OnClick="Button1_Click" /></td></tr>
     </table>
+    <script type="text/javascript">
+        function ResumeEdit_Add(fromId, toId, byText) {
+            var f = document.getElementById(fromId), t = document.getElementById(toId);
+            for (var i = 0; i < f.options.length; i++) {
+                var o = f.options[i], v = byText ? o.text : o.value, exists = false;
+                for (var j = 0; j < t.options.length; j++) { if (t.options[j].value == v) exists = true; }
+                if (o.selected && !exists) t.options[t.options.length] = new Option(o.text, v);
+            }
+            ResumeEdit_Fill();
+        }
+        function ResumeEdit_Remove(id) {
+            var l = document.getElementById(id);
+            for (var i = l.options.length - 1; i >= 0; i--) { if (l.options[i].selected) l.remove(i); }
+            ResumeEdit_Fill();
+        }
+        function ResumeEdit_Join(id) {
+            var l = document.getElementById(id), s = '';
+            for (var i = 0; i < l.options.length; i++) { l.options[i].selected = false; s += l.options[i].value + ','; }
+            return s;
+        }
+        function ResumeEdit_Fill() {
+            document.getElementById('<%= CanTeachScience.ClientID %>').value = ResumeEdit_Join('<%= lbCanTeachScience2.ClientID %>');
+            document.getElementById('<%= CanTeachAddress.ClientID %>').value = ResumeEdit_Join('<%= lbCanTeachAddress2.ClientID %>');
+        }
+    </script>
 </asp:Content>

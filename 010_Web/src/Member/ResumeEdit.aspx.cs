@@ -104,25 +104,27 @@ namespace Web.Member
                         break;
                     }
                 }
-                tbProfession.Text = model.Profession.ToString();
-                ddlEducationDegree.SelectedValue = model.EducationDegree.ToString();
-                tbIDCardNumber.Text = model.IDCardNumber.ToString();
-                ddlStanding.SelectedValue = model.Standing.ToString();
+                tbProfession.Text = model.Profession;
+                ddlEducationDegree.SelectedValue = model.EducationDegree;
+                tbIDCardNumber.Text = model.IDCardNumber;
+                ddlStanding.SelectedValue = model.Standing;
                 ddlProvince.SelectedValue = model.NativePlace.ToString();
-                ddlSchool.SelectedValue = string.IsNullOrEmpty(model.School.ToString()) ? model.AddSchool.ToString() : model.School.ToString();
-                ddlProfessionalTitle.SelectedValue = model.ProfessionalTitle.ToString();
+                ddlSchool.SelectedValue = model.School;
+                AddSchool.Value = model.AddSchool;
+                ddlProfessionalTitle.SelectedValue = model.ProfessionalTitle;
                 selTeachingAge.Value = model.TeachingAge.ToString();
-                selTeachScience.Value = model.TeachScience.ToString();
-                txtLastServiceSchool.Text = model.LastServiceSchool.ToString();
-                ddlTeachSchoolType.SelectedValue = model.TeachSchoolType.ToString();
-                tbLiveAddress.Text = model.LiveAddress.ToString();
-                tbPhoneNumber.Text = model.PhoneNumber.ToString();
-                tbTelePhoneNumber.Text = model.TelePhoneNumber.ToString();
-                tbQQNumber.Text = model.QQNumber.ToString();
+                selTeachScience.Value = model.TeachScience;
+                txtLastServiceSchool.Text = model.LastServiceSchool;
+                ddlTeachSchoolType.SelectedValue = model.TeachSchoolType;
+                tbLiveAddress.Text = model.LiveAddress;
+                tbPhoneNumber.Text = model.PhoneNumber;
+                tbTelePhoneNumber.Text = model.TelePhoneNumber;
+                tbQQNumber.Text = model.QQNumber;
                 tbEmail.Text = model.Email;
                 tbAddress.Text = model.Address;
                 //添加科目
-                string str = model.CanTeachScience;
+                string str = model.CanTeachScience ?? "";
+                CanTeachScience.Value = str;
                 string[] array = str.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
                 this.lbCanTeachScience2.Items.Clear();
                 for (int i = 0; i < array.Length; i++)
@@ -133,7 +135,8 @@ namespace Web.Member
                 tbCertification.Text = model.Certification;
                 tbOnselfDescription.Text = model.OnselfDescription;
                 //更新行政区域
-                string str2 = model.CanTeachAddress;
+                string str2 = model.CanTeachAddress ?? "";
+                CanTeachAddress.Value = str2;
                 string[] array2 = str2.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
                 this.lbCanTeachAddress2.Items.Clear();
                 for (int i = 0; i < array2.Length; i++)
@@ -372,6 +375,17 @@ namespace Web.Member
 
         protected void Button1_Click(object sender, EventArgs e)
         {
+            //浏览器中增删后的科目和区域
+            lbCanTeachScience2.Items.Clear();
+            foreach (string item in CanTeachScience.Value.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                lbCanTeachScience2.Items.Add(new ListItem(item, item));
+            }
+            lbCanTeachAddress2.Items.Clear();
+            foreach (string item in CanTeachAddress.Value.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                lbCanTeachAddress2.Items.Add(new ListItem(item, item));
+            }
             if (string.IsNullOrEmpty(tbRealName.Text.Trim()))
             {
                 Jscript.Alert("真实用户名不能为空", this.Page);
@@ -572,8 +586,8 @@ namespace Web.Member
             {
                 tea.Standing = ddlStanding.SelectedValue;
             }
-            //更新省市
-            tea.ProvinceID = int.Parse(ddlProvince.SelectedValue);
+            //更新籍贯
+            tea.NativePlace = int.Parse(ddlProvince.SelectedValue);
 
             tea.School = ddlSchool.SelectedValue;
             tea.AddSchool = this.AddSchool.Value;

@@ -65,6 +65,7 @@ namespace Web.SMember
             }
             var reService = StudentService.Instance();
             DomainModel.Entities.Student std = reService.GetCurrentUser();
+            if (std == null) return;
             std.Address = string.IsNullOrEmpty(Address.Value) ? "" : Address.Value.ToString();
             std.Email = string.IsNullOrEmpty(Email.Value) ? "" : Email.Value.ToString();
             std.Gender = Gender1.Checked ? true : false;

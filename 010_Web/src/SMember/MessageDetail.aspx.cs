@@ -46,14 +46,14 @@ namespace Web.SMember
                 return;
             }
             DomainModel.Entities.Message MessageInfo = MIROVIA.Services.MessageService.Instance().Get(ID);
-            if (MessageInfo == null)
+            if (MessageInfo == null || (MessageInfo.Iscopy ? MessageInfo.SenderID : MessageInfo.ReceiverID) != MIROVIA.Services.UserService.Instance().GetUserIDCookies())
             {
                 Utility.Jscript.AlertAndRedirect("不存在此站内信，或已经被删除！", "MessagesRecevi.aspx");
                 return;
             }
-            this.ltBody.Text = MIROVIA.Services.MessageService.Instance().ChangeAhref(Server.HtmlDecode(MessageInfo.Body));
-            this.ltSender.Text = MessageInfo.Sender;
-            this.ltSubject.Text = MessageInfo.Subject;
+            this.ltBody.Text = MessageInfo.IsSystem ? MIROVIA.Services.MessageService.Instance().ChangeAhref(Server.HtmlDecode(MessageInfo.Body)) : Server.HtmlDecode(MessageInfo.Body);
+            this.ltSender.Text = Server.HtmlEncode(MessageInfo.Sender);
+            this.ltSubject.Text = Server.HtmlEncode(Server.HtmlDecode(MessageInfo.Subject));
             if (MessageInfo.IsSystem)
             {
                 this.Submit1.Visible = false;

@@ -55,6 +55,7 @@ namespace Web.SMember
             if (student == null)
             {
                 Jscript.AlertAndRedirect("您未登录，请重新登录", UserService.Instance().GetGoToLoginUrl(HttpContext.Current.Request.Url.ToString()));
+                return;
             }
             int count = 0;
             IList receivMessages = MessageService.Instance().GetReceivMessages(student.ID.ToString(), currentPage, this.PageSize, ref count);

@@ -70,10 +70,10 @@ namespace Web.SMember
         {
             if (string.IsNullOrEmpty(orderID))
             {
-                orderID = this.ViewState["OrderID"].ToString();
+                orderID = Convert.ToString(this.ViewState["OrderID"]);
             }
-            studentOrder = StudentOrderService.Instance().GetStudentOrderByOrderID(orderID);
-            if (studentOrder == null)
+            studentOrder = string.IsNullOrEmpty(orderID) ? null : StudentOrderService.Instance().GetStudentOrderByOrderID(orderID);
+            if (studentOrder == null || studentOrder.UserID != UserService.Instance().GetUserIDCookies())
             {
                 Jscript.AlertAndRedirect("您 未登录或长时间未操作，请重新登录！", "/Default.aspx");
                 return;
@@ -118,7 +118,7 @@ namespace Web.SMember
                 Teacher teacher = TeacherService.Instance().GetUserInfoBySarialNumber(soa.TeacherSerialNo);
                 if (teacher != null)
                 {
-                    listOneTemplate = listOneTemplate.Replace("{ApplicationUserName}", teacher.UserName);
+                    listOneTemplate = listOneTemplate.Replace("{ApplicationUserName}", Server.HtmlEncode(teacher.UserName));
                     listOneTemplate = listOneTemplate.Replace("{TeacherID}", teacher.ID.ToString());
                     listOneTemplate = listOneTemplate.Replace("{Collection}", CollectionService.Instance().GetCollectionUrl(teacher.UserName));
                     listOneTemplate = listOneTemplate.Replace("{NewMessage}", MessageService.Instance().GetNewMessageUrl(teacher.UserName));
@@ -133,7 +133,7 @@ namespace Web.SMember
                     listOneTemplate = listOneTemplate.Replace("{TeacherDetailUrlID}", "0");
                 }
                 teacher = null;
-                listOneTemplate = listOneTemplate.Replace("{Title}", soa.Title);
+                listOneTemplate = listOneTemplate.Replace("{Title}", Server.HtmlEncode(soa.Title));
                 listOneTemplate = listOneTemplate.Replace("{ApplicationCreateDate}", soa.CreateDate.ToShortDateString());
                 listOneTemplate = listOneTemplate.Replace("{ApplicatoinState}", StudentOrderApplicationStateHelper.GetStudentOrderApplicationStateHelper(soa.StudentOrderApplicationState));
                 listOneTemplate = listOneTemplate.Replace("{applicationDetail}", "<a href=\"#rhis\" onclick=\"SMember_MyOrders.showWin('url','/Ajax/StudentOrderApplicatonDetail.aspx?ID=" + soa.ID + "','',480,0);\">【查看】</a>");
@@ -175,7 +175,7 @@ namespace Web.SMember
         private void DataFill(int currentPage)
         {
             string userCookie = UserService.Instance().GetUserIDCookies();
-            string orderID = this.ViewState["OrderID"].ToString();
+            string orderID = Convert.ToString(this.ViewState["OrderID"]);
             int totalCount = 0;
             StudentOrderService service = StudentOrderService.Instance();
             IList applicationList = service.Find(" From StudentOrderApplication Where OrderID='" + orderID.Replace("'", "''") + "'", " Order By CreateDate Desc ", currentPage, PageSize, ref totalCount);

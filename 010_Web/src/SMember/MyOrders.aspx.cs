@@ -49,6 +49,7 @@ namespace Web.SMember
 
             queryString = " From StudentOrder Where UserID='" + userID
                 + "' and OrderState!=" + (int)OrderState.Succeed + " ";
+            if (ViewState["queryString"] != null) queryString = ViewState["queryString"].ToString();
 
             if (!Page.IsPostBack)
             {
@@ -189,6 +190,7 @@ namespace Web.SMember
         /// <param name="currentPage">当前页数</param>
         private void DataFill(int currentPage)
         {
+            ViewState["queryString"] = queryString;
             int recordCount = 0;
             IList lists = s_Student.Find(queryString, " Order By RefreshTime Desc,CreateDate Desc ", currentPage, PageSize, ref recordCount);
             if (lists != null)

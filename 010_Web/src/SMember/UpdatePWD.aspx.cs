@@ -50,6 +50,7 @@ namespace Web.SMember
             }
             string OldPassword = Utility.Utility.MD5(tbOldPwd.Text);
             DomainModel.Entities.Student student = StudentService.Instance().GetCurrentUser();
+            if (student == null) return;
             if (!OldPassword.Equals(student.Password))
             {
                 Jscript.Alert("原来的登录密码不正确，请重新输入！", this.Page);

@@ -14,52 +14,57 @@ namespace Lanletia.Servers
         {
             return "Hello World";
         }
-        [System.Xml.Serialization.XmlInclude(typeof(BaiXing)), WebMethod]
+        [System.Xml.Serialization.XmlInclude(typeof(BaiXing)), WebMethod(EnableSession = true)]
         public IList BaiXing_Find(string HQLQuery)
         {
+            CheckAdmin();
             PersistenceService service = PersistenceService.Instance();
             return service.Find(HQLQuery);
         }
-        [WebMethod]
+        [WebMethod(EnableSession = true)]
         public object Get(object the_object, object id)
         {
             try
             {
+                CheckAdmin();
                 Type objType = the_object.GetType();
-                PersistenceService.Instance().Get(objType, id);
-                return true;
+                return PersistenceService.Instance().Get(objType, id);
             }
             catch (Exception)
             {
                 return false;
             }
         }
-        [WebMethod, System.Xml.Serialization.XmlInclude(typeof(object))]
+        [WebMethod(EnableSession = true), System.Xml.Serialization.XmlInclude(typeof(object))]
         public IList Find(string HQLQuery)
         {
+            CheckAdmin();
             PersistenceService service = PersistenceService.Instance();
             return service.Find(HQLQuery);
 
         }
-        [WebMethod]
+        [WebMethod(EnableSession = true)]
         public IList Find_2(int size, string HQLQuery)
         {
+            CheckAdmin();
             PersistenceService service = PersistenceService.Instance();
             return service.Find(size, HQLQuery);
         }
 
-        [WebMethod]
+        [WebMethod(EnableSession = true)]
         public IList Find_4(int currentPage, int pageSize, string queryString, string OrderByStr)
         {
+            CheckAdmin();
             PersistenceService service = PersistenceService.Instance();
             return service.Find(currentPage, pageSize, queryString, OrderByStr);
         }
 
-        [WebMethod]
+        [WebMethod(EnableSession = true)]
         public bool Save(object model)
         {
             try
             {
+                CheckAdmin();
                 PersistenceService.Instance().Save(model);
                 return true;
             }
@@ -68,17 +73,29 @@ namespace Lanletia.Servers
                 return false;
             }
         }
-        [WebMethod]
+        [WebMethod(EnableSession = true)]
         public bool SaveOrUpdate(object model)
         {
             try
             {
+                CheckAdmin();
                 PersistenceService.Instance().SaveOrUpdate(model);
                 return true;
             }
             catch (Exception)
             {
                 return false;
+            }
+        }
+
+        /// <summary>
+        /// 只应答已登录的后台管理员（同 AdminUtility.CheckAdmin 的 Session["SystemAdmin"]）
+        /// </summary>
+        private void CheckAdmin()
+        {
+            if (Session["SystemAdmin"] == null)
+            {
+                throw new UnauthorizedAccessException("长时间未操作，请重新登录！");
             }
         }
     }

@@ -49,7 +49,7 @@ namespace Web.Ajax.SMember
             {
                 //取订单
                 StudentOrder order = StudentOrderService.Instance().GetStudentOrderByOrderID(orderID);
-                if (order == null)
+                if (order == null || order.UserID != UserService.Instance().GetUserIDCookies())
                 {
                     msg = "订单数据异常";
                 }
@@ -101,6 +101,14 @@ namespace Web.Ajax.SMember
                                     {
                                         msg = "您之前已经有同意的教员了，不可以再同意其他教员的申请了！";
                                     }
+                                    else if (application.OrderID != order.OrderID)
+                                    {
+                                        msg = "申请数据异常";
+                                    }
+                                    else if (application.StudentOrderApplicationState == StudentOrderApplicationState.Cancel)
+                                    {
+                                        msg = "申请已被教员撤消不能操作";
+                                    }
                                     else
                                     {
                                         //修改申请状态，只同意这个申请
@@ -111,7 +119,7 @@ namespace Web.Ajax.SMember
                                                 item.StudentOrderApplicationState = StudentOrderApplicationState.Succes;
                                                 order.StudentOrderApplication = item;
                                             }
-                                            else
+                                            else if (item.StudentOrderApplicationState != StudentOrderApplicationState.Cancel)
                                             {
                                                 item.StudentOrderApplicationState = StudentOrderApplicationState.Refuse;
                                             }
@@ -148,7 +156,8 @@ namespace Web.Ajax.SMember
             {
                 //取申请
                 StudentOrderApplication application = StudentOrderApplicationService.Instance().Get(studentOrderApplicationID);
-                if (application == null)
+                StudentOrder order = StudentOrderService.Instance().GetStudentOrderByOrderID(orderID);
+                if (application == null || order == null || application.OrderID != order.OrderID || order.UserID != UserService.Instance().GetUserIDCookies())
                 {
                     msg = "申请数据异常";
                 }

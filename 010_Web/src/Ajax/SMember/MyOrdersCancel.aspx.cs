@@ -26,7 +26,7 @@ namespace Web.Ajax.SMember
                     string OrderID = Request["OrderID"].ToString().Replace("MyOrders_", "");
 
                     DomainModel.Entities.StudentOrder studentorder = StudentOrderService.Instance().GetStudentOrderByOrderID(OrderID);
-                    if (studentorder == null)
+                    if (studentorder == null || studentorder.UserID != UserService.Instance().GetUserIDCookies())
                     {
                         Response.Write("撤消失败");
                         return;
