@@ -86,9 +86,9 @@ namespace Tests
         public void J7_SearchBySubjectAndAreaFindsTheNewTeacherAndBothDetailUrlsShowIt()
         {
             var name = Unique("tf");
-            Site.NewTeacher(name, "pw123456");
+            var teacher = Site.NewTeacher(name, "pw123456");
             var id = (string)Site.Scalar("select ID from Teacher where UserName=@p0", name);
-            Site.Scalar("update Teacher set Profession='<b>数学</b>' where ID=@p0", id);
+            Site.Scalar("update Teacher set Profession='<b>数学</b>', QQNumber='<b>7</b>' where ID=@p0", id);
             var visitor = Site.InShanghai();
             var subject = Pick(visitor, "CanTeachScience", "小学数学");
             var area = Pick(visitor, "select_Area", "徐汇区");
@@ -110,6 +110,8 @@ namespace Tests
                 StringAssert.Contains("小学数学", html);
                 StringAssert.Contains("&lt;b&gt;数学&lt;/b&gt;", html);
             }
+            StringAssert.Contains("uin=%3cb%3e7%3c%2fb%3e&", teacher.Get("/Teacher_" + id + ".htm"), "contacts show to members");
+            StringAssert.Contains(">&lt;b&gt;7&lt;/b&gt;</a>", teacher.Html);
             visitor.Get("/ClearCache.aspx?Pwd=CLEAR_CACHE_PASSWORD");
             StringAssert.Contains("&lt;b&gt;数", visitor.Get("/Default.aspx"));
             var tag = Unique("pg");
@@ -158,12 +160,14 @@ namespace Tests
             StringAssert.Contains("ApplicationStudentOrder.aspx?OrderID=" + orderId, html);
             Site.Scalar("delete from StudentOrder where OrderID=@p0", orderId);
             var bold = "<b>" + science + "</b>";
-            PostOrder(Site.NewStudent(Unique("sb"), "pw123456"), bold, "120");
+            var boldName = "<b>" + Unique("sb") + "</b>";
+            PostOrder(Site.NewStudent(boldName, "pw123456"), bold, "120");
             visitor.Get("/ClearCache.aspx?Pwd=CLEAR_CACHE_PASSWORD");
             html = visitor.Get("/StudentList.aspx");
             Site.Scalar("delete from StudentOrder where Science=@p0", bold);
             StringAssert.DoesNotContain(bold, html);
             StringAssert.Contains("&lt;b&gt;" + science, html);
+            StringAssert.Contains("collectionUserName=" + System.Web.HttpUtility.UrlEncode(boldName) + "\"", html);
         }
 
         [Test]

@@ -44,7 +44,7 @@ namespace MIROVIA.Services
         /// <returns></returns>
         public string GetCollectionUrl(string collectionUserName)
         { 
-            return "/Ajax/DoCollection.aspx?collectionUserName=" + collectionUserName;
+            return "/Ajax/DoCollection.aspx?collectionUserName=" + System.Web.HttpUtility.UrlEncode(collectionUserName);
         }
 
         /// <summary>

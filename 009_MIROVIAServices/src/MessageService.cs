@@ -364,11 +364,11 @@ namespace MIROVIA.Services
             MemberType mt = UserService.Instance().GetCurrentUserMemberType();
             if (mt == MemberType.T)
             {
-                return "/Member/MessageWrite.aspx?MessageWriteState=" + (int)MessageWriteState.New + "&Receiver=" + receiver;
+                return "/Member/MessageWrite.aspx?MessageWriteState=" + (int)MessageWriteState.New + "&Receiver=" + HttpUtility.UrlEncode(receiver);
             }
             else if (mt == MemberType.S)
             {
-                return "/SMember/MessageWrite.aspx?MessageWriteState=" + (int)MessageWriteState.New + "&Receiver=" + receiver;
+                return "/SMember/MessageWrite.aspx?MessageWriteState=" + (int)MessageWriteState.New + "&Receiver=" + HttpUtility.UrlEncode(receiver);
             }
             else
             {

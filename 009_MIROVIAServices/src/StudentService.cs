@@ -30,7 +30,7 @@ namespace MIROVIA.Services
 
         public string GetStudentDetailUrl(string UserName)
         {
-            return "/StudentList.aspx?StudentName=" + UserName;
+            return "/StudentList.aspx?StudentName=" + System.Web.HttpUtility.UrlEncode(UserName);
         }
 
         /// <summary>
