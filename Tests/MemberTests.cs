@@ -181,10 +181,11 @@ namespace Tests
             Assert.AreEqual("OK", s.Get("/Ajax/MessageDel.aspx?ID=" + id).Trim());
             StringAssert.DoesNotContain("问候" + u, s.Get("/SMember/MessagesRecevi.aspx"));
             Assert.AreEqual(true, Site.Scalar("select IsDel from Message where ID=@p0", id));
-            t.PostBack(write, Site.Form(t.Get(write), P + "subject", "粗体" + u, P + "body", "{$b#$}粗体{$/b#$}", "iscopy", "1", P + "Submit1", "发送"));
+            t.PostBack(write, Site.Form(t.Get(write), P + "subject", "粗体" + u + "<b>", P + "body", "{$b#$}粗体{$/b#$}", "iscopy", "1", P + "Submit1", "发送"));
             foreach (var m in new[] { new { Site = s, Dir = "/SMember/", List = "MessagesRecevi.aspx" }, new { Site = t, Dir = "/Member/", List = "MessagesSend.aspx" } })
                 StringAssert.Contains("{$b#$}粗体", m.Site.Get(m.Dir + "MessageDetail.aspx?ID=" + Regex.Match(m.Site.Get(m.Dir + m.List), "MessageDetail.aspx\\?ID=(\\w+)\">粗体" + u).Groups[1].Value));
             var inbox = s.Get("/SMember/MessagesRecevi.aspx");
+            StringAssert.Contains("粗体" + u + "&lt;b&gt;", inbox, "the subject shows as typed");
             s.Get("/LoginOut.aspx");
             Assert.AreEqual("对不起您不是学员不可以使用学员后台！", Alert(s.Post("/SMember/MessagesRecevi.aspx", Site.Form(inbox, P + "txtJumpTo", "", P + "btnGo", "GO"))));
         }

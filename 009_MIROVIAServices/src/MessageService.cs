@@ -438,7 +438,8 @@ namespace MIROVIA.Services
                 result = result.Replace("{IsNew}", "");
             }
             result = result.Replace("{Sender}", HttpUtility.HtmlEncode(message.Sender));
-            result = result.Replace("{subject}", HttpUtility.HtmlEncode(message.Subject));
+            // Subjects are stored with < and > already escaped.
+            result = result.Replace("{subject}", HttpUtility.HtmlEncode(HttpUtility.HtmlDecode(message.Subject)));
             result = result.Replace("{CreateDate}", message.CreateDate.ToString());
             result = result.Replace("{messageID}", message.ID.ToString());
             return result;
