@@ -22,6 +22,8 @@ namespace Tests
         static string ReadCode(byte[] gif)
         {
             using (var shown = new Bitmap(new System.IO.MemoryStream(gif)))
+            using (var font = new Font("Arial", 14, FontStyle.Bold))
+            using (var brush = new SolidBrush(Color.FromArgb(203, 73, 10)))
             {
                 string code = "";
                 while (code.Length < 4)
@@ -37,7 +39,7 @@ namespace Tests
                             {
                                 g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
                                 g.Clear(Color.White);
-                                g.DrawString((code + d).PadRight(4, '0'), new Font("Arial", 14, FontStyle.Bold), new SolidBrush(Color.FromArgb(203, 73, 10)), 1, 1);
+                                g.DrawString((code + d).PadRight(4, '0'), font, brush, 1, 1);
                             }
                             for (int x = 2; x < shown.Width - 2; x++)
                                 for (int y = 2; y < shown.Height - 2; y++)
