@@ -175,7 +175,7 @@ namespace Tests
             admin.Get("/Lanletia/StudentAndOrder_Add.aspx");
             Submit(admin, "/Lanletia/StudentAndOrder_Add.aspx", "UserName", both, "Password", "pw1234", "Password2", "pw1234", "RealName", "李四",
                 "Email", both + "@example.com", "ddlProvince", "310000", "ddlCity", "310100", "ddlGrade", "8", "txtTel", "021-6666",
-                "txtScience", "英语", "txtPrice", "120", "rbStudentType", "madam", "btnAdd", "提交");
+                "txtScience", "英语", "txtPrice", "120", "rbStudentType", "madam", "Postcode", "200030", "Gender", "False", "btnAdd", "提交");
             StringAssert.Contains("添加成功", admin.Html);
             Assert.AreEqual(310100, Site.Scalar("select CityID from Student where UserName=@p0", both));
             admin.Get("/Lanletia/StudentAndOrder_Add.aspx");
@@ -186,12 +186,15 @@ namespace Tests
                 "Email", both + "@example.com", "ddlProvince", "310000", "ddlCity", "310100", "ddlGrade", "8", "txtTel", "021-6666", "txtScience", "英语", "txtPrice", "120", "btnAdd", "提交"));
             var bothOrder = (string)Site.Scalar("select ID from StudentOrder where UserName=@p0", both);
             var created = Site.Scalar("select CreateDate from StudentOrder where ID=@p0", bothOrder);
+            Site.Scalar("update Student set CreateDate='2020-01-02', RegisterIP='192.0.2.7' where UserName=@p0", both);
             admin.Get("/Lanletia/StudentAndOrder_Add.aspx?id=" + bothOrder);
             Submit(admin, "/Lanletia/StudentAndOrder_Add.aspx?id=" + bothOrder, "PhoneNumber", "13911112222", "ddlOrderState", "2", "btnAdd", "提交");
             StringAssert.Contains("修改成功", admin.Html);
             Assert.AreEqual(2, Site.Scalar("select OrderState from StudentOrder where ID=@p0", bothOrder));
             Assert.AreEqual(2, Site.Scalar("select StudentType from Student where UserName=@p0", both));
             Assert.AreEqual(created, Site.Scalar("select CreateDate from StudentOrder where ID=@p0", bothOrder));
+            Assert.AreEqual("200030|0|2020-01-02 00:00:00|192.0.2.7",
+                Site.Scalar("select concat_ws('|', Postcode, Gender, CreateDate, RegisterIP) from Student where UserName=@p0", both));
             StringAssert.Contains(both, admin.Get("/Student_Order_Index.aspx"));
             Site.Scalar("delete from StudentOrder where UserName in (@p0, @p1)", student, both);
             Site.Scalar("delete from Student where UserName=@p0", both);

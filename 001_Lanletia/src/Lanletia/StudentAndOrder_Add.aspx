@@ -14,7 +14,7 @@
             <tr><td>密码：</td><td><input type="password" name="Password" /> （修改时留空则不变）</td></tr>
             <tr><td>确认密码：</td><td><input type="password" name="Password2" /></td></tr>
             <tr><td>真实姓名：</td><td><input type="text" id="RealName" runat="server" /></td></tr>
-            <tr><td>性别：</td><td><label><input type="radio" name="Gender" value="true" checked="checked" />男</label> <label><input type="radio" name="Gender" value="false" />女</label></td></tr>
+            <tr><td>性别：</td><td><asp:RadioButtonList ID="Gender" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow"><asp:ListItem Value="True" Selected="True">男</asp:ListItem><asp:ListItem Value="False">女</asp:ListItem></asp:RadioButtonList></td></tr>
             <tr><td>邮箱：</td><td><input type="text" id="Email" runat="server" /></td></tr>
             <tr><td>地址：</td><td><input type="text" id="Address" runat="server" /></td></tr>
             <tr><td>固定电话：</td><td><input type="text" id="TelePhoneNumber" runat="server" /></td></tr>

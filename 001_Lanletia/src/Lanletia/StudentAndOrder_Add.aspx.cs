@@ -119,6 +119,8 @@ namespace Lanletia
             TelePhoneNumber.Value = student.TelePhoneNumber;
             PhoneNumber.Value = student.PhoneNumber;
             QQNumber.Value = student.QQNumber;
+            Postcode.Value = student.Postcode;
+            Gender.SelectedValue = student.Gender.ToString();
 
 
             rbStudentType.SelectedValue = student.StudentType.ToString();
@@ -288,7 +290,10 @@ namespace Lanletia
             user.ProvinceID = int.Parse(ProvinceID);
 
 
-            user.CreateDate = DateTime.Now;
+            if (Request.QueryString["id"] == null)
+            {
+                user.CreateDate = DateTime.Now;
+            }
             user.Email = string.IsNullOrEmpty(Request["Email"]) ? "" : Request["Email"].ToString();
             user.Gender = string.IsNullOrEmpty(Request["Gender"]) ? true : bool.Parse(Request["Gender"].ToString());
 
@@ -303,7 +308,10 @@ namespace Lanletia
             user.Postcode = Request["Postcode"];
             user.QQNumber = Request["QQNumber"];
             user.RealName = Request["RealName"];
-            user.RegisterIP = Utility.Utility.GetUserIP;
+            if (Request.QueryString["id"] == null)
+            {
+                user.RegisterIP = Utility.Utility.GetUserIP;
+            }
             //StudentType 
             user.StudentType = (StudentType)Enum.Parse(typeof(StudentType), rbStudentType.SelectedValue);
             user.TelePhoneNumber = Request["TelePhoneNumber"];

@@ -10,6 +10,7 @@ namespace Lanletia
         protected global::System.Web.UI.HtmlControls.HtmlInputText TelePhoneNumber;
         protected global::System.Web.UI.HtmlControls.HtmlInputText PhoneNumber;
         protected global::System.Web.UI.HtmlControls.HtmlInputText Postcode;
+        protected global::System.Web.UI.WebControls.RadioButtonList Gender;
         protected global::System.Web.UI.HtmlControls.HtmlInputText QQNumber;
         protected global::System.Web.UI.WebControls.RadioButtonList rbStudentType;
         protected global::System.Web.UI.WebControls.CheckBox cbIsPublic;
