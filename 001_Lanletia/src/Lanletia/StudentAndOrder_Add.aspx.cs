@@ -276,6 +276,8 @@ namespace Lanletia
             {
                 user = new Student();
                 order = new StudentOrder();
+                user.CreateDate = DateTime.Now;
+                user.RegisterIP = Utility.Utility.GetUserIP;
             }
             else
             {
@@ -290,10 +292,6 @@ namespace Lanletia
             user.ProvinceID = int.Parse(ProvinceID);
 
 
-            if (Request.QueryString["id"] == null)
-            {
-                user.CreateDate = DateTime.Now;
-            }
             user.Email = string.IsNullOrEmpty(Request["Email"]) ? "" : Request["Email"].ToString();
             user.Gender = string.IsNullOrEmpty(Request["Gender"]) ? true : bool.Parse(Request["Gender"].ToString());
 
@@ -308,10 +306,6 @@ namespace Lanletia
             user.Postcode = Request["Postcode"];
             user.QQNumber = Request["QQNumber"];
             user.RealName = Request["RealName"];
-            if (Request.QueryString["id"] == null)
-            {
-                user.RegisterIP = Utility.Utility.GetUserIP;
-            }
             //StudentType 
             user.StudentType = (StudentType)Enum.Parse(typeof(StudentType), rbStudentType.SelectedValue);
             user.TelePhoneNumber = Request["TelePhoneNumber"];
