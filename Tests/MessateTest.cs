@@ -9,7 +9,7 @@ namespace MIROVIA.Services
         [Test]
         public void TestGetDetail()
         {
-            string filter = System.IO.Path.Combine(TestContext.CurrentContext.TestDirectory, "..", "..", "..", "010_Web", "src", "XML", "MessageXML", "Teachermessage.xml");
+            string filter = System.IO.Path.Combine(TestContext.CurrentContext.TestDirectory, "..", "..", "..", "Web", "src", "XML", "MessageXML", "Teachermessage.xml");
             MessageTemplate msg = new MessageTemplate();
             msg.ID = 2;
             msg.FliePath = filter;

@@ -19,8 +19,8 @@ namespace Tests
         static string WebRoot()
         {
             var dir = new DirectoryInfo(TestContext.CurrentContext.TestDirectory);
-            while (!Directory.Exists(Path.Combine(dir.FullName, "010_Web"))) dir = dir.Parent;
-            return Path.Combine(dir.FullName, "010_Web", "src");
+            while (!Directory.Exists(Path.Combine(dir.FullName, "Web"))) dir = dir.Parent;
+            return Path.Combine(dir.FullName, "Web", "src");
         }
 
         /// <summary>The student posts an order through CommitOrders and gets its order number back.</summary>

@@ -1,4 +1,4 @@
--- One table per mapping in 002_DomainModelEntities/Mappings. Loaded by db/db.sh into an empty database.
+-- One table per mapping in DomainModel.Entities/Mappings. Loaded by db/db.sh into an empty database.
 
 CREATE TABLE `Area_area` (
   `ID` INT NOT NULL AUTO_INCREMENT,

@@ -16,8 +16,8 @@ site_start() {
 
 sites_start() {
     mkdir -p "$ROOT/.data/nginx"
-    site_start web "$ROOT/010_Web/src" 9080
-    site_start admin "$ROOT/001_Lanletia/src" 9081
+    site_start web "$ROOT/Web/src" 9080
+    site_start admin "$ROOT/Lanletia/src" 9081
     nginx -p "$ROOT/" -c "$ROOT/host/nginx.conf" || return 1
     for port in 8080 8081; do
         for i in $(seq 1 60); do
