@@ -15,7 +15,7 @@ namespace DomainModel.Entities
 			this._CreateDate = DateTime.Now;
 			// An entry counts as a failed login until IsOk is set to true.
 			this._isOk = false;
-			// Type starts as Unknow until the caller sets the member kind.
+			// Type starts as MemberType.None until the caller sets the member kind.
 			this._type = MemberType.None;
 			this._UserName = string.Empty;
 		}

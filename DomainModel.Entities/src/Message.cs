@@ -10,7 +10,7 @@ namespace DomainModel.Entities
 	{
 		#region 构造函数
 		/// <summary>
-		/// Every string starts empty, State starts as Unreaded and both dates as the time of
+		/// Every string starts empty, State starts as Unread and both dates as the time of
 		/// creation.
 		/// </summary>
 		public Message() 
@@ -23,7 +23,7 @@ namespace DomainModel.Entities
 			this._body=string.Empty;
 			// Iscopy is false by default, so a new message counts as the original, not a copy.
 			this._iscopy=false;
-			// Unreaded is the enum's own spelling for an unread message.
+			// A new message starts unread.
 			this._state=MessageState.Unread;
 			this._createDate=DateTime.Now;
 			// Starts equal to CreateDate; callers must set it on each change.

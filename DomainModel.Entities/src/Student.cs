@@ -16,7 +16,7 @@ namespace DomainModel.Entities
 		/// </summary>
 		public Student() 
 		{
-            // The serial number is the StudentID enum name followed by the generator's next
+            // The serial number is the IDType.S member name followed by the generator's next
             // number, so the type of an ID can be read from its prefix.
             _sarialNumber = IDType.S.ToString() + SarialNumberGenerator.Instance().GetSarialNumber();
             _address = string.Empty;
@@ -33,7 +33,7 @@ namespace DomainModel.Entities
             _qqNumber = string.Empty;
             _RealName = string.Empty;
             _registerIP = string.Empty;
-            // Gender false stands for the first value in the Gender comment's 0/1 mapping.
+            // StudentType.student, shown as 同学, until the caller sets it.
             _StudentType =  StudentType.student;
             _telephoneNumber = string.Empty;
             _UserName = string.Empty;

@@ -27,7 +27,7 @@ namespace DomainModel.Entities
             _OrderState = OrderState.Nomal;
             _IsDel = false;
             _IsReal = true;
-            // OrderID is the StudentOrderID enum name followed by the generator's next number. ID
+            // OrderID is the IDType.O member name followed by the generator's next number. ID
             // is a separate key and starts null.
             _OrderID = IDType.O.ToString() + SarialNumberGenerator.Instance().GetSarialNumber();
             _Others = string.Empty;

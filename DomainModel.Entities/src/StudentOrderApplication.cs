@@ -21,7 +21,7 @@ namespace DomainModel.Entities
             _isAgree = true;
             _StudentOrderApplicationState = StudentOrderApplicationState.Nomal;
             _orderid = string.Empty;
-            // The prefix is the StudentOrderApplicationID enum name, followed by the generator's
+            // The prefix is the IDType.SA member name, followed by the generator's
             // next number.
             _serialNo = IDType.SA.ToString() + SarialNumberGenerator.Instance().GetSarialNumber();
             _userID = string.Empty;

@@ -1487,7 +1487,7 @@ namespace DomainModel.Entities
             this._userLevel = UserLevelState.Normal;
             this._userName = string.Empty;
             this._teacherStanding = TeacherStanding.不限;
-            // This enum uses Empty as its unset member, not Null like the others.
+            // Starts as 其它 rather than google, the enum's zero value.
             this._whereFrom = WhereFromState.其它;
             this._withdrawalAmount = 0M;
             this._workAddress = string.Empty;
