@@ -38,9 +38,9 @@ namespace MIROVIA.Enums
         /// Keys are the exact member names, e.g. "Ongoing"; renaming an OrderState member silently
         /// sends stored names to "未知".
         /// </summary>
-        public static string GetOrderStateName(string s)
+        public static string GetOrderStateName(string stateName)
         {
-            switch (s)
+            switch (stateName)
             {
                 case "Nomal":
                     return "初始化";

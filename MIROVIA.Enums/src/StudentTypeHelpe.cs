@@ -5,8 +5,8 @@ namespace MIROVIA.Enums
         /// <summary>
         /// Matching is exact and case-sensitive against the StudentType member names.
         /// </summary>
-        public static string GetStudentTypeCHName(string s){
-            switch (s)
+        public static string GetStudentTypeCHName(string typeName){
+            switch (typeName)
 			{
 				case "student":
 					return "同学";
