@@ -32,12 +32,12 @@ namespace DomainModel.Entities
             get { return _telPhoneImgUrl; }
             set { _telPhoneImgUrl = value; }
         }
-        string _from;
+        string _fromWeb;
 
         public string FromWeb
         {
-            get { return _from; }
-            set { _from = value; }
+            get { return _fromWeb; }
+            set { _fromWeb = value; }
         }
         string _fromUrl;
 
@@ -53,12 +53,12 @@ namespace DomainModel.Entities
             get { return _fromKey; }
             set { _fromKey = value; }
         }
-        DateTime _careateDate;
+        DateTime _createDate;
 
         public DateTime CreateDate
         {
-            get { return _careateDate; }
-            set { _careateDate = value; }
+            get { return _createDate; }
+            set { _createDate = value; }
         }
         /// <summary>
         /// IsOld starts false, so every newly gathered number counts as unprocessed.
