@@ -277,14 +277,14 @@ namespace Utility
         //bValueCaseMatch=属性值是否大小写敏感比较
         public System.Xml.XmlNode GetChildNodeByAttributeValue(System.Xml.XmlNode parentNode, string sChildNodeName, string sAttributeName, string sValue, bool bValueCaseMatch)
         {
-            ArrayList rNoldAL = GetChildNodesByAttributeValue(parentNode, sChildNodeName, sAttributeName, sValue, bValueCaseMatch, true);
-            if (rNoldAL.Count == 0)
+            ArrayList alResult = GetChildNodesByAttributeValue(parentNode, sChildNodeName, sAttributeName, sValue, bValueCaseMatch, true);
+            if (alResult.Count == 0)
             {
                 return null;
             }
             else
             {
-                return (System.Xml.XmlNode)rNoldAL[0];
+                return (System.Xml.XmlNode)alResult[0];
             }
         }
 
@@ -303,9 +303,7 @@ namespace Utility
                 aDS.ReadXml(sXmlFile);
                 // Only the first table is returned. A file that yields no table makes Tables[0]
                 // throw, and the catch reports it as a read error.
-                System.Data.DataTable aDT = aDS.Tables[0];
-
-                return aDT;
+                return aDS.Tables[0];
             }
             catch (Exception e)
             {
@@ -461,14 +459,14 @@ namespace Utility
             {
                 // Comments and text nodes have no attributes and are skipped.
                 if (x.Attributes == null) continue;
-                System.Collections.Hashtable ht1 = new System.Collections.Hashtable();
+                System.Collections.Hashtable htAttributes = new System.Collections.Hashtable();
                 foreach (System.Xml.XmlAttribute attr in x.Attributes)
                 {
-                    ht1.Add(attr.Name, attr.Value);
+                    htAttributes.Add(attr.Name, attr.Value);
                 }
                 // Each key gets the same "#index#_name" prefix as in ReadGroupConfig, so repeated
                 // child names such as several "item" elements each keep their own attribute table.
-                ht.Add("#" + i.ToString() + "#_" + x.Name, ht1);
+                ht.Add("#" + i.ToString() + "#_" + x.Name, htAttributes);
                 i += 1;
             }
             return ht;
