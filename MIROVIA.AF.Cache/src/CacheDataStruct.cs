@@ -23,13 +23,13 @@ namespace MIROVIA.AF.Cache
             set { _value = value; }
         }
 
-        private System.DateTime _expireTiem;
+        private System.DateTime _expireTime;
 
 
         public System.DateTime ExpireTime
         {
-            get { return _expireTiem; }
-            set { _expireTiem = value; }
+            get { return _expireTime; }
+            set { _expireTime = value; }
         }
     }
 }

@@ -22,7 +22,7 @@ namespace MIROVIA.AF.Cache
         /// <summary>
         /// 利用缓存机制，如果内存里面有维护的数据就取内存数据，没有就加载
         /// </summary>
-        public object GetCache(string cacheKey, int Minutes, SetCache setMesthod)
+        public object GetCache(string cacheKey, int Minutes, SetCache setMethod)
         {
             // Any exception from the loader, and a null result, yield null and nothing is cached,
             // so the loader runs again next time. The loaded value is returned even if the store
@@ -31,7 +31,7 @@ namespace MIROVIA.AF.Cache
             {
                 try
                 {
-                    object value = setMesthod();
+                    object value = setMethod();
                     if (value != null)
                     {
                         DataCache.Instance().Set(cacheKey, value, DateTime.Now.AddMinutes(Minutes));

@@ -47,7 +47,7 @@ namespace MIROVIA.AF.Cache
 
 
 
-        public bool Set(string key, object value, DateTime expireTiem)
+        public bool Set(string key, object value, DateTime expireTime)
         {
             // The check is strictly greater, so with a cap of 5000 the store can reach 5001
             // entries; at 5001 it purges expired ones and refuses the new entry if none could go.
@@ -73,7 +73,7 @@ namespace MIROVIA.AF.Cache
             CacheDataStruct cacheObject = new CacheDataStruct();
             cacheObject.Key = key;
             cacheObject.Value = value;
-            cacheObject.ExpireTime = expireTiem;
+            cacheObject.ExpireTime = expireTime;
 
             return Add(key, cacheObject);
         }
@@ -144,12 +144,12 @@ namespace MIROVIA.AF.Cache
                 {
                     // Keys are collected first and removed after the loop, because changing a
                     // Hashtable while enumerating it throws.
-                    foreach (DictionaryEntry cache in _cache)
+                    foreach (DictionaryEntry entry in _cache)
                     {
-                        CacheDataStruct value = ((CacheDataStruct)cache.Value);
-                        if (!string.IsNullOrEmpty(value.Key) && value.ExpireTime <= DateTime.Now)
+                        CacheDataStruct cacheObject = (CacheDataStruct)entry.Value;
+                        if (!string.IsNullOrEmpty(cacheObject.Key) && cacheObject.ExpireTime <= DateTime.Now)
                         {
-                            lstCacheKey.Add(value.Key);
+                            lstCacheKey.Add(cacheObject.Key);
                         }
                     }
                 }
@@ -168,14 +168,14 @@ namespace MIROVIA.AF.Cache
                 List<string> lstCacheKey = new List<string>();
                 lock (_cache.SyncRoot)
                 {
-                    foreach (DictionaryEntry cache in _cache)
+                    foreach (DictionaryEntry entry in _cache)
                     {
-                        CacheDataStruct value = ((CacheDataStruct)cache.Value);
+                        CacheDataStruct cacheObject = (CacheDataStruct)entry.Value;
                         // Matches any key containing className followed by '#', expired or not:
                         // "User" matches "User#12" and also "AppUser#3".
-                        if (!string.IsNullOrEmpty(value.Key) && value.Key.IndexOf(className + "#") > -1)
+                        if (!string.IsNullOrEmpty(cacheObject.Key) && cacheObject.Key.IndexOf(className + "#") > -1)
                         {
-                            lstCacheKey.Add(value.Key);
+                            lstCacheKey.Add(cacheObject.Key);
                         }
                     }
                 }
@@ -200,24 +200,24 @@ namespace MIROVIA.AF.Cache
                 }
                 else
                 {
-                    System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
+                    System.Collections.ArrayList keys = new System.Collections.ArrayList();
                     // Set and Add change the table under SyncRoot, so the keys are copied under it.
                     lock (this._cache.SyncRoot)
                     {
-                        foreach (string current in this._cache.Keys)
+                        foreach (string cacheKey in this._cache.Keys)
                         {
-                            arrayList.Add(current);
+                            keys.Add(cacheKey);
                         }
                     }
-                    foreach (string text in arrayList)
+                    foreach (string cacheKey in keys)
                     {
-                        if (text.IndexOf(key) > -1)
+                        if (cacheKey.IndexOf(key) > -1)
                         {
-                            this._cache.Remove(text);
+                            this._cache.Remove(cacheKey);
                             result = true;
                         }
                     }
-                    arrayList = null;
+                    keys = null;
                 }
                 return result;
             }
@@ -230,12 +230,12 @@ namespace MIROVIA.AF.Cache
                 List<string> lstCacheKey = new List<string>();
                 lock (_cache.SyncRoot)
                 {
-                    foreach (DictionaryEntry cache in _cache)
+                    foreach (DictionaryEntry entry in _cache)
                     {
-                        CacheDataStruct value = ((CacheDataStruct)cache.Value);
-                        if (!string.IsNullOrEmpty(value.Key))
+                        CacheDataStruct cacheObject = (CacheDataStruct)entry.Value;
+                        if (!string.IsNullOrEmpty(cacheObject.Key))
                         {
-                            lstCacheKey.Add(value.Key);
+                            lstCacheKey.Add(cacheObject.Key);
                         }
                     }
                 }
