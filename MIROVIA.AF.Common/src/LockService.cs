@@ -31,59 +31,57 @@ namespace MIROVIA.AF.Common
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public bool Lock(string type, string id, int sec)
         {
-            lockitem l = new lockitem();
-            l.Id = id;
-            l.Type = type;
-            l.Seconds = sec;
-            l.Start = DateTime.Now;
+            lockitem item = new lockitem();
+            item.Id = id;
+            item.Type = type;
+            item.Seconds = sec;
+            item.Start = DateTime.Now;
 
             // Type and id are joined with no separator, so ("ab","c") and ("a","bc") share one
             // lock.
-            string index = l.Type + l.Id;
-            if (_Locks.ContainsKey(index))
+            string key = item.Type + item.Id;
+            if (_Locks.ContainsKey(key))
             {
-                lockitem ll = (lockitem)_Locks[index];
+                lockitem held = (lockitem)_Locks[key];
                 // An entry younger than its own Seconds refuses the caller; an older one is
                 // replaced, so locks lapse even without Free.
-                if ((DateTime.Now - ll.Start).TotalSeconds < ll.Seconds)
+                if ((DateTime.Now - held.Start).TotalSeconds < held.Seconds)
                 {
                     return false;
                 }
                 else
                 {
-                    _Locks.Remove(index);
+                    _Locks.Remove(key);
                 }
             }
-            _Locks.Add(index, l);
+            _Locks.Add(key, item);
             return true;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void Free(string type, string id)
         {
-            string index = type + id;
-            if (_Locks.ContainsKey(index))
+            string key = type + id;
+            if (_Locks.ContainsKey(key))
             {
-                _Locks.Remove(index);
+                _Locks.Remove(key);
             }
             // Free also sweeps every expired entry, the only place other keys' stale locks are
             // removed.
             List<string> expired = new List<string>();
-            foreach (lockitem o in _Locks.Values)
+            foreach (lockitem item in _Locks.Values)
             {
-                lockitem ll = (lockitem)o;
-                string index2 = ll.Type + ll.Id;
-                TimeSpan t = (DateTime.Now - ll.Start);
-                if (t.TotalSeconds >= ll.Seconds)
+                string itemKey = item.Type + item.Id;
+                if ((DateTime.Now - item.Start).TotalSeconds >= item.Seconds)
                 {
-                    expired.Add(index2);
+                    expired.Add(itemKey);
                 }
             }
             // Removal waits until after enumeration because a Hashtable cannot change while its
             // Values are being iterated.
-            foreach (string index2 in expired)
+            foreach (string expiredKey in expired)
             {
-                _Locks.Remove(index2);
+                _Locks.Remove(expiredKey);
             }
         }
 
