@@ -24,16 +24,15 @@ namespace MIROVIA.AF.Common
 
         }
         /// <summary>
-        /// Longer input keeps its first min characters; shorter input is left-padded with plus.
+        /// Longer input keeps its first length characters; shorter input is left-padded with padChar.
         /// </summary>
-        string KeepLength(string input, int min, char plus)
+        string KeepLength(string input, int length, char padChar)
         {
-            if (input.Length - min > 0)
+            if (input.Length - length > 0)
             {
-                return input.Substring(0, min);
+                return input.Substring(0, length);
             }
-            input = input.PadLeft(min, plus);
-            return input;
+            return input.PadLeft(length, padChar);
         }
         public int Counter
         {
