@@ -13,11 +13,11 @@ namespace MIROVIA.AF.Common
     {
         public object Clone()
         {
-            object o = Activator.CreateInstance(GetType());
+            object clone = Activator.CreateInstance(GetType());
 
-            // Both field arrays come from the same runtime type, so fis[i] is paired with the i-th
-            // source field.
-            FieldInfo[] fis = o.GetType().GetFields();
+            // Both field arrays come from the same runtime type, so cloneFields[i] is paired with the
+            // i-th source field.
+            FieldInfo[] cloneFields = clone.GetType().GetFields();
             int i = 0;
 
 
@@ -30,11 +30,11 @@ namespace MIROVIA.AF.Common
                 if (t != null)
                 {
                     ICloneable cloneableObject = (ICloneable)fi.GetValue(this);
-                    fis[i].SetValue(o, cloneableObject == null ? null : cloneableObject.Clone());
+                    cloneFields[i].SetValue(clone, cloneableObject == null ? null : cloneableObject.Clone());
                 }
                 else
                 {
-                    fis[i].SetValue(o, fi.GetValue(this));
+                    cloneFields[i].SetValue(clone, fi.GetValue(this));
                 }
 
                 // For collections, cloneable elements in the copied value are then replaced in
@@ -44,44 +44,44 @@ namespace MIROVIA.AF.Common
                 if (t != null && fi.GetValue(this) != null)
                 {
                     IEnumerable oldValue = (IEnumerable)fi.GetValue(this);
-                    Type UL = fis[i].FieldType.GetInterface("IList", true);
-                    Type UD = fis[i].FieldType.GetInterface("IDictionary", true);
+                    Type listInterface = cloneFields[i].FieldType.GetInterface("IList", true);
+                    Type dictionaryInterface = cloneFields[i].FieldType.GetInterface("IDictionary", true);
                     int j = 0;
-                    if (UL != null)
+                    if (listInterface != null)
                     {
-                        IList li = ((IList)fis[i].GetValue(o));
-                        if (li == oldValue)
+                        IList list = ((IList)cloneFields[i].GetValue(clone));
+                        if (list == oldValue)
                         {
-                            li = (IList)Activator.CreateInstance(li.GetType(), oldValue);
-                            fis[i].SetValue(o, li);
+                            list = (IList)Activator.CreateInstance(list.GetType(), oldValue);
+                            cloneFields[i].SetValue(clone, list);
                         }
-                        foreach (object oldo in oldValue)
+                        foreach (object oldItem in oldValue)
                         {
-                            t = oldo.GetType().GetInterface("ICloneable", true);
+                            t = oldItem.GetType().GetInterface("ICloneable", true);
                             if (t != null)
                             {
-                                ICloneable cloneableObject = (ICloneable)oldo;
-                                li[j] = cloneableObject.Clone();
+                                ICloneable cloneableObject = (ICloneable)oldItem;
+                                list[j] = cloneableObject.Clone();
                             }
                             j++;
                         }
                     }
-                    else if (UD != null)
+                    else if (dictionaryInterface != null)
                     {
-                        IDictionary di = ((IDictionary)fis[i].GetValue(o));
-                        if (di == oldValue)
+                        IDictionary dictionary = ((IDictionary)cloneFields[i].GetValue(clone));
+                        if (dictionary == oldValue)
                         {
-                            di = (IDictionary)Activator.CreateInstance(di.GetType(), oldValue);
-                            fis[i].SetValue(o, di);
+                            dictionary = (IDictionary)Activator.CreateInstance(dictionary.GetType(), oldValue);
+                            cloneFields[i].SetValue(clone, dictionary);
                         }
                         j = 0;
-                        foreach (DictionaryEntry oldo in (IDictionary)oldValue)
+                        foreach (DictionaryEntry oldEntry in (IDictionary)oldValue)
                         {
-                            t = oldo.Value.GetType().GetInterface("ICloneable", true);
+                            t = oldEntry.Value.GetType().GetInterface("ICloneable", true);
                             if (t != null)
                             {
-                                ICloneable cloneableObject = (ICloneable)oldo.Value;
-                                di[oldo.Key] = cloneableObject.Clone();
+                                ICloneable cloneableObject = (ICloneable)oldEntry.Value;
+                                dictionary[oldEntry.Key] = cloneableObject.Clone();
                             }
                             j++;
                         }
@@ -91,7 +91,7 @@ namespace MIROVIA.AF.Common
             }
 
 
-            return o;
+            return clone;
         }
     }
 }
