@@ -11,17 +11,16 @@ namespace MIROVIA.AF.Persistence
 
         static NHibernateHelper()
         {
-            string basepath = AppDomain.CurrentDomain.BaseDirectory.ToString();
-            System.IO.FileInfo fileInfo = new System.IO.FileInfo(@basepath + @"bin\NHibernateConfig\log4net.cfg.xml");
+            string basepath = AppDomain.CurrentDomain.BaseDirectory;
+            System.IO.FileInfo fileInfo = new System.IO.FileInfo(basepath + @"bin\NHibernateConfig\log4net.cfg.xml");
             log4net.Config.XmlConfigurator.Configure(fileInfo);        //读取日志配置文件
             //装载hibernate配置文件
-            sessionFactory = new Configuration().Configure(@basepath + @"bin\NHibernateConfig\hibernate.cfg.xml").BuildSessionFactory();
+            sessionFactory = new Configuration().Configure(basepath + @"bin\NHibernateConfig\hibernate.cfg.xml").BuildSessionFactory();
         } 
 
         public static ISession GetCurrentSession()
         {
-            ISession session = sessionFactory.OpenSession();
-            return session;
+            return sessionFactory.OpenSession();
         }
 
         public static void CloseSessionFactory()
