@@ -17,30 +17,30 @@ namespace MIROVIA.AF.Persistence
             }
         }
 
-        public object Save(object obj)
+        public object Save(object entity)
         {
             using (ISession session = NHibernateHelper.GetCurrentSession())
             {
-                object id = session.Save(obj);
+                object id = session.Save(entity);
                 session.Flush();
                 return id;
             }
         }
 
-        public void Update(object obj)
+        public void Update(object entity)
         {
             using (ISession session = NHibernateHelper.GetCurrentSession())
             {
-                session.Update(obj);
+                session.Update(entity);
                 session.Flush();
             }
         }
 
-        public void Delete(object obj)
+        public void Delete(object entity)
         {
             using (ISession session = NHibernateHelper.GetCurrentSession())
             {
-                session.Delete(obj);
+                session.Delete(entity);
                 session.Flush();
             }
         }
