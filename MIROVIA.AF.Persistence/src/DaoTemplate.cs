@@ -24,8 +24,7 @@ namespace MIROVIA.AF.Persistence
         {
             try
             {
-                T entity = (T)this.HibernateTemplate.Load(typeof(T), id);
-                return entity;
+                return (T)this.HibernateTemplate.Load(typeof(T), id);
             }
             catch (Exception e)
             {
@@ -39,13 +38,13 @@ namespace MIROVIA.AF.Persistence
         /// 对于指定的实体持久化保存到数据库
         /// </summary>
         /// <typeparam name="T">实体型</typeparam>
-        /// <param name="obj">待持久化保存的实体对像</param>
+        /// <param name="entity">待持久化保存的实体对像</param>
         /// <returns>保存成功返回true，否则返回false</returns>
-        public bool Save<T>(T obj)
+        public bool Save<T>(T entity)
         {
             try
             {
-                this.HibernateTemplate.Save(obj);
+                this.HibernateTemplate.Save(entity);
                 return true;
             }
             catch (Exception e)
@@ -60,13 +59,13 @@ namespace MIROVIA.AF.Persistence
         /// 更新对应实体的记录数据
         /// </summary>
         /// <typeparam name="T">实体类</typeparam>
-        /// <param name="obj">实体对象</param>
+        /// <param name="entity">实体对象</param>
         /// <returns>更新成功返回true，否则返回false</returns>
-        public bool Update<T>(T obj)
+        public bool Update<T>(T entity)
         {
             try
             {
-                this.HibernateTemplate.Update(obj);
+                this.HibernateTemplate.Update(entity);
                 return true;
             }
             catch (Exception e)
@@ -81,13 +80,13 @@ namespace MIROVIA.AF.Persistence
         /// 从数据库中删除指定的实体
         /// </summary>
         /// <typeparam name="T">实体类型</typeparam>
-        /// <param name="obj">待删除的实体对象</param>
+        /// <param name="entity">待删除的实体对象</param>
         /// <returns>删除成功返回true,否则返回false</returns>
-        public bool Delete<T>(T obj)
+        public bool Delete<T>(T entity)
         {
             try
             {
-                this.HibernateTemplate.Delete(obj);
+                this.HibernateTemplate.Delete(entity);
                 return true;
             }
             catch (Exception e)
@@ -129,7 +128,7 @@ namespace MIROVIA.AF.Persistence
         /// <returns></returns>
         public IList ExecuteStoredProc(string spName, ICollection paramInfos)
         {
-            IList al = new ArrayList();
+            IList rows = new ArrayList();
 
             // Get the IDbCommand
             IDbCommand command = this.Session.Connection.CreateCommand();
@@ -164,12 +163,12 @@ namespace MIROVIA.AF.Persistence
                 while (dataReader.Read())
                 {
                     int count = dataReader.FieldCount;
-                    object[] objs = new object[count];
+                    object[] values = new object[count];
                     for (int i = 0; i < count; i++)
                     {
-                        objs[i] = dataReader.GetValue(i);
+                        values[i] = dataReader.GetValue(i);
                     }
-                    al.Add(objs);
+                    rows.Add(values);
                 }
             }
             finally
@@ -177,7 +176,7 @@ namespace MIROVIA.AF.Persistence
                 this.Session.Connection.Close();
             }
 
-            return al;
+            return rows;
         }
 
         /// <summary>
@@ -188,7 +187,7 @@ namespace MIROVIA.AF.Persistence
         /// <returns></returns>
         public bool ExecuteStoredProc2(string spName, ICollection paramInfos)
         {
-            bool bl = true;
+            bool succeeded = true;
 
             // Get the IDbCommand
             IDbCommand command = this.Session.Connection.CreateCommand();
@@ -217,21 +216,21 @@ namespace MIROVIA.AF.Persistence
             {
                 command.Connection = connection;
                 command.ExecuteReader();
-                bl = true;
+                succeeded = true;
             }
             catch (Exception e)
             {
                 log4net.ILog log = log4net.LogManager.GetLogger(typeof(DaoTemplate));
                 log.Error(e.Message, e);
 
-                bl = false;
+                succeeded = false;
             }
             finally
             {
                 this.Session.Connection.Close();
             }
 
-            return bl;
+            return succeeded;
         }
 
         /// <summary>
@@ -280,15 +279,15 @@ namespace MIROVIA.AF.Persistence
         {
             try
             {
-                Order rst = new Order(propertyName,ascending);
-                ICriteria ic = Session.CreateCriteria(typeof(T));
-                ic.AddOrder(rst);
+                Order order = new Order(propertyName,ascending);
+                ICriteria criteria = Session.CreateCriteria(typeof(T));
+                criteria.AddOrder(order);
                 /**Session.CreateCriteria(typeof(T))中的实体类型一定要和传进来的泛型一致，
                  * 否则返回的Ilist集合对象就会丢失实体数据
                  */
-                ICriterion er  = NHibernate.Criterion.Expression.Sql(where);
-                ic.Add(er);
-                return ic.List<T>();
+                ICriterion criterion  = NHibernate.Criterion.Expression.Sql(where);
+                criteria.Add(criterion);
+                return criteria.List<T>();
             }
             catch (Exception e)
             {
@@ -314,34 +313,34 @@ namespace MIROVIA.AF.Persistence
                 PropertyInfo[] properties = obj.GetType().GetProperties();
 
                 string[] fields = field.Split(',');
-                string field2 = string.Empty;
+                string selectFields = string.Empty;
                 foreach (string name in fields)
                 {
-                    field2 += string.Format("{0}.{1},",alias,name);
+                    selectFields += string.Format("{0}.{1},",alias,name);
                 }
-                field2 = field2.TrimEnd(',');
-                string hql = string.Format("select distinct {2} from {0} {3} {1}", obj.GetType().ToString(), where.ToUpper().StartsWith("WHERE") ? where : "WHERE " + where ,field2,alias);
+                selectFields = selectFields.TrimEnd(',');
+                string hql = string.Format("select distinct {2} from {0} {3} {1}", obj.GetType().ToString(), where.ToUpper().StartsWith("WHERE") ? where : "WHERE " + where ,selectFields,alias);
 
                 IList rs = this.HibernateTemplate.Find(hql);
                 IList<T> result = new List<T>();
                 if (rs != null && rs.Count > 0)
                 {
-                    bool sign = fields.Length == 1 ? false : true;
-                    foreach (object entity in rs)
+                    bool multipleFields = fields.Length != 1;
+                    foreach (object row in rs)
                     {
-                        T ob = (T)Assembly.GetAssembly(typeof(T)).CreateInstance(typeof(T).ToString());
+                        T item = (T)Assembly.GetAssembly(typeof(T)).CreateInstance(typeof(T).ToString());
                         for (int i = 0; i < fields.Length; i++)
 	                    {
                              foreach (PropertyInfo propInfo in properties)
                                 {
                                       if (propInfo.Name.Equals(fields[i]))
                                          {
-                                             propInfo.SetValue(ob, sign ? ((object[])entity)[i] : entity, null);
+                                             propInfo.SetValue(item, multipleFields ? ((object[])row)[i] : row, null);
                                           }
                                 }
                        }
 
-                       result.Add(ob);
+                       result.Add(item);
                     }
                     return result;
                 }
@@ -379,14 +378,14 @@ namespace MIROVIA.AF.Persistence
                 {
                     doDistinct = true;
 
-                    string[] tmpCols = cols.Replace("distinct", "").Split(',');
-                    StringBuilder tmp = new StringBuilder();
-                    tmp.Append("distinct ");
-                    for (int i = 0; i < tmpCols.Length; i++)
+                    string[] distinctCols = cols.Replace("distinct", "").Split(',');
+                    StringBuilder colList = new StringBuilder();
+                    colList.Append("distinct ");
+                    for (int i = 0; i < distinctCols.Length; i++)
                     {
-                        tmp.Append("alia." + tmpCols[i].Trim() + ",");
+                        colList.Append("alia." + distinctCols[i].Trim() + ",");
                     }
-                    cols = tmp.ToString().TrimEnd(',');
+                    cols = colList.ToString().TrimEnd(',');
                 }
 
 
@@ -404,12 +403,10 @@ namespace MIROVIA.AF.Persistence
                         where.ToUpper().StartsWith("WHERE") ? where : "WHERE " + where, cols, doDistinct ? "alia" : "");
                 }
                 
-                NHibernate.IQuery oq = Session.CreateQuery(hql);
+                NHibernate.IQuery query = Session.CreateQuery(hql);
                
-                object count = oq.UniqueResult();
-                int _count = int.Parse(count.ToString());
-
-                return _count;
+                object count = query.UniqueResult();
+                return int.Parse(count.ToString());
                 
 
             }
@@ -450,10 +447,10 @@ namespace MIROVIA.AF.Persistence
             {
                 string sql = string.Format("select count(*) as CountNum from {0} {1}", tbName, where.ToUpper().StartsWith("WHERE") ? where : "WHERE " + where);
 
-                NHibernate.IQuery oq = Session.CreateSQLQuery(sql)
+                NHibernate.IQuery query = Session.CreateSQLQuery(sql)
                     .AddScalar("CountNum", NHibernate.NHibernateUtil.Int32);
 
-                object count = oq.UniqueResult();
+                object count = query.UniqueResult();
 
                 return int.Parse(count.ToString());
 
@@ -518,12 +515,10 @@ namespace MIROVIA.AF.Persistence
                {
                  hql=hql+" "+varQuerysort;
                 }
-               NHibernate.IQuery oq = Session.CreateQuery(hql);
+               NHibernate.IQuery query = Session.CreateQuery(hql);
                
                
-               IList<T> lit= oq.SetFirstResult(Start).SetMaxResults(Max).List<T>();
-               
-               return lit;
+               return query.SetFirstResult(Start).SetMaxResults(Max).List<T>();
             }
             catch (Exception e)
             {
