@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Attestation_old.aspx.cs" Inherits="Lanletia_Attestation" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Attestation.aspx.cs" Inherits="Lanletia_Attestation" %>
 <!DOCTYPE html>
 <html>
 <head>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Add.aspx.cs" Inherits="Lanletia_CanTeachAddress_Add" EnableEventValidation="false" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CanTeachAddress_Add.aspx.cs" Inherits="Lanletia_CanTeachAddress_Add" EnableEventValidation="false" %>
 <!DOCTYPE html>
 <html>
 <head>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Edit.aspx.cs" Inherits="Lanletia_Promotion_Edit" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Promotion_Edit.aspx.cs" Inherits="Lanletia_Promotion_Edit" %>
 <!DOCTYPE html>
 <html>
 <head>

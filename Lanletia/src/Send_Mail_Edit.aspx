@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Edit.2.aspx.cs" Inherits="Lanletia_Send_Mail_Edit" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Send_Mail_Edit.aspx.cs" Inherits="Lanletia_Send_Mail_Edit" %>
 <!DOCTYPE html>
 <html>
 <head>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Edit.4.aspx.cs" Inherits="Lanletia_Student_Order_Edit" EnableEventValidation="false" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Student_Order_Edit.aspx.cs" Inherits="Lanletia_Student_Order_Edit" EnableEventValidation="false" %>
 <!DOCTYPE html>
 <html>
 <head>

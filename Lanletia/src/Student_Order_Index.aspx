@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Index.aspx.cs" Inherits="Lanletia_Student_Order_Index" EnableEventValidation="false" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Student_Order_Index.aspx.cs" Inherits="Lanletia_Student_Order_Index" EnableEventValidation="false" %>
 <!DOCTYPE html>
 <html>
 <head>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Edit.3.aspx.cs" Inherits="Lanletia_UserTeacherInfo_Edit" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="UserTeacherInfo_Edit.aspx.cs" Inherits="Lanletia_UserTeacherInfo_Edit" %>
 <!DOCTYPE html>
 <html>
 <head>

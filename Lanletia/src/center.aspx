@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="default.aspx.cs" Inherits="Lanletia_center" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="center.aspx.cs" Inherits="Lanletia_center" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Add.aspx.cs" Inherits="Lanletia.Friendlink_Add" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Friendlink_Add.aspx.cs" Inherits="Lanletia.Friendlink_Add" %>
 <!DOCTYPE html>
 <html>
 <head>

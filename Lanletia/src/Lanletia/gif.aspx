@@ -1,2 +1,2 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="vieworder.gif.cs" Inherits="Lanletia.gif" ContentType="image/gif" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="gif.aspx.cs" Inherits="Lanletia.gif" ContentType="image/gif" %>
 <form id="Form1" runat="server"></form>
