@@ -1,1 +1,1 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Lanletia_Area.cs" Inherits="Lanletia_Area" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Area.aspx.cs" Inherits="Lanletia_Area" %>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Lanletia_CanTeachAddress_Index.cs" Inherits="Lanletia_CanTeachAddress_Index" EnableEventValidation="false" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CanTeachAddress_Index.aspx.cs" Inherits="Lanletia_CanTeachAddress_Index" EnableEventValidation="false" %>
 <!DOCTYPE html>
 <html>
 <head>

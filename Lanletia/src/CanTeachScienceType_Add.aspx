@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Lanletia_CanTeachScienceType_Add.cs" Inherits="Lanletia_CanTeachScienceType_Add" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CanTeachScienceType_Add.aspx.cs" Inherits="Lanletia_CanTeachScienceType_Add" %>
 <!DOCTYPE html>
 <html>
 <head>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Lanletia_CanTeachScienceType_Edit.cs" Inherits="Lanletia_CanTeachScienceType_Edit" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CanTeachScienceType_Edit.aspx.cs" Inherits="Lanletia_CanTeachScienceType_Edit" %>
 <!DOCTYPE html>
 <html>
 <head>

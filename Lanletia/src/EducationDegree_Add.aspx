@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Lanletia_EducationDegree_Add.cs" Inherits="Lanletia_EducationDegree_Add" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="EducationDegree_Add.aspx.cs" Inherits="Lanletia_EducationDegree_Add" %>
 <!DOCTYPE html>
 <html>
 <head>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Lanletia_NewsKeyword_Edit.cs" Inherits="Lanletia_NewsKeyword_Edit" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="NewsKeyword_Edit.aspx.cs" Inherits="Lanletia_NewsKeyword_Edit" %>
 <!DOCTYPE html>
 <html>
 <head>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Lanletia_NewsKeyword_index.cs" Inherits="Lanletia_NewsKeyword_index" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="NewsKeyword_Index.aspx.cs" Inherits="Lanletia_NewsKeyword_index" %>
 <!DOCTYPE html>
 <html>
 <head>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Lanletia_OpenArea.cs" Inherits="Lanletia_OpenArea" EnableEventValidation="false" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="OpenArea.aspx.cs" Inherits="Lanletia_OpenArea" EnableEventValidation="false" %>
 <!DOCTYPE html>
 <html>
 <head>

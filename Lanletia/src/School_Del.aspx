@@ -1,1 +1,1 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Lanletia_School_Del.aspx.cs" Inherits="Lanletia_School_Del" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="School_Del.aspx.cs" Inherits="Lanletia_School_Del" %>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Lanletia_Send_Mail_Add.aspx.cs" Inherits="Lanletia_Send_Mail_Add" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Send_Mail_Add.aspx.cs" Inherits="Lanletia_Send_Mail_Add" %>
 <!DOCTYPE html>
 <html>
 <head>

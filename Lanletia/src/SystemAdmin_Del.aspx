@@ -1,1 +1,1 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Lanletia_SystemAdmin_Del.cs" Inherits="Lanletia_SystemAdmin_Del" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="SystemAdmin_Del.aspx.cs" Inherits="Lanletia_SystemAdmin_Del" %>

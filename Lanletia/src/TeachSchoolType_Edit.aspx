@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Lanletia_TeachSchoolType_Edit.cs" Inherits="Lanletia_TeachSchoolType_Edit" EnableEventValidation="false" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TeachSchoolType_Edit.aspx.cs" Inherits="Lanletia_TeachSchoolType_Edit" EnableEventValidation="false" %>
 <!DOCTYPE html>
 <html>
 <head>

@@ -1,1 +1,1 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Lanletia_TimeOut.cs" Inherits="Lanletia_TimeOut" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TimeOut.aspx.cs" Inherits="Lanletia_TimeOut" %>

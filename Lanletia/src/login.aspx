@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Lanletia_Login.aspx.cs" Inherits="Lanletia_Login" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="login.aspx.cs" Inherits="Lanletia_Login" %>
 <!DOCTYPE html>
 <html>
 <head>

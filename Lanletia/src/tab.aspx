@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Lanletia_tab.aspx.cs" Inherits="Lanletia_tab" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="tab.aspx.cs" Inherits="Lanletia_tab" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Attestation_Set.cs" Inherits="Lanletia.Attestation_Set" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Attestation_Set.aspx.cs" Inherits="Lanletia.Attestation_Set" %>
 <!DOCTYPE html>
 <html>
 <head>

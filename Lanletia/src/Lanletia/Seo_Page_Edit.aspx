@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Seo_Page_Edit.cs" Inherits="Lanletia.Seo_Page_Edit" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Seo_Page_Edit.aspx.cs" Inherits="Lanletia.Seo_Page_Edit" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">
