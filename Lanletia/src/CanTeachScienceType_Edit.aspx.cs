@@ -56,7 +56,7 @@ public class Lanletia_CanTeachScienceType_Edit : System.Web.UI.Page
         }
         this.ViewState["id"] = id.ToString();
         CanTeachScienceType CanTeachScienceTypeinfo = new CanTeachScienceType();
-        CanTeachScienceTypeinfo = (CanTeachScienceType)PersistenceService.Instance().GetObject<CanTeachScienceType>(id);
+        CanTeachScienceTypeinfo = PersistenceService.Instance().GetObject<CanTeachScienceType>(id);
         if (CanTeachScienceTypeinfo != null)
         {
             txtTypeName.Text = CanTeachScienceTypeinfo.TypeName;
@@ -69,7 +69,7 @@ public class Lanletia_CanTeachScienceType_Edit : System.Web.UI.Page
             Utility.Jscript.AlertAndRedirect("可教授科目类别不能为空！", "CanTeachScienceType_Index.aspx");
             Response.End();
         }
-        CanTeachScienceType CanTeachScienceTypeinfo = (CanTeachScienceType)(PersistenceService.Instance().GetObject<CanTeachScienceType>(int.Parse(ViewState["id"].ToString())));
+        CanTeachScienceType CanTeachScienceTypeinfo = PersistenceService.Instance().GetObject<CanTeachScienceType>(int.Parse(ViewState["id"].ToString()));
         CanTeachScienceTypeinfo.TypeName = txtTypeName.Text.Trim();
         PersistenceService.Instance().Update(CanTeachScienceTypeinfo);
         Utility.Jscript.AlertAndRedirect("修改成功！", "CanTeachScienceType_Edit.aspx?id=" + ViewState["id"].ToString());

@@ -40,7 +40,7 @@ public partial class Lanletia_CanTeachScienceType_Index : System.Web.UI.Page
     private void DataFill(int currentPage)
     {
         int totalCount = 0;
-        IList ilist = (IList)PersistenceService.Instance().Find(currentPage, PageSize, ref totalCount, "CanTeachScienceType");
+        IList ilist = PersistenceService.Instance().Find(currentPage, PageSize, ref totalCount, "CanTeachScienceType");
         this.DL_CanTeachScience_List.DataSource = ilist;
         DL_CanTeachScience_List.DataBind();
 

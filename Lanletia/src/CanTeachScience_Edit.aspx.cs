@@ -74,7 +74,7 @@ public partial class Lanletia_CanTeachScience_Edit : System.Web.UI.Page
         // there.
         this.ViewState["id"] = id.ToString();
         DomainModel.Entities.CanTeachScience cts = new DomainModel.Entities.CanTeachScience();
-        cts = (DomainModel.Entities.CanTeachScience)PersistenceService.Instance().GetObject<DomainModel.Entities.CanTeachScience>(id);
+        cts = PersistenceService.Instance().GetObject<DomainModel.Entities.CanTeachScience>(id);
         // An unknown id leaves the form blank, but the id is still stored.
         if (cts != null)
         {
@@ -110,7 +110,7 @@ public partial class Lanletia_CanTeachScience_Edit : System.Web.UI.Page
 
 
         // The current row is reloaded, and only the edited fields are overwritten.
-        DomainModel.Entities.CanTeachScience cts = (DomainModel.Entities.CanTeachScience)PersistenceService.Instance().GetObject<DomainModel.Entities.CanTeachScience>(int.Parse(this.ViewState["id"].ToString()));
+        DomainModel.Entities.CanTeachScience cts = PersistenceService.Instance().GetObject<DomainModel.Entities.CanTeachScience>(int.Parse(this.ViewState["id"].ToString()));
         cts.CanTeachScienceName = txtCanTeachScienceName.Text.Trim();
         cts.CanTeachScienceTypeID = int.Parse(ddlCanTeachScienceTypeID.SelectedValue.ToString());
         cts.Orders = int.Parse(txtOrders.Text.Trim());

@@ -54,7 +54,7 @@ public partial class Lanletia_EducationDegree_Edit : System.Web.UI.Page
         }
         ViewState["id"] = id.ToString();
 
-        EducationDegree ed = (EducationDegree)per.GetObject<EducationDegree>(id);
+        EducationDegree ed = per.GetObject<EducationDegree>(id);
 
         if (ed != null)
         {
@@ -86,7 +86,7 @@ public partial class Lanletia_EducationDegree_Edit : System.Web.UI.Page
             Jscript.AlertAndRedirect("排序必须是数字！", this.Page.Request.Url.ToString());
             Response.End();
         }
-        EducationDegree ed = (EducationDegree)per.GetObject<EducationDegree>(int.Parse(ViewState["id"].ToString()));
+        EducationDegree ed = per.GetObject<EducationDegree>(int.Parse(ViewState["id"].ToString()));
 
         ed.EducationDegreeName = this.txtEducationDegreeName.Text.Trim();
         ed.Columns = int.Parse(this.txtColumns.Text.Trim());

@@ -42,7 +42,7 @@ public partial class Lanletia_EducationDegree_Index : System.Web.UI.Page
     {
         PersistenceService pdao = PersistenceService.Instance();
         int totalCount = 0;
-        IList ilist = (IList)pdao.Find(currentPage, PageSize, ref totalCount, "EducationDegree");
+        IList ilist = pdao.Find(currentPage, PageSize, ref totalCount, "EducationDegree");
         this.DL_SystemAdmin_List.DataSource = ilist;
         DL_SystemAdmin_List.DataBind();
 

@@ -66,7 +66,7 @@ public partial class Lanletia_News_Edit : System.Web.UI.Page
             ViewState["id"] = id.ToString();
         }
         DomainModel.Entities.News news = new DomainModel.Entities.News();
-        news = (DomainModel.Entities.News)pdao.GetObject<DomainModel.Entities.News>(id);
+        news = pdao.GetObject<DomainModel.Entities.News>(id);
         if (news != null)
         {
             this.txtTitle.Text = news.Title;
@@ -137,7 +137,7 @@ public partial class Lanletia_News_Edit : System.Web.UI.Page
         }
        
         PersistenceService pdao = PersistenceService.Instance();
-        DomainModel.Entities.News news = (DomainModel.Entities.News)pdao.GetObject<DomainModel.Entities.News>(int.Parse(ViewState["id"].ToString()));
+        DomainModel.Entities.News news = pdao.GetObject<DomainModel.Entities.News>(int.Parse(ViewState["id"].ToString()));
         news.Title = this.txtTitle.Text.Trim();
         news.Type = (MIROVIA.Enums.NewsType)Enum.Parse(typeof(MIROVIA.Enums.NewsType), this.ddlNewsType.SelectedValue);
         news.NewsContent = this.txtNewsContent.Value.Trim();

@@ -59,7 +59,7 @@ public partial class Lanletia_Standing_Edit : System.Web.UI.Page
         }
         this.ViewState["id"] = id.ToString();
         DomainModel.Entities.Standing standing = new Standing();
-        standing = (Standing)pser.GetObject<Standing>(id);
+        standing = pser.GetObject<Standing>(id);
         if (standing != null)
         {
             this.txtStandingName.Text = standing.StandingName;
@@ -86,7 +86,7 @@ public partial class Lanletia_Standing_Edit : System.Web.UI.Page
             Utility.Jscript.Alert("排序必须是数字！");
             return;
         }
-        DomainModel.Entities.Standing standing = (Standing)pser.GetObject<Standing>(int.Parse(this.ViewState["id"].ToString()));
+        DomainModel.Entities.Standing standing = pser.GetObject<Standing>(int.Parse(this.ViewState["id"].ToString()));
         standing.StandingName = this.txtStandingName.Text.Trim();
         standing.TeacherStanding = (TeacherStanding)Enum.Parse(typeof(TeacherStanding), this.ddlUserStanding.SelectedValue);
         standing.Orders = int.Parse(this.txtOrders.Text.Trim());
