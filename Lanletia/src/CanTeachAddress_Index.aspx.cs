@@ -123,14 +123,14 @@ public class Lanletia_CanTeachAddress_Index : System.Web.UI.Page
     /// </summary>
     protected void lnkbtnUpPage_Click(object sender, EventArgs e)
     {
-        int i = Convert.ToInt32(lblCurrentPage.Text);
-        if (i == 1)
+        int currentPage = Convert.ToInt32(lblCurrentPage.Text);
+        if (currentPage == 1)
         {
             DataFill(1);
         }
         else
         {
-            DataFill(i - 1);
+            DataFill(currentPage - 1);
         }
     }
 
@@ -139,14 +139,14 @@ public class Lanletia_CanTeachAddress_Index : System.Web.UI.Page
     /// </summary>
     protected void lnkbtnNextPage_Click(object sender, EventArgs e)
     {
-        int i = Convert.ToInt32(lblCurrentPage.Text);
-        if (i == Convert.ToInt32(lblPageInfo.Text))
+        int currentPage = Convert.ToInt32(lblCurrentPage.Text);
+        if (currentPage == Convert.ToInt32(lblPageInfo.Text))
         {
-            DataFill(i);
+            DataFill(currentPage);
         }
         else
         {
-            DataFill(i + 1);
+            DataFill(currentPage + 1);
         }
     }
 

@@ -107,7 +107,7 @@ public partial class Lanletia_News_Index : System.Web.UI.Page
         // string that Find takes apart from the query.
         hql = "From News n Where 1=1 ";
 
-        string hqlwhere = " Order By n.AddTime desc";
+        string hqlOrderBy = " Order By n.AddTime desc";
 
         if (ddlNewsType.SelectedValue.ToString().Trim().ToLower() != "0")
         {
@@ -115,9 +115,9 @@ public partial class Lanletia_News_Index : System.Web.UI.Page
             // name can reach the query text. Any other name throws in Enum.Parse.
             hql += " and n.Type=" + (int)(NewsType)Enum.Parse(typeof(NewsType), ddlNewsType.SelectedValue.ToString().Trim());
         }
-        IList l = PersistenceService.Instance().Find(currentPage, PageSize, ref totalRecord, hql, null, hqlwhere);
+        IList newsList = PersistenceService.Instance().Find(currentPage, PageSize, ref totalRecord, hql, null, hqlOrderBy);
 
-        DL_News_List.DataSource = l;
+        DL_News_List.DataSource = newsList;
         DL_News_List.DataBind();
 
         lblTotalRecord.Text = totalRecord.ToString();
@@ -155,27 +155,27 @@ public partial class Lanletia_News_Index : System.Web.UI.Page
     }
     protected void lnkbtnUpPage_Click(object sender, System.EventArgs e)
     {
-        int temp = Convert.ToInt32(lblCurrentPage.Text);
-        if (temp == 1)
+        int currentPage = Convert.ToInt32(lblCurrentPage.Text);
+        if (currentPage == 1)
         {
             DataFill(1);
         }
         else
         {
-            DataFill(temp - 1);
+            DataFill(currentPage - 1);
         }
     }
     protected void lnkbtnNextPage_Click(object sender, System.EventArgs e)
     {
-        int temp = Convert.ToInt32(lblCurrentPage.Text);
+        int currentPage = Convert.ToInt32(lblCurrentPage.Text);
         // On the last page, Next redraws the same page rather than going past the page count.
-        if (temp == Convert.ToInt32(lblPageInfo.Text))
+        if (currentPage == Convert.ToInt32(lblPageInfo.Text))
         {
-            DataFill(temp);
+            DataFill(currentPage);
         }
         else
         {
-            DataFill(temp + 1);
+            DataFill(currentPage + 1);
         }
     }
     protected void lnkbtnLastPage_Click(object sender, System.EventArgs e)
@@ -186,16 +186,16 @@ public partial class Lanletia_News_Index : System.Web.UI.Page
     {
         if (Utility.Utility.IsNum(txtJumpTo.Text.Trim()))
         {
-            int i = Convert.ToInt32(txtJumpTo.Text.Trim());
+            int goPage = Convert.ToInt32(txtJumpTo.Text.Trim());
             // Page numbers outside 1 to the page count are refused, and the box is reset to the
             // current page without a reload. Text that is not a number falls back to page 1.
-            if ((i > Convert.ToInt32(lblPageInfo.Text)) || (i <= 0))
+            if ((goPage > Convert.ToInt32(lblPageInfo.Text)) || (goPage <= 0))
             {
                 txtJumpTo.Text = lblCurrentPage.Text;
             }
             else
             {
-                DataFill(i);
+                DataFill(goPage);
             }
         }
         else

@@ -45,7 +45,7 @@ public partial class Lanletia_School_Index : System.Web.UI.Page
     private void DataFill(int currentPage)
     {
         IPersistenceService IPS = PersistenceService.Instance();
-        int pageCount = 0;
+        int totalRecord = 0;
 
         string strWhere = "From School s Where 1=1 ";
         int provinceId;
@@ -59,12 +59,12 @@ public partial class Lanletia_School_Index : System.Web.UI.Page
             strWhere = strWhere + " and s.CityID=" + cityId.ToString();
         }
         string strOrderby = " order by s.ID desc";
-        System.Collections.IList bowl = PersistenceService.Instance().Find(currentPage, PageSize, ref pageCount, strWhere, null, strOrderby);
+        System.Collections.IList schoolList = PersistenceService.Instance().Find(currentPage, PageSize, ref totalRecord, strWhere, null, strOrderby);
        
-        this.DL_School_List.DataSource = bowl;
+        this.DL_School_List.DataSource = schoolList;
         this.DL_School_List.DataBind();
-        lblTotalRecord.Text = pageCount.ToString();
-        lblPageInfo.Text = Math.Ceiling((Convert.ToDouble(pageCount) / PageSize)).ToString();
+        lblTotalRecord.Text = totalRecord.ToString();
+        lblPageInfo.Text = Math.Ceiling((Convert.ToDouble(totalRecord) / PageSize)).ToString();
         this.lblCurrentPage.Text = currentPage.ToString();
         this.txtJumpTo.Text = lblCurrentPage.Text;
 

@@ -27,15 +27,15 @@ public partial class Lanletia_Send_Mail_Index : System.Web.UI.Page
     private void DataFill(int currentPage)
     {
         SendMailService SendMailDAL = SendMailService.Instance();
-        int pageCount = 0;
+        int totalRecord = 0;
         string strFrom = "from SendMail";
         string strOrder= " Order By CreateDate Desc,ID Desc";
-        System.Collections.IList bowl = SendMailDAL.Find(strFrom, strOrder, currentPage, PageSize, ref pageCount);
+        System.Collections.IList sendMailList = SendMailDAL.Find(strFrom, strOrder, currentPage, PageSize, ref totalRecord);
       
-        this.DL_Send_Mail_List.DataSource = bowl;
+        this.DL_Send_Mail_List.DataSource = sendMailList;
         this.DL_Send_Mail_List.DataBind();
-        lblTotalRecord.Text = pageCount.ToString();
-        lblPageInfo.Text = Math.Ceiling((Convert.ToDouble(pageCount) / PageSize)).ToString();
+        lblTotalRecord.Text = totalRecord.ToString();
+        lblPageInfo.Text = Math.Ceiling((Convert.ToDouble(totalRecord) / PageSize)).ToString();
         this.lblCurrentPage.Text = currentPage.ToString();
         this.txtJumpTo.Text = lblCurrentPage.Text;
 

@@ -102,8 +102,8 @@ public partial class Lanletia_Student_Order_Index : System.Web.UI.Page
             strWhere += " and s.CityID=" + cityId.ToString();
         }
         string orderBy = " Order By s.CreateDate Desc";
-        IList tenatData = service.Find(strWhere, orderBy, currentPage, PageSize, ref TotalRecord);
-        DL_Student_Order_List.DataSource = tenatData;
+        IList orderList = service.Find(strWhere, orderBy, currentPage, PageSize, ref TotalRecord);
+        DL_Student_Order_List.DataSource = orderList;
         DL_Student_Order_List.DataBind();
         lblTotalRecord.Text = TotalRecord.ToString();
         // The page count is rounded up. For example, 41 records at 20 per page gives 3 pages, and

@@ -60,15 +60,15 @@ public partial class Lanletia_UserInfo_Index : System.Web.UI.Page
     #endregion
 
     #region 锁定账号显示
-    protected string GetIsPausedLoginName(object obj)
+    protected string GetIsPausedLoginName(object isPausedLogin)
     {
-        if (obj == null)
+        if (isPausedLogin == null)
         {
             return string.Empty;
         }
         else
         {
-            if (obj.ToString().Trim().ToLower() == "false" || obj.ToString().Trim().ToLower() == "0" || obj.ToString().Trim().ToLower() == "")
+            if (isPausedLogin.ToString().Trim().ToLower() == "false" || isPausedLogin.ToString().Trim().ToLower() == "0" || isPausedLogin.ToString().Trim().ToLower() == "")
             {
                 return string.Empty;
             }

@@ -109,8 +109,8 @@ public partial class Lanletia_UserTeacherInfo_Edit : System.Web.UI.Page
         // the check box item whose value equals it, and empty parts are dropped.
         if (!string.IsNullOrEmpty(_modelUserInfo.CanTeachType))
         {
-            string[] a = _modelUserInfo.CanTeachType.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
-            foreach (string str in a)
+            string[] canTeachTypes = _modelUserInfo.CanTeachType.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+            foreach (string str in canTeachTypes)
             {
                 for (int x = 0; x < cblCanTeachType.Items.Count; x++)
                 {
@@ -269,19 +269,19 @@ public partial class Lanletia_UserTeacherInfo_Edit : System.Web.UI.Page
 
         // Builds the same comma-separated format that Bind splits. For example, ticking A and B
         // gives "A,B" once the trailing comma is removed, and ticking none gives "".
-        string Str = string.Empty;
+        string canTeachType = string.Empty;
         foreach (ListItem item in cblCanTeachType.Items)
         {
             if (item.Selected == true)
             {
-                Str += item.Value.ToString() + ",";
+                canTeachType += item.Value.ToString() + ",";
             }
         }
-        if (Str.Length > 0)
+        if (canTeachType.Length > 0)
         {
-            Str = Str.Substring(0, Str.Length - 1);
+            canTeachType = canTeachType.Substring(0, canTeachType.Length - 1);
         }
-        _modelUserInfo.CanTeachType = Str;
+        _modelUserInfo.CanTeachType = canTeachType;
         _modelUserInfo.AskForMoney = txtAskForMoney.Text.ToString();
         _modelUserInfo.ResumeStatus = (ResumeStatus)Enum.Parse(typeof(ResumeStatus), rblResumeStatus.SelectedValue);
         _modelUserInfo.WhereFrom = (WhereFromState)Enum.Parse(typeof(WhereFromState), ddlWhereFrom.SelectedValue.ToString());

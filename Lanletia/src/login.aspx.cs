@@ -63,9 +63,9 @@ public class Lanletia_Login : System.Web.UI.Page
             UserPwd = FormsAuthentication.HashPasswordForStoringInConfigFile(admin_pass, "MD5");
 
             SystemAdminService sysAdminService = SystemAdminService.Instance();
-            bool flag = sysAdminService.Login(admin_user, UserPwd);
+            bool loggedIn = sysAdminService.Login(admin_user, UserPwd);
 
-            if (!flag)
+            if (!loggedIn)
             {
                 Jscript.AlertAndRedirect("用户名或密码出错，请重新登录！", url);
                 Response.End();

@@ -52,21 +52,21 @@ namespace Lanletia
             // The id is stored before the lookup, so a save after a failed lookup still uses this
             // id and gets null back.
             ViewState["id"] = id.ToString();
-            Friendlink s_Fkink = new Friendlink();
-            s_Fkink = FriendlinkService.Instance().GetDetailByID(id);
-            if (s_Fkink != null)
+            Friendlink friendlink = new Friendlink();
+            friendlink = FriendlinkService.Instance().GetDetailByID(id);
+            if (friendlink != null)
             {
-                txtEmail.Text = s_Fkink.Email;
-                txtQQMsn.Text = s_Fkink.QQMsn;
-                txtRank.Text = s_Fkink.Rank.ToString();
-                txtTel.Text = s_Fkink.Tel;
-                txtTitle.Text = s_Fkink.Title;
-                txtURL.Text = s_Fkink.URL;
-                txtUserName.Text = s_Fkink.UserName;
-                txtWebName.Text = s_Fkink.WebName;
-                cbxIsNes.Checked = s_Fkink.IsNew;
-                chxIsDel.Checked = s_Fkink.IsDel;
-                s_Fkink = null;
+                txtEmail.Text = friendlink.Email;
+                txtQQMsn.Text = friendlink.QQMsn;
+                txtRank.Text = friendlink.Rank.ToString();
+                txtTel.Text = friendlink.Tel;
+                txtTitle.Text = friendlink.Title;
+                txtURL.Text = friendlink.URL;
+                txtUserName.Text = friendlink.UserName;
+                txtWebName.Text = friendlink.WebName;
+                cbxIsNes.Checked = friendlink.IsNew;
+                chxIsDel.Checked = friendlink.IsDel;
+                friendlink = null;
 
             }
         }
@@ -91,21 +91,21 @@ namespace Lanletia
             }
 
             // The record is re-read by the stored id and updated in place.
-            Friendlink s_Fklink = FriendlinkService.Instance().GetDetailByID(int.Parse(ViewState["id"].ToString()));
+            Friendlink friendlink = FriendlinkService.Instance().GetDetailByID(int.Parse(ViewState["id"].ToString()));
 
 
-            s_Fklink.IsDel = this.chxIsDel.Checked;
-            s_Fklink.IsNew = this.cbxIsNes.Checked;
-            s_Fklink.Email = txtEmail.Text;
-            s_Fklink.QQMsn = txtQQMsn.Text;
+            friendlink.IsDel = this.chxIsDel.Checked;
+            friendlink.IsNew = this.cbxIsNes.Checked;
+            friendlink.Email = txtEmail.Text;
+            friendlink.QQMsn = txtQQMsn.Text;
             // txtRank holds digits, checked above.
-            s_Fklink.Rank = int.Parse(txtRank.Text.ToString());
-            s_Fklink.Tel = txtTel.Text;
-            s_Fklink.Title = txtTitle.Text;
-            s_Fklink.URL = txtURL.Text;
-            s_Fklink.UserName = txtUserName.Text;
-            s_Fklink.WebName = txtWebName.Text;
-            FriendlinkService.Instance().Save(s_Fklink);
+            friendlink.Rank = int.Parse(txtRank.Text.ToString());
+            friendlink.Tel = txtTel.Text;
+            friendlink.Title = txtTitle.Text;
+            friendlink.URL = txtURL.Text;
+            friendlink.UserName = txtUserName.Text;
+            friendlink.WebName = txtWebName.Text;
+            FriendlinkService.Instance().Save(friendlink);
 
 
             Jscript.AlertAndRedirect("修改成功！", "Friendlink_Index.aspx");

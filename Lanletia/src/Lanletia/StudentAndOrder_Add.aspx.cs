@@ -315,10 +315,10 @@ namespace Lanletia
 
 
 
-            PersistenceService persisserService = PersistenceService.Instance();
+            PersistenceService persistenceService = PersistenceService.Instance();
 
 
-            persisserService.SaveOrUpdate(user);
+            persistenceService.SaveOrUpdate(user);
 
 
 
@@ -350,7 +350,7 @@ namespace Lanletia
 
 
 
-                persisserService.SaveOrUpdate(order);
+                persistenceService.SaveOrUpdate(order);
 
 
 
