@@ -77,7 +77,7 @@ public partial class Lanletia_Attestation : System.Web.UI.Page
         {
            
             // The dropdown value is read as a state name, and its integer goes into the filter.
-            whereContent = whereContent + " and AttestationState=" + ((int)Enum.Parse(typeof(AttestationState), DropDownList1.SelectedValue.ToString())).ToString();
+            whereContent = whereContent + " and AttestationState=" + ((int)Enum.Parse(typeof(AttestationState), DropDownList1.SelectedValue)).ToString();
         }
         //order by 语句
         string orderby = " Order by AttestationState Asc, AttestationStateCommitDateTime desc";

@@ -42,7 +42,7 @@ public partial class Lanletia_CanTeachScience_Add : System.Web.UI.Page
             Utility.Jscript.AlertAndRedirect("可教授课程不能为空！", "CanTeachScience_Add.aspx");
             Response.End();
         }
-        if (!Utility.Utility.IsNum(ddlCanTeachScienceTypeID.SelectedValue.ToString()) || ddlCanTeachScienceTypeID.SelectedValue == "0")
+        if (!Utility.Utility.IsNum(ddlCanTeachScienceTypeID.SelectedValue) || ddlCanTeachScienceTypeID.SelectedValue == "0")
         {
             Utility.Jscript.AlertAndRedirect("请选择类别！","CanTeachScience_Add.aspx");
             Response.End();
@@ -62,7 +62,7 @@ public partial class Lanletia_CanTeachScience_Add : System.Web.UI.Page
             {
                 DomainModel.Entities.CanTeachScience m4CanTeachScience = new DomainModel.Entities.CanTeachScience();
                 m4CanTeachScience.CanTeachScienceName = i.Trim();
-                m4CanTeachScience.CanTeachScienceTypeID = int.Parse(ddlCanTeachScienceTypeID.SelectedValue.ToString());
+                m4CanTeachScience.CanTeachScienceTypeID = int.Parse(ddlCanTeachScienceTypeID.SelectedValue);
                 m4CanTeachScience.Orders = int.Parse(txtOrders.Text.Trim());
                 m4CanTeachScience.IsDel = chxIsDel.Checked;
                 MIROVIA.AF.Persistence.PersistenceService.Instance().Save(m4CanTeachScience);
@@ -77,7 +77,7 @@ public partial class Lanletia_CanTeachScience_Add : System.Web.UI.Page
             #region 单一属性添加
             DomainModel.Entities.CanTeachScience m4CanTeachScience = new DomainModel.Entities.CanTeachScience();
             m4CanTeachScience.CanTeachScienceName = txtCanTeachScienceName.Text.Trim();
-            m4CanTeachScience.CanTeachScienceTypeID = int.Parse(ddlCanTeachScienceTypeID.SelectedValue.ToString());
+            m4CanTeachScience.CanTeachScienceTypeID = int.Parse(ddlCanTeachScienceTypeID.SelectedValue);
             m4CanTeachScience.Orders = int.Parse(txtOrders.Text.Trim());
             m4CanTeachScience.IsDel = chxIsDel.Checked;
             MIROVIA.AF.Persistence.PersistenceService.Instance().Save(m4CanTeachScience);

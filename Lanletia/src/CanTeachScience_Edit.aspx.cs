@@ -96,7 +96,7 @@ public partial class Lanletia_CanTeachScience_Edit : System.Web.UI.Page
             Response.End();
         }
         // A value of "0" counts as no category chosen.
-        if (!Utility.Utility.IsNum(ddlCanTeachScienceTypeID.SelectedValue.ToString()) || ddlCanTeachScienceTypeID.SelectedValue.ToString() == "0")
+        if (!Utility.Utility.IsNum(ddlCanTeachScienceTypeID.SelectedValue) || ddlCanTeachScienceTypeID.SelectedValue == "0")
         {
             Utility.Jscript.AlertAndRedirect("请选择科目类别！", "CanTeachScience_Index.aspx");
             Response.End();
@@ -112,7 +112,7 @@ public partial class Lanletia_CanTeachScience_Edit : System.Web.UI.Page
         // The current row is reloaded, and only the edited fields are overwritten.
         DomainModel.Entities.CanTeachScience cts = PersistenceService.Instance().GetObject<DomainModel.Entities.CanTeachScience>(int.Parse(this.ViewState["id"].ToString()));
         cts.CanTeachScienceName = txtCanTeachScienceName.Text.Trim();
-        cts.CanTeachScienceTypeID = int.Parse(ddlCanTeachScienceTypeID.SelectedValue.ToString());
+        cts.CanTeachScienceTypeID = int.Parse(ddlCanTeachScienceTypeID.SelectedValue);
         cts.Orders = int.Parse(txtOrders.Text.Trim());
         cts.IsDel = chxIsDel.Checked;
         PersistenceService.Instance().Update(cts);

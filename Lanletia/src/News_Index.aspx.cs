@@ -109,11 +109,11 @@ public partial class Lanletia_News_Index : System.Web.UI.Page
 
         string hqlOrderBy = " Order By n.AddTime desc";
 
-        if (ddlNewsType.SelectedValue.ToString().Trim().ToLower() != "0")
+        if (ddlNewsType.SelectedValue.Trim().ToLower() != "0")
         {
             // The appended value is an integer made from the parsed enum, so only a valid NewsType
             // name can reach the query text. Any other name throws in Enum.Parse.
-            hql += " and n.Type=" + (int)(NewsType)Enum.Parse(typeof(NewsType), ddlNewsType.SelectedValue.ToString().Trim());
+            hql += " and n.Type=" + (int)(NewsType)Enum.Parse(typeof(NewsType), ddlNewsType.SelectedValue.Trim());
         }
         IList newsList = PersistenceService.Instance().Find(currentPage, PageSize, ref totalRecord, hql, null, hqlOrderBy);
 

@@ -71,7 +71,7 @@ public partial class Lanletia_Promotion_Edit : System.Web.UI.Page
         if (this.Request["id"] != null)
         {
             DomainModel.Entities.Promotion pro = PromotionService.Instance().GetDetail(int.Parse(Request["id"]));
-            pro.PV = int.Parse(txtPV.Text.ToString());
+            pro.PV = int.Parse(txtPV.Text);
             pro.Notes = txtNotes.Text.Trim();
             PromotionService.Instance().Save(pro);
             pro = null;
@@ -80,7 +80,7 @@ public partial class Lanletia_Promotion_Edit : System.Web.UI.Page
         else
         {
         DomainModel.Entities.Promotion pro = new DomainModel.Entities.Promotion();
-        pro.PV = int.Parse(txtPV.Text.ToString());
+        pro.PV = int.Parse(txtPV.Text);
         pro.Notes = txtNotes.Text.Trim();
         // The first save gives the new promotion its ID. The address is then built from that ID
         // and saved again, so base B with new ID 42 gives "B?id=42".

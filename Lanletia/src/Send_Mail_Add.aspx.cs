@@ -91,7 +91,7 @@ public class Lanletia_Send_Mail_Add : System.Web.UI.Page
         info.CreateDate = DateTime.Parse(txtCreateTime.Text);
         info.UserName = txtUserName.Text;
         info.UserEmail = txtUserEmail.Text;
-        info.Gender = rbtGender.SelectedValue.ToString();
+        info.Gender = rbtGender.SelectedValue;
         info.Phone = txtPhone.Text;
         info.Tel = txtTel.Text;
         info.Address = txtAddress.Text;

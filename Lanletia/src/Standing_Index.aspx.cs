@@ -45,7 +45,7 @@ public partial class Lanletia_Standing_Index : System.Web.UI.Page
         if (ddlUserStanding.SelectedValue != "")
         {
             // The selected name is turned into its enum integer for the query.
-            whereContent = whereContent + " and s.TeacherStanding=" + ((int)Enum.Parse(typeof(TeacherStanding), ddlUserStanding.SelectedValue.ToString())).ToString();
+            whereContent = whereContent + " and s.TeacherStanding=" + ((int)Enum.Parse(typeof(TeacherStanding), ddlUserStanding.SelectedValue)).ToString();
         }
 
         //order by 语句

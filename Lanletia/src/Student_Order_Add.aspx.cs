@@ -128,7 +128,7 @@ public class Lanletia_Student_Order_Add : System.Web.UI.Page
 
         model.CreateDate = DateTime.Parse(txtCreateTime.Text);
         model.CloseDate = DateTime.Parse(txtCloseDate.Text);
-        model.ProvinceID = int.Parse(ddlProvince.SelectedValue.ToString());
+        model.ProvinceID = int.Parse(ddlProvince.SelectedValue);
         model.CityID = int.Parse(Request["ddlCity"]);
         model.UserName = txtUserName.Text;
         model.Grade = (GradeState)Enum.Parse(typeof(GradeState), ddlGrade.SelectedValue);

@@ -177,7 +177,7 @@ public partial class Lanletia_Student_Order_Edit : System.Web.UI.Page
         model.CreateDate = DateTime.Parse(txtCreateTime.Text);
         // txtCloseDate has no validation, so text that is not a date throws here.
         model.CloseDate = DateTime.Parse(txtCloseDate.Text);
-        model.ProvinceID = int.Parse(ddlProvince.SelectedValue.ToString());
+        model.ProvinceID = int.Parse(ddlProvince.SelectedValue);
         model.CityID = int.Parse(Request["ddlCity"]);
         model.UserName = txtUserName.Text;
         model.Grade = (GradeState)Enum.Parse(typeof(GradeState), ddlGrade.SelectedValue);

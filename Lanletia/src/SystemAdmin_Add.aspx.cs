@@ -56,7 +56,7 @@ public partial class Lanletia_SystemAdmin_Add : System.Web.UI.Page
         {
             msgErr += "确认密码 不能为空！\\n";
         }
-        if (this.txtTruePwd1.Text.ToString().Trim().ToLower() != this.txtTruePwd.Text.ToString().Trim().ToLower())
+        if (this.txtTruePwd1.Text.Trim().ToLower() != this.txtTruePwd.Text.Trim().ToLower())
         {
             msgErr += "密码和确认密码 不一样，请重新再填！\\n";
         }
@@ -88,11 +88,11 @@ public partial class Lanletia_SystemAdmin_Add : System.Web.UI.Page
             return;
         }
 
-        string psUserName = this.txtUserName.Text.ToString().Trim();
-        string psTruePwd = this.txtTruePwd.Text.ToString().Trim();
+        string psUserName = this.txtUserName.Text.Trim();
+        string psTruePwd = this.txtTruePwd.Text.Trim();
         string psUserPwd = FormsAuthentication.HashPasswordForStoringInConfigFile(psTruePwd, "MD5");
         int piTypeID = 0;
-        switch (this.ddlTypeID.SelectedValue.ToString().Trim())
+        switch (this.ddlTypeID.SelectedValue.Trim())
         {
             case "超级管理员":
                 piTypeID = 2;

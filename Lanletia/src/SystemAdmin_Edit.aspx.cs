@@ -81,7 +81,7 @@ public partial class Lanletia_SystemAdmin_Edit : System.Web.UI.Page
         {
             strErr+="确认密码 不能为空！\\n";
         }
-        if (this.txtTruePwd1.Text.ToString().Trim().ToLower() != this.txtTruePwd.Text.ToString().Trim().ToLower())
+        if (this.txtTruePwd1.Text.Trim().ToLower() != this.txtTruePwd.Text.Trim().ToLower())
         {
             strErr += "密码和确认密码 不一样，请重新再填！\\n";
         }
@@ -111,11 +111,11 @@ public partial class Lanletia_SystemAdmin_Edit : System.Web.UI.Page
             Utility.Jscript.GoHistory(-1);
             return;
         }
-        string PassUserName = this.txtUserName.Text.ToString().Trim();
-        string PassTruePwd = this.txtTruePwd.Text.ToString().Trim();
+        string PassUserName = this.txtUserName.Text.Trim();
+        string PassTruePwd = this.txtTruePwd.Text.Trim();
         string UserPwd = FormsAuthentication.HashPasswordForStoringInConfigFile(PassTruePwd, "MD5");
         int PassTypeID = 0;
-        switch (this.ddlTypeID.SelectedValue.ToString().Trim())
+        switch (this.ddlTypeID.SelectedValue.Trim())
         {
             case "超级管理员":
                 PassTypeID = 2;

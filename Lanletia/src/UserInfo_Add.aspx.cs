@@ -92,7 +92,7 @@ public partial class Lanletia_UserInfo_Add : System.Web.UI.Page
         string QQNumber = this.txtQQNumber.Text.Trim();
         DateTime RegisterDate = string.IsNullOrEmpty(this.inputRegisterDate.Value.Trim()) ? DateTime.Parse("1900-1-1") : DateTime.Parse(this.inputRegisterDate.Value.Trim());
         string RegisterIP = Utility.Utility.GetClientIP();
-        bool Gender = RbnGender.SelectedValue.ToString() == "1" ? true : false;
+        bool Gender = RbnGender.SelectedValue == "1" ? true : false;
         int Birthday = string.IsNullOrEmpty(this.inputBirthday.Value.Trim()) ? 0 : DateTime.Parse(this.inputBirthday.Value.Trim()).Year;
         IDCardType IDCardType = (IDCardType)Enum.Parse(typeof(IDCardType), this.ddlIDCardType.SelectedValue);
         string IDCardNumber = this.txtIDCardNumber.Text.Trim();

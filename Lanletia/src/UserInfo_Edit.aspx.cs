@@ -134,11 +134,11 @@ public partial class Lanletia_UserInfo_Edit : System.Web.UI.Page
         model.PhoneNumber = this.txtPhoneNumber.Text;
         model.Postcode = this.txtPostcode.Text;
         model.QQNumber = this.txtQQNumber.Text;
-        model.RegisterDate = DateTime.Parse(inputRegisterDate.Value.ToString());
+        model.RegisterDate = DateTime.Parse(inputRegisterDate.Value);
         model.RegisterIP = this.txtRegisterIP.Text;
-        bool Gender= (this.RbnGender.SelectedValue.ToString() == "1" ? true : false);
+        bool Gender= (this.RbnGender.SelectedValue == "1" ? true : false);
         model.Gender = Gender;
-        model.Birthday = int.Parse(this.txtBirthday.Text.ToString());
+        model.Birthday = int.Parse(this.txtBirthday.Text);
         model.IDCardType = (IDCardType)Enum.Parse(typeof(IDCardType),ddlIDCardType.SelectedValue); 
         model.IDCardNumber = this.txtIDCardNumber.Text;
         model.PayPassword = this.txtPayPassword.Text;
@@ -147,13 +147,13 @@ public partial class Lanletia_UserInfo_Edit : System.Web.UI.Page
         model.BankProvince = this.txtBankProvince.Text;
         model.BankCity = this.txtBankCity.Text;
         model.BankCardNumber = this.txtBankCardNumber.Text;
-        model.PayInfoDate = DateTime.Parse(txtPayInfoDate.Text.ToString().Trim());
+        model.PayInfoDate = DateTime.Parse(txtPayInfoDate.Text.Trim());
         model.PayInfoIP = this.txtPayInfoIP.Text;
-        model.AccountBalance = decimal.Parse(txtAccountBalance.Text.ToString().Trim());
-        model.FreezeBalance = decimal.Parse(txtFreezeBalance.Text.ToString().Trim());
-        model.ChargeAmount = decimal.Parse(txtChargeAmount.Text.ToString().Trim());
-        model.Withdrawalamount = decimal.Parse(txtWithdrawalamount.Text.ToString().Trim());
-        model.CommissionAmount = decimal.Parse(txtCommissionAmount.Text.ToString().Trim());
+        model.AccountBalance = decimal.Parse(txtAccountBalance.Text.Trim());
+        model.FreezeBalance = decimal.Parse(txtFreezeBalance.Text.Trim());
+        model.ChargeAmount = decimal.Parse(txtChargeAmount.Text.Trim());
+        model.Withdrawalamount = decimal.Parse(txtWithdrawalamount.Text.Trim());
+        model.CommissionAmount = decimal.Parse(txtCommissionAmount.Text.Trim());
         if (chxIsPausedWithdrawal.Checked)
         {
             model.IsPausedWithdrawal = true;
@@ -179,12 +179,12 @@ public partial class Lanletia_UserInfo_Edit : System.Web.UI.Page
             model.IsPausedPay = false;
         }
         model.LastEditAdminName = this.txtLastEditAdminName.Text;
-        model.LastEditDate =    DateTime.Parse(txtLastEditDate.Text.ToString().Trim());
+        model.LastEditDate =    DateTime.Parse(txtLastEditDate.Text.Trim());
         model.BusinessId = this.txtBusinessId.Text;
-        model.PromotionUserID = int.Parse(txtPromotionUserID.Text.ToString().Trim());
+        model.PromotionUserID = int.Parse(txtPromotionUserID.Text.Trim());
         model.PromotionUserName = this.txtPromotionUserName.Text;
-        model.LastInvitatingDate = DateTime.Parse(txtLastInvitatingDate.Text.ToString().Trim());
-        model.InvitatedUserId = int.Parse(txtInvitatedUserId.Text.ToString().Trim());
+        model.LastInvitatingDate = DateTime.Parse(txtLastInvitatingDate.Text.Trim());
+        model.InvitatedUserId = int.Parse(txtInvitatedUserId.Text.Trim());
         if (chxInvitatingState.Checked)
         {
             model.InvitatingState = true;
@@ -193,11 +193,11 @@ public partial class Lanletia_UserInfo_Edit : System.Web.UI.Page
         {
             model.InvitatingState = false;
         }
-        model.InvitatingNumber = int.Parse(this.txtInvitatingNumber.Text.ToString());
-        model.UserLevel =(UserLevelState)Enum.Parse(typeof(UserLevelState), txtUserLevel.Text.ToString().Trim());            
+        model.InvitatingNumber = int.Parse(this.txtInvitatingNumber.Text);
+        model.UserLevel =(UserLevelState)Enum.Parse(typeof(UserLevelState), txtUserLevel.Text.Trim());            
         model.Power = this.txtPower.Text;
-        model.ActivityMark = int.Parse(txtActivityMark.Text.ToString().Trim());
-        model.InfoEditNum = int.Parse(txtInfoEditNum.Text.ToString().Trim());
+        model.ActivityMark = int.Parse(txtActivityMark.Text.Trim());
+        model.InfoEditNum = int.Parse(txtInfoEditNum.Text.Trim());
         model.IsDel = this.chxIsDel.Checked;
         if (UserInfoDAL.Update(model))
         {

@@ -249,10 +249,10 @@ public partial class Lanletia_UserTeacherInfo_Edit : System.Web.UI.Page
         _modelUserInfo.Profession = txtProfession.Text;
         _modelUserInfo.EducationDegree = ddlEducationDegree.SelectedValue;
         _modelUserInfo.Standing = ddlStanding.SelectedValue;
-        _modelUserInfo.OtherStanding = txtStanding.Text.ToString();
+        _modelUserInfo.OtherStanding = txtStanding.Text;
         _modelUserInfo.School = ddlSchool.SelectedValue;
         _modelUserInfo.ProfessionalTitle = txtProfessionalTitle.Text;
-        _modelUserInfo.TeachingAge = string.IsNullOrEmpty(txtTeachingAge.Text) ? 0 : int.Parse(txtTeachingAge.Text.ToString());
+        _modelUserInfo.TeachingAge = string.IsNullOrEmpty(txtTeachingAge.Text) ? 0 : int.Parse(txtTeachingAge.Text);
         _modelUserInfo.LastServiceSchool = txtLastServiceSchool.Text;
         _modelUserInfo.TeachScience = ddlTeachScience.SelectedValue;
         _modelUserInfo.TeachSchoolType = txtTeachSchoolType.Text;
@@ -263,7 +263,7 @@ public partial class Lanletia_UserTeacherInfo_Edit : System.Web.UI.Page
         _modelUserInfo.OthersTeachScience = txtOthersTeachScience.Text.Trim();
         _modelUserInfo.Certification = txtCertification.Text.Trim();
         _modelUserInfo.OnselfDescription = txtOnselfDescription.Text.Trim();
-        _modelUserInfo.CanTeachAddress = ddlCanTeachAddress.SelectedValue.ToString();
+        _modelUserInfo.CanTeachAddress = ddlCanTeachAddress.SelectedValue;
         _modelUserInfo.CanTeachDetailsAddress = txtCanTeachDetailsAddress.Text.Trim();
         _modelUserInfo.TeachResume = txtTeachResume.Text;
 
@@ -274,7 +274,7 @@ public partial class Lanletia_UserTeacherInfo_Edit : System.Web.UI.Page
         {
             if (item.Selected == true)
             {
-                canTeachType += item.Value.ToString() + ",";
+                canTeachType += item.Value + ",";
             }
         }
         if (canTeachType.Length > 0)
@@ -282,9 +282,9 @@ public partial class Lanletia_UserTeacherInfo_Edit : System.Web.UI.Page
             canTeachType = canTeachType.Substring(0, canTeachType.Length - 1);
         }
         _modelUserInfo.CanTeachType = canTeachType;
-        _modelUserInfo.AskForMoney = txtAskForMoney.Text.ToString();
+        _modelUserInfo.AskForMoney = txtAskForMoney.Text;
         _modelUserInfo.ResumeStatus = (ResumeStatus)Enum.Parse(typeof(ResumeStatus), rblResumeStatus.SelectedValue);
-        _modelUserInfo.WhereFrom = (WhereFromState)Enum.Parse(typeof(WhereFromState), ddlWhereFrom.SelectedValue.ToString());
+        _modelUserInfo.WhereFrom = (WhereFromState)Enum.Parse(typeof(WhereFromState), ddlWhereFrom.SelectedValue);
         
         try
         {

@@ -49,7 +49,7 @@ namespace Lanletia
             fl.IsNew = cbxIsNes.Checked;
             fl.QQMsn = txtQQMsn.Text;
             // The rank box holds digits, checked above.
-            fl.Rank = int.Parse(txtRank.Text.ToString());
+            fl.Rank = int.Parse(txtRank.Text);
             fl.Tel = txtTel.Text;
             fl.Title = txtTitle.Text;
             fl.URL = txtURL.Text;

@@ -99,7 +99,7 @@ namespace Lanletia
             friendlink.Email = txtEmail.Text;
             friendlink.QQMsn = txtQQMsn.Text;
             // txtRank holds digits, checked above.
-            friendlink.Rank = int.Parse(txtRank.Text.ToString());
+            friendlink.Rank = int.Parse(txtRank.Text);
             friendlink.Tel = txtTel.Text;
             friendlink.Title = txtTitle.Text;
             friendlink.URL = txtURL.Text;

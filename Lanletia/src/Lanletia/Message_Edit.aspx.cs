@@ -53,7 +53,7 @@ namespace Lanletia
             {
                 // Each list item shows the state's display name and carries the enum's integer
                 // value, which is what btnAdd_Click parses back into MessageState.
-                ddlState.Items.Add(new ListItem(GetStateName(s.ToString()), ((int)(MessageState)Enum.Parse(typeof(MessageState), s.ToString())).ToString()));
+                ddlState.Items.Add(new ListItem(GetStateName(s), ((int)(MessageState)Enum.Parse(typeof(MessageState), s)).ToString()));
             }
             // The "0" placeholder goes in at index 0 after the real states. Selecting it and
             // saving parses 0 into MessageState even if no state has that value.
@@ -135,8 +135,8 @@ namespace Lanletia
             message.State = (MessageState)Enum.Parse(typeof(MessageState), ddlState.SelectedValue);
             // DateTime.Parse has no format check here, so text that is not a date throws before
             // Update is called.
-            message.CreateDate = DateTime.Parse(txtCreateDate.Text.ToString());
-            message.LastModified = DateTime.Parse(txtLastModified.Text.ToString());
+            message.CreateDate = DateTime.Parse(txtCreateDate.Text);
+            message.LastModified = DateTime.Parse(txtLastModified.Text);
             if (chxIsDel.Checked)
             {
                 message.IsDel = true;

@@ -75,10 +75,10 @@ namespace Lanletia
                     SEO ui = SEOService.Instance().GetDetail(id);
                     if (ui != null)
                     {
-                        ui.PageUrl = txtPageUrl.Text.ToString().Trim();
-                        ui.Title = txtTitle.Text.ToString().Trim();
-                        ui.KeyWords = txtKeyWords.Text.ToString().Trim();
-                        ui.Description = txtDescription.Text.ToString().Trim();
+                        ui.PageUrl = txtPageUrl.Text.Trim();
+                        ui.Title = txtTitle.Text.Trim();
+                        ui.KeyWords = txtKeyWords.Text.Trim();
+                        ui.Description = txtDescription.Text.Trim();
                         SEOService.Instance().Save(ui);
                         ui = null;
                         // After an edit the page reloads on the same ID so the saved values are
@@ -95,10 +95,10 @@ namespace Lanletia
                 else
                 {
                     SEO ui = new SEO();
-                    ui.PageUrl = txtPageUrl.Text.ToString().Trim();
-                    ui.Title = txtTitle.Text.ToString().Trim();
-                    ui.KeyWords = txtKeyWords.Text.ToString().Trim();
-                    ui.Description = txtDescription.Text.ToString().Trim();
+                    ui.PageUrl = txtPageUrl.Text.Trim();
+                    ui.Title = txtTitle.Text.Trim();
+                    ui.KeyWords = txtKeyWords.Text.Trim();
+                    ui.Description = txtDescription.Text.Trim();
                     SEOService.Instance().Save(ui);
                     ui = null;
                     Jscript.AlertAndRedirect("添加成功！", "Seo_Page_Index.aspx");
