@@ -132,9 +132,7 @@ public partial class Lanletia_UserInfo_Index : System.Web.UI.Page
     #region 分配老师管理权限
     public string AddTecharURL(string SarialNumber)
     {
-        string strURL;
-        strURL = "&nbsp;&nbsp;<a href=\"UserTeacherInfo_Edit.aspx?id=" +  SarialNumber + "\">管理</a>";       
-        return strURL;
+        return "&nbsp;&nbsp;<a href=\"UserTeacherInfo_Edit.aspx?id=" +  SarialNumber + "\">管理</a>";
     }
     #endregion
 

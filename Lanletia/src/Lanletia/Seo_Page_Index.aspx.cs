@@ -39,8 +39,7 @@ namespace Lanletia
                 return string.Empty;
             }
             var url = ConfigData.WebUrl + pageUrl;
-            var link = string.Format("<a href=\"{0}\" target=\"_blank\">{1}</a>", url, pageUrl);
-            return link;
+            return string.Format("<a href=\"{0}\" target=\"_blank\">{1}</a>", url, pageUrl);
         }
 
 
