@@ -5,7 +5,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-//myUsing
 using Utility;
 using MIROVIA.Enums;
 using MIROVIA.Services;

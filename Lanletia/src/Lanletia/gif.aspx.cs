@@ -10,7 +10,7 @@ namespace Lanletia
     using System.Security.Cryptography;
 
     /// <summary>
-    ///	vieworder 的摘要说明。
+    ///	验证码图片。
     /// </summary>
     public partial class gif : System.Web.UI.Page
     {
@@ -91,7 +91,7 @@ namespace Lanletia
 			// Ends the response so no page markup follows the image data.
 			Response.End();
 		}
-		#region 随机生成none位数字字母数组
+		#region 随机生成n位数字
 		/// <summary>
 		/// Returns vCodeNum decimal digits; zero or a negative count gives an empty string.
 		/// </summary>
