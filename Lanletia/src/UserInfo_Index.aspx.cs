@@ -60,15 +60,15 @@ public partial class Lanletia_UserInfo_Index : System.Web.UI.Page
     #endregion
 
     #region 锁定账号显示
-    protected string GetIsPausedLoginName(object obj)
+    protected string GetIsPausedLoginName(object isPausedLogin)
     {
-        if (obj == null)
+        if (isPausedLogin == null)
         {
             return string.Empty;
         }
         else
         {
-            if (obj.ToString().Trim().ToLower() == "false" || obj.ToString().Trim().ToLower() == "0" || obj.ToString().Trim().ToLower() == "")
+            if (isPausedLogin.ToString().Trim().ToLower() == "false" || isPausedLogin.ToString().Trim().ToLower() == "0" || isPausedLogin.ToString().Trim().ToLower() == "")
             {
                 return string.Empty;
             }
@@ -132,9 +132,7 @@ public partial class Lanletia_UserInfo_Index : System.Web.UI.Page
     #region 分配老师管理权限
     public string AddTecharURL(string SarialNumber)
     {
-        string strURL;
-        strURL = "&nbsp;&nbsp;<a href=\"UserTeacherInfo_Edit.aspx?id=" +  SarialNumber + "\">管理</a>";       
-        return strURL;
+        return "&nbsp;&nbsp;<a href=\"UserTeacherInfo_Edit.aspx?id=" +  SarialNumber + "\">管理</a>";
     }
     #endregion
 

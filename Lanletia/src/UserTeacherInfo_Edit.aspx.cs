@@ -109,8 +109,8 @@ public partial class Lanletia_UserTeacherInfo_Edit : System.Web.UI.Page
         // the check box item whose value equals it, and empty parts are dropped.
         if (!string.IsNullOrEmpty(_modelUserInfo.CanTeachType))
         {
-            string[] a = _modelUserInfo.CanTeachType.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
-            foreach (string str in a)
+            string[] canTeachTypes = _modelUserInfo.CanTeachType.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+            foreach (string str in canTeachTypes)
             {
                 for (int x = 0; x < cblCanTeachType.Items.Count; x++)
                 {
@@ -249,10 +249,10 @@ public partial class Lanletia_UserTeacherInfo_Edit : System.Web.UI.Page
         _modelUserInfo.Profession = txtProfession.Text;
         _modelUserInfo.EducationDegree = ddlEducationDegree.SelectedValue;
         _modelUserInfo.Standing = ddlStanding.SelectedValue;
-        _modelUserInfo.OtherStanding = txtStanding.Text.ToString();
+        _modelUserInfo.OtherStanding = txtStanding.Text;
         _modelUserInfo.School = ddlSchool.SelectedValue;
         _modelUserInfo.ProfessionalTitle = txtProfessionalTitle.Text;
-        _modelUserInfo.TeachingAge = string.IsNullOrEmpty(txtTeachingAge.Text) ? 0 : int.Parse(txtTeachingAge.Text.ToString());
+        _modelUserInfo.TeachingAge = string.IsNullOrEmpty(txtTeachingAge.Text) ? 0 : int.Parse(txtTeachingAge.Text);
         _modelUserInfo.LastServiceSchool = txtLastServiceSchool.Text;
         _modelUserInfo.TeachScience = ddlTeachScience.SelectedValue;
         _modelUserInfo.TeachSchoolType = txtTeachSchoolType.Text;
@@ -263,28 +263,28 @@ public partial class Lanletia_UserTeacherInfo_Edit : System.Web.UI.Page
         _modelUserInfo.OthersTeachScience = txtOthersTeachScience.Text.Trim();
         _modelUserInfo.Certification = txtCertification.Text.Trim();
         _modelUserInfo.OnselfDescription = txtOnselfDescription.Text.Trim();
-        _modelUserInfo.CanTeachAddress = ddlCanTeachAddress.SelectedValue.ToString();
+        _modelUserInfo.CanTeachAddress = ddlCanTeachAddress.SelectedValue;
         _modelUserInfo.CanTeachDetailsAddress = txtCanTeachDetailsAddress.Text.Trim();
         _modelUserInfo.TeachResume = txtTeachResume.Text;
 
         // Builds the same comma-separated format that Bind splits. For example, ticking A and B
         // gives "A,B" once the trailing comma is removed, and ticking none gives "".
-        string Str = string.Empty;
+        string canTeachType = string.Empty;
         foreach (ListItem item in cblCanTeachType.Items)
         {
             if (item.Selected == true)
             {
-                Str += item.Value.ToString() + ",";
+                canTeachType += item.Value + ",";
             }
         }
-        if (Str.Length > 0)
+        if (canTeachType.Length > 0)
         {
-            Str = Str.Substring(0, Str.Length - 1);
+            canTeachType = canTeachType.Substring(0, canTeachType.Length - 1);
         }
-        _modelUserInfo.CanTeachType = Str;
-        _modelUserInfo.AskForMoney = txtAskForMoney.Text.ToString();
+        _modelUserInfo.CanTeachType = canTeachType;
+        _modelUserInfo.AskForMoney = txtAskForMoney.Text;
         _modelUserInfo.ResumeStatus = (ResumeStatus)Enum.Parse(typeof(ResumeStatus), rblResumeStatus.SelectedValue);
-        _modelUserInfo.WhereFrom = (WhereFromState)Enum.Parse(typeof(WhereFromState), ddlWhereFrom.SelectedValue.ToString());
+        _modelUserInfo.WhereFrom = (WhereFromState)Enum.Parse(typeof(WhereFromState), ddlWhereFrom.SelectedValue);
         
         try
         {
