@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="_Default.aspx.cs" Inherits="Web._Default" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Default.aspx.cs" Inherits="Web._Default" %>
 <%@ Register Src="~/Controls/Top.ascx" TagName="Top" TagPrefix="uc" %>
 <%@ Register Src="~/Controls/Head.ascx" TagName="Head" TagPrefix="uc" %>
 <%@ Register Src="~/Controls/Login.ascx" TagName="Login" TagPrefix="uc" %>
