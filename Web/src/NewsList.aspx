@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="News.aspx.cs" Inherits="Web.NewsList" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="NewsList.aspx.cs" Inherits="Web.NewsList" %>
 <%@ Register Src="~/Controls/Top.ascx" TagName="Top" TagPrefix="uc" %>
 <%@ Register Src="~/Controls/Head.ascx" TagName="Head" TagPrefix="uc" %>
 <%@ Register Src="~/Controls/Right2.ascx" TagName="Right2" TagPrefix="uc" %>
