@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Send_mail.aspx.cs" Inherits="Web.Send_Mail" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Send_Mail.aspx.cs" Inherits="Web.Send_Mail" %>
 <%@ Register Src="~/Controls/bottom.ascx" TagName="bottom" TagPrefix="uc" %>
 <!DOCTYPE html>
 <html>
