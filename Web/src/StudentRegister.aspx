@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Student_Register.aspx.cs" Inherits="Web.StudentRegister" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="StudentRegister.aspx.cs" Inherits="Web.StudentRegister" %>
 <%@ Register Src="~/Controls/bottom.ascx" TagName="bottom" TagPrefix="uc" %>
 <!DOCTYPE html>
 <html>
