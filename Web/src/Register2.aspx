@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Register1.aspx.cs" Inherits="Web.Register2" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Register2.aspx.cs" Inherits="Web.Register2" %>
 <%@ Register Src="~/Controls/Top.ascx" TagName="Top" TagPrefix="uc" %>
 <%@ Register Src="~/Controls/Head.ascx" TagName="Head" TagPrefix="uc" %>
 <%@ Register Src="~/Controls/RegisterRight.ascx" TagName="RegisterRight" TagPrefix="uc" %>
