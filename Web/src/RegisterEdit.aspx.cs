@@ -93,7 +93,7 @@ namespace Web
             this.WhereFromDiv.Visible = false;
             if (!string.IsNullOrEmpty(the_UserInfoEntiti.Photo))
             {
-                this.PhotoImgUrl = the_UserInfoEntiti.Photo.ToString();
+                this.PhotoImgUrl = the_UserInfoEntiti.Photo;
             }
             if (!string.IsNullOrEmpty(the_UserInfoEntiti.SarialNumber))
             {
@@ -126,38 +126,38 @@ namespace Web
                 this.Email.Attributes.Add("readonly", "true");
             }
             this.WorkAddress.Value = Server.HtmlDecode(the_UserInfoEntiti.WorkAddress);
-            int result = 0;
-            string[] strArray = (the_UserInfoEntiti.CanTeachScience ?? "").Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+            int scienceID = 0;
+            string[] sciences = (the_UserInfoEntiti.CanTeachScience ?? "").Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
             this.lbCanTeachScience2.Items.Clear();
-            for (int j = 0; j < strArray.Length; j++)
+            for (int j = 0; j < sciences.Length; j++)
             {
-                if (int.TryParse(strArray[j].ToString(), out result))
+                if (int.TryParse(sciences[j], out scienceID))
                 {
-                    this.lbCanTeachScience2.Items.Add(new ListItem(CanTeachScienceService.Instance().GetCanTeachScienceAllName(result), strArray[j]));
+                    this.lbCanTeachScience2.Items.Add(new ListItem(CanTeachScienceService.Instance().GetCanTeachScienceAllName(scienceID), sciences[j]));
                 }
                 else
                 {
-                    this.lbCanTeachScience2.Items.Add(new ListItem(CanTeachScienceService.Instance().GetCanTeachScienceIDByName(strArray[j]), strArray[j]));
+                    this.lbCanTeachScience2.Items.Add(new ListItem(CanTeachScienceService.Instance().GetCanTeachScienceIDByName(sciences[j]), sciences[j]));
                 }
             }
             this.OthersTeachScience.Value = Utility.SqlDecode(Server.HtmlDecode(the_UserInfoEntiti.OthersTeachScience));
             this.Certification.Value = Utility.SqlDecode(Server.HtmlDecode(the_UserInfoEntiti.Certification));
             this.OnselfDescription.Value = Utility.SqlDecode(Server.HtmlDecode(the_UserInfoEntiti.OnselfDescription));
-            string[] strArray2 = (the_UserInfoEntiti.CanTeachAddress ?? "").Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+            string[] addresses = (the_UserInfoEntiti.CanTeachAddress ?? "").Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
             this.lbCanTeachAddress2.Items.Clear();
-            for (int k = 0; k < strArray2.Length; k++)
+            for (int k = 0; k < addresses.Length; k++)
             {
-                this.lbCanTeachAddress2.Items.Add(new ListItem(strArray2[k], strArray2[k]));
+                this.lbCanTeachAddress2.Items.Add(new ListItem(addresses[k], addresses[k]));
             }
             this.CanTeachDetailsAddress.Value = Utility.SqlDecode(Server.HtmlDecode(the_UserInfoEntiti.CanTeachDetailsAddress));
             if (!string.IsNullOrEmpty(the_UserInfoEntiti.CanTeachType))
             {
-                string[] strArray3 = the_UserInfoEntiti.CanTeachType.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
-                foreach (string str in strArray3)
+                string[] teachTypes = the_UserInfoEntiti.CanTeachType.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+                foreach (string teachType in teachTypes)
                 {
                     for (int l = 0; l < this.cblCanTeachType.Items.Count; l++)
                     {
-                        if (this.cblCanTeachType.Items[l].Value == str)
+                        if (this.cblCanTeachType.Items[l].Value == teachType)
                         {
                             this.cblCanTeachType.Items[l].Selected = true;
                         }
@@ -262,9 +262,9 @@ namespace Web
                 {
                     AreaService.Instance().SetFirstCanTeacherAddress();
                 }
-                catch (Exception exception2)
+                catch (Exception exception)
                 {
-                    Jscript.AlertAndRedirect(exception2.Message, "/default.aspx");
+                    Jscript.AlertAndRedirect(exception.Message, "/default.aspx");
                 }
             }
             AddressModles = PersistenceService.Instance().GetDataByHQL("from CanTeachAddress c Where c.ProvinceID='" + (ProvinceID ?? "").Replace("'", "''") + "' and c.CityID='" + (CityID ?? "").Replace("'", "''") + "'");
@@ -485,7 +485,7 @@ namespace Web
             }
             else
             {
-                if (int.Parse(this.teacherStanding.Value) == 4)
+                if (int.Parse(this.teacherStanding.Value) == (int) MIROVIA.Enums.TeacherStanding.专业人士其它)
                 {
                     if (string.IsNullOrEmpty(base.Request["txtStanding"]))
                     {
@@ -500,7 +500,7 @@ namespace Web
                     this.ddlStanding.Focus();
                     return;
                 }
-                if (int.Parse(this.teacherStanding.Value) == 2)
+                if (int.Parse(this.teacherStanding.Value) == (int) MIROVIA.Enums.TeacherStanding.专业教师)
                 {
                     if (string.IsNullOrEmpty(this.ddlProfessionalTitle.SelectedValue))
                     {
@@ -615,7 +615,7 @@ namespace Web
                             Jscript.Alert("所获证书", this.Page);
                             this.Certification.Focus();
                         }
-                        else if (this.Certification.Value.Length > 0x4b0)
+                        else if (this.Certification.Value.Length > 1200)
                         {
                             Jscript.Alert("所获证书内容不能超过1200个字符！", this.Page);
                             this.Certification.Focus();
@@ -625,12 +625,12 @@ namespace Web
                             Jscript.Alert("自我描述", this.Page);
                             this.OnselfDescription.Focus();
                         }
-                        else if (this.OnselfDescription.Value.Length > 0x4b0)
+                        else if (this.OnselfDescription.Value.Length > 1200)
                         {
                             Jscript.Alert("自我描述内容不能超过1200个字符！", this.Page);
                             this.OnselfDescription.Focus();
                         }
-                        else if ((addressCount < 1) || (addressCount > 0x12))
+                        else if ((addressCount < 1) || (addressCount > 18))
                         {
                             Jscript.Alert("可授课区域 请保持在1-18个之间", this.Page);
                             this.lbCanTeachAddress2.Focus();
@@ -649,7 +649,7 @@ namespace Web
                             currentUser.Postcode = Server.HtmlEncode(this.Postcode.Value);
                             currentUser.EducationDegree = this.ddlEducationDegree.SelectedValue;
                             currentUser.NativePlace = int.Parse(this.ddlProvince.SelectedValue);
-                            if (int.Parse(this.teacherStanding.Value) == 4)
+                            if (int.Parse(this.teacherStanding.Value) == (int) MIROVIA.Enums.TeacherStanding.专业人士其它)
                             {
                                 currentUser.Standing = "";
                                 currentUser.OtherStanding = base.Request["txtStanding"];
@@ -659,11 +659,11 @@ namespace Web
                                 currentUser.OtherStanding = "";
                                 currentUser.Standing = this.ddlStanding.SelectedValue;
                             }
-                            if (int.Parse(this.teacherStanding.Value) == 2)
+                            if (int.Parse(this.teacherStanding.Value) == (int) MIROVIA.Enums.TeacherStanding.专业教师)
                             {
-                                currentUser.ProfessionalTitle = this.ddlProfessionalTitle.SelectedValue.ToString();
-                                currentUser.TeachingAge = int.Parse(this.selTeachingAge.Value.ToString());
-                                currentUser.TeachSchoolType = this.ddlTeachSchoolType.SelectedValue.ToString();
+                                currentUser.ProfessionalTitle = this.ddlProfessionalTitle.SelectedValue;
+                                currentUser.TeachingAge = int.Parse(this.selTeachingAge.Value);
+                                currentUser.TeachSchoolType = this.ddlTeachSchoolType.SelectedValue;
                                 currentUser.LastServiceSchool = Server.HtmlEncode(base.Request["txtLastServiceSchool"]);
                                 currentUser.TeachScience = Server.HtmlEncode(this.selTeachScience.Value);
                             }
@@ -683,25 +683,25 @@ namespace Web
                             currentUser.ResumeStatus = MIROVIA.Enums.ResumeStatus.网站公开简历;
                             currentUser.WhereFrom = MIROVIA.Enums.WhereFromState.其它;
                             currentUser.IsDel = false;
-                            string str = Server.HtmlEncode(this.CanTeachScience.Value);
-                            currentUser.CanTeachScience = Server.HtmlEncode(str.Length > 0 ? str.Substring(0, str.Length - 1) : str);
+                            string canTeachScience = Server.HtmlEncode(this.CanTeachScience.Value);
+                            currentUser.CanTeachScience = Server.HtmlEncode(canTeachScience.Length > 0 ? canTeachScience.Substring(0, canTeachScience.Length - 1) : canTeachScience);
                             currentUser.OthersTeachScience = Server.HtmlEncode(Utility.SqlEncode(this.OthersTeachScience.Value));
-                            currentUser.Certification = Server.HtmlEncode(Utility.SqlEncode(Utility.LeftStr(this.Certification.Value, 0x3e8)));
-                            currentUser.OnselfDescription = Server.HtmlEncode(Utility.SqlEncode(Utility.LeftStr(this.OnselfDescription.Value, 0x4b0)));
-                            string str2 = Utility.LeftStr(this.CanTeachAddress.Value, 200);
-                            currentUser.CanTeachAddress = Server.HtmlEncode(Utility.SqlEncode(str2.Length > 0 ? str2.Substring(0, str2.Length - 1) : str2));
-                            currentUser.CanTeachDetailsAddress = Server.HtmlEncode(Utility.SqlEncode(Utility.LeftStr(this.CanTeachDetailsAddress.Value, 0x4b0)));
+                            currentUser.Certification = Server.HtmlEncode(Utility.SqlEncode(Utility.LeftStr(this.Certification.Value, 1000)));
+                            currentUser.OnselfDescription = Server.HtmlEncode(Utility.SqlEncode(Utility.LeftStr(this.OnselfDescription.Value, 1200)));
+                            string canTeachAddress = Utility.LeftStr(this.CanTeachAddress.Value, 200);
+                            currentUser.CanTeachAddress = Server.HtmlEncode(Utility.SqlEncode(canTeachAddress.Length > 0 ? canTeachAddress.Substring(0, canTeachAddress.Length - 1) : canTeachAddress));
+                            currentUser.CanTeachDetailsAddress = Server.HtmlEncode(Utility.SqlEncode(Utility.LeftStr(this.CanTeachDetailsAddress.Value, 1200)));
                             currentUser.TeachResume = Server.HtmlEncode(Utility.SqlEncode(this.TeachResume.Value));
-                            string str3 = string.Empty;
+                            string canTeachType = string.Empty;
                             foreach (ListItem item in this.cblCanTeachType.Items)
                             {
                                 if (item.Selected)
                                 {
-                                    str3 = str3 + item.Value.ToString() + ",";
+                                    canTeachType = canTeachType + item.Value + ",";
                                 }
                             }
-                            str3 = str3.Length > 0 ? str3.Substring(0, str3.Length - 1) : str3;
-                            currentUser.CanTeachType = str3;
+                            canTeachType = canTeachType.Length > 0 ? canTeachType.Substring(0, canTeachType.Length - 1) : canTeachType;
+                            currentUser.CanTeachType = canTeachType;
                             currentUser.AskForMoney = string.IsNullOrEmpty(base.Request["AskForMoney"]) ? "面议" : base.Request["AskForMoney"];
                             currentUser.ResumeStatus = (MIROVIA.Enums.ResumeStatus) Enum.Parse(typeof(MIROVIA.Enums.ResumeStatus), this.rblResumeStatus.SelectedValue);
                             if (this.ddlWhereFrom.SelectedValue == "")
@@ -763,25 +763,25 @@ namespace Web
                 else
                 {
                     int startIndex = fileName.LastIndexOf(".");
-                    string str2 = startIndex < 0 ? string.Empty : fileName.Substring(startIndex).ToLower();
-                    if (((((str2 != ".gif") && (str2 != ".jpg")) && (str2 != ".jpeg")) && (str2 != ".bmp")) && (str2 != ".png"))
+                    string extension = startIndex < 0 ? string.Empty : fileName.Substring(startIndex).ToLower();
+                    if (((((extension != ".gif") && (extension != ".jpg")) && (extension != ".jpeg")) && (extension != ".bmp")) && (extension != ".png"))
                     {
                         Jscript.Alert("文件格式不正确！", this.Page);
                     }
                     else
                     {
                         string newFileName = string.Empty;
-                        string str4 = DateTime.Now.Year.ToString();
-                        string str5 = DateTime.Now.Month.ToString();
-                        string str6 = DateTime.Now.Day.ToString();
-                        string fileLocateURL = "~/UpdateFile/BigPic/" + str4 + "/" + str5 + "/" + str6 + "/";
-                        string str8 = "~/UpdateFile/SmallPic/" + str4 + "/" + str5 + "/" + str6 + "/";
-                        int num3 = Utility.SaveThumbnailAs(this.photofile.PostedFile, fileLocateURL, 0xc4, 0xe0, 0, "HomeTeacher", 0, "", fileLocateURL, str8, 1, out newFileName);
-                        if (num3 == 1)
+                        string year = DateTime.Now.Year.ToString();
+                        string month = DateTime.Now.Month.ToString();
+                        string day = DateTime.Now.Day.ToString();
+                        string fileLocateURL = "~/UpdateFile/BigPic/" + year + "/" + month + "/" + day + "/";
+                        string smallFileLocateURL = "~/UpdateFile/SmallPic/" + year + "/" + month + "/" + day + "/";
+                        int saveResult = Utility.SaveThumbnailAs(this.photofile.PostedFile, fileLocateURL, 196, 224, 0, "HomeTeacher", 0, "", fileLocateURL, smallFileLocateURL, 1, out newFileName);
+                        if (saveResult == 1)
                         {
                             Jscript.Alert("文件格式不正确！", this.Page);
                         }
-                        else if (num3 == 2)
+                        else if (saveResult == 2)
                         {
                             Jscript.Alert("服务器在创建图片目录时异常，请联系网站管理员！", this.Page);
                         }
@@ -797,21 +797,21 @@ namespace Web
                             catch (Exception)
                             {
                             }
-                            string str9 = MIROVIA.Services.UserService.Instance().GetUserIDCookies();
-                            if (string.IsNullOrEmpty(str9))
+                            string userID = MIROVIA.Services.UserService.Instance().GetUserIDCookies();
+                            if (string.IsNullOrEmpty(userID))
                             {
                                 Jscript.AlertAndRedirect("您未登录或长时间不在线，请重新登录！", "/Login.aspx");
                             }
                             else
                             {
-                                DomainModel.Entities.Teacher teacher = (DomainModel.Entities.Teacher) PersistenceService.Instance().Get(typeof(DomainModel.Entities.Teacher), str9);
+                                DomainModel.Entities.Teacher teacher = (DomainModel.Entities.Teacher) PersistenceService.Instance().Get(typeof(DomainModel.Entities.Teacher), userID);
                                 if (teacher == null)
                                 {
                                     Jscript.AlertAndRedirect("不存在此用户！", "/Default.aspx");
                                 }
                                 else
                                 {
-                                    teacher.Photo = str8.Replace("~", "") + newFileName;
+                                    teacher.Photo = smallFileLocateURL.Replace("~", "") + newFileName;
                                     teacher.TeacherPhotoState = MIROVIA.Enums.TeacherPhotoState.Approved;
                                     PersistenceService.Instance().Update(teacher);
                                     teacher = null;
