@@ -191,10 +191,10 @@ namespace Web
             SEOService.Instance().SetSEO(this.Page);
             if (!this.Page.IsPostBack && (base.Request["OrderID"] != null))
             {
-                string queryString = DNTRequest.GetQueryString("OrderID");
-                if (!string.IsNullOrEmpty(queryString))
+                string orderID = DNTRequest.GetQueryString("OrderID");
+                if (!string.IsNullOrEmpty(orderID))
                 {
-                    this.Bind(queryString);
+                    this.Bind(orderID);
                     this.CheckUserIsRegister();
                 }
             }
