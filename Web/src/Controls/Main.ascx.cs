@@ -112,16 +112,16 @@ namespace Web.Controls
 
         private void BindTeacherMusic()
         {
-            IList canTeachSecienceByType = CanTeachScienceService.Instance().GetCanTeachSecienceByType(12);
-            if (canTeachSecienceByType != null)
+            IList musicSciences = CanTeachScienceService.Instance().GetCanTeachSecienceByType(12);
+            if (musicSciences != null)
             {
-                string str = string.Empty;
-                foreach (CanTeachScience science in canTeachSecienceByType)
+                string musicScienceIDs = string.Empty;
+                foreach (CanTeachScience science in musicSciences)
                 {
-                    str = str + science.ID.ToString() + ",";
+                    musicScienceIDs = musicScienceIDs + science.ID.ToString() + ",";
                 }
-                str = str.TrimEnd(new char[] { ',' });
-                IList teacherMusicList = TeacherService.Instance().GetTeacherMusicList(10, str);
+                musicScienceIDs = musicScienceIDs.TrimEnd(new char[] { ',' });
+                IList teacherMusicList = TeacherService.Instance().GetTeacherMusicList(10, musicScienceIDs);
                 if (teacherMusicList != null)
                 {
                     StringBuilder builder = new StringBuilder();
