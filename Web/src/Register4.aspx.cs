@@ -130,25 +130,25 @@ namespace Web
                 return;
             }
             //注册4 的Validation完成
-            string tmp = this.CanTeachScience.Value;
-            this.userInfoModel.CanTeachScience = tmp.Substring(0, tmp.Length - 1);
+            string canTeachScience = this.CanTeachScience.Value;
+            this.userInfoModel.CanTeachScience = canTeachScience.Substring(0, canTeachScience.Length - 1);
             this.userInfoModel.OthersTeachScience = this.OthersTeachScience.Value;
             this.userInfoModel.Certification = Utility.Utility.LeftStr(this.Certification.Value, 1000);
             this.userInfoModel.OnselfDescription = Utility.Utility.LeftStr(this.OnselfDescription.Value, 1200);
-            string tmp2 = Utility.Utility.LeftStr(this.CanTeachAddress.Value, 200);
-            this.userInfoModel.CanTeachAddress = tmp2.Substring(0, tmp2.Length - 1);
+            string canTeachAddress = Utility.Utility.LeftStr(this.CanTeachAddress.Value, 200);
+            this.userInfoModel.CanTeachAddress = canTeachAddress.Substring(0, canTeachAddress.Length - 1);
             this.userInfoModel.CanTeachDetailsAddress = Utility.Utility.LeftStr(this.CanTeachDetailsAddress.Value, 1200);
             this.userInfoModel.TeachResume = this.TeachResume.Value;
-            string tmp3 = "";
-            foreach (ListItem teacher in this.cblCanTeachType.Items)
+            string canTeachType = "";
+            foreach (ListItem item in this.cblCanTeachType.Items)
             {
-                if (teacher.Selected)
+                if (item.Selected)
                 {
-                    tmp3 = tmp3 + teacher.Value.ToString() + ",";
+                    canTeachType = canTeachType + item.Value + ",";
                 }
             }
-            tmp3 = tmp3.Length > 0 ? tmp3.Substring(0, tmp3.Length - 1) : tmp3;
-            this.userInfoModel.CanTeachType = tmp3;
+            canTeachType = canTeachType.Length > 0 ? canTeachType.Substring(0, canTeachType.Length - 1) : canTeachType;
+            this.userInfoModel.CanTeachType = canTeachType;
             this.userInfoModel.AskForMoney = this.AskForMoney.Value;
             this.userInfoModel.ResumeStatus = (MIROVIA.Enums.ResumeStatus)Enum.Parse(typeof(MIROVIA.Enums.ResumeStatus), this.rblResumeStatus.SelectedValue);
             if (this.ddlWhereFrom.SelectedValue == "")
