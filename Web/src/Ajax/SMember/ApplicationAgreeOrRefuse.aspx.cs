@@ -87,17 +87,17 @@ namespace Web.Ajax.SMember
 
                                     //只要没有对应申请状态为已同意的教员，该Order都可以被选择。
 
-                                    bool b = false;
+                                    bool alreadyAgreed = false;
                                     //如果之前已经有人被同意了
                                     foreach (StudentOrderApplication item in applicationList)
                                     {
                                         if (item.StudentOrderApplicationState == StudentOrderApplicationState.Succes)
                                         {
-                                            b = true;
+                                            alreadyAgreed = true;
                                         }
                                     }
                                     //说明之前已经有人在等待付款
-                                    if (b)
+                                    if (alreadyAgreed)
                                     {
                                         msg = "您之前已经有同意的教员了，不可以再同意其他教员的申请了！";
                                     }
