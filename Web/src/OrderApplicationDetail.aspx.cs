@@ -50,27 +50,27 @@ namespace Web
         protected void Bind(string SerialNo)
         {
             ViewState["SerialNo"] = SerialNo;
-            StudentOrderApplication obj = StudentOrderApplicationService.Instance().GetApplicationBySerialNo(SerialNo);
-            if (obj == null)
+            StudentOrderApplication application = StudentOrderApplicationService.Instance().GetApplicationBySerialNo(SerialNo);
+            if (application == null)
             {
                 Utility.Jscript.AlertAndRedirect("参数异常", "/defautl.aspx");
                 return;
             }
-            this.ltContent.Text = obj.Content;
-            this.ltCreateDate.Text = obj.CreateDate.ToString();
-            this.ltIsAgree.Text = obj.IsAgree ? "同意" : "不同意";
-            this.ltOrderID.Text = obj.OrderID;
-            this.ltSerialNo.Text = obj.SerialNo;
-            this.ltTeacherSerialNo.Text = obj.TeacherSerialNo;
-            this.ltTitle.Text = obj.Title;
+            this.ltContent.Text = application.Content;
+            this.ltCreateDate.Text = application.CreateDate.ToString();
+            this.ltIsAgree.Text = application.IsAgree ? "同意" : "不同意";
+            this.ltOrderID.Text = application.OrderID;
+            this.ltSerialNo.Text = application.SerialNo;
+            this.ltTeacherSerialNo.Text = application.TeacherSerialNo;
+            this.ltTitle.Text = application.Title;
 
 
-            string OrderID = obj.OrderID;
+            string OrderID = application.OrderID;
             //根据订单查询数据
             StudentOrder stuOrder = StudentOrderService.Instance().GetStudentOrderByOrderID(OrderID);
             if (stuOrder != null)
             {
-                if (stuOrder.StudentOrderApplication != null && stuOrder.StudentOrderApplication.ID == obj.ID)
+                if (stuOrder.StudentOrderApplication != null && stuOrder.StudentOrderApplication.ID == application.ID)
                 {
                     this.Submit1.Visible = false;
                     this.Submit2.Visible = false;
@@ -82,7 +82,7 @@ namespace Web
                 }
             }
             stuOrder = null;
-            obj = null;
+            application = null;
         }
 
         protected void Submit1_ServerClick(object sender, EventArgs e)
