@@ -96,7 +96,7 @@ namespace Web
 
                 if (newsList != null)
                 {
-                    foreach (DomainModel.Entities.News obj in newsList)
+                    foreach (DomainModel.Entities.News news in newsList)
                     {
                         #region 写入文件，利用XmlTextWriter类来操作XML文件
 
@@ -104,7 +104,7 @@ namespace Web
 
                         Writer.WriteStartElement("url");
                         Writer.WriteStartElement("loc");
-                        StringBuilder strloc = new StringBuilder("/" + path + "/News_" + obj.ID.ToString() + ".htm");
+                        StringBuilder strloc = new StringBuilder("/" + path + "/News_" + news.ID.ToString() + ".htm");
                         strloc.Replace("//", "/").Replace(@"\", "/");
                         Writer.WriteString(ConfigurationManager.AppSettings["WebSiteUrl"].ToString() + strloc.ToString());
                         Writer.WriteEndElement();
