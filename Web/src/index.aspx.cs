@@ -72,16 +72,16 @@ namespace Web
                 for (int i = 0; i < provinces.Count; i++)
                 {
                     string[] parr = provinces[i];
-                    bool flag = true;
+                    bool notZhiXiaShi = true;
                     for (int j = 0; j < as_c.ZhiXiaShi.Length; j++)
                     {
                         if (parr[1].ToString().Trim().ToLower() == as_c.ZhiXiaShi[j].ToString().Trim().ToLower())
                         {
-                            flag = false;
+                            notZhiXiaShi = false;
                         }
                     }
 
-                    if (flag)
+                    if (notZhiXiaShi)
                     {
                         sb.Append(BindProvincesAllCity(parr[0], parr[1]));
                     }
