@@ -27,19 +27,19 @@ namespace Web.Controls
         #region ScrollImgList
         protected void ScrollImgList()
         {
-            System.Collections.IList blist;
-            blist = TeacherService.Instance().GetScrollImgList();
-            string temp = "<div class=\"pic\">\n<a href=\"{URL}\" target=\"_blank\" title=\"{title}\"><img src=\"{img}\" width=\"80\" height=\"100\" onload=\"javascript:DrawImage2(this,80,100);\"/></a>\n<a href=\"{URL}\" target=\"_blank\" title=\"{title}\">{userName}</a>\n</div>\n";
+            System.Collections.IList teachers;
+            teachers = TeacherService.Instance().GetScrollImgList();
+            string template = "<div class=\"pic\">\n<a href=\"{URL}\" target=\"_blank\" title=\"{title}\"><img src=\"{img}\" width=\"80\" height=\"100\" onload=\"javascript:DrawImage2(this,80,100);\"/></a>\n<a href=\"{URL}\" target=\"_blank\" title=\"{title}\">{userName}</a>\n</div>\n";
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
-            string t;
-            foreach (Teacher item in blist)
+            string html;
+            foreach (Teacher item in teachers)
             {
-                t = temp;
-                t = t.Replace("{img}", HttpUtility.HtmlEncode(item.Photo.ToString()));
-                t = t.Replace("{userName}", HttpUtility.HtmlEncode(TeacherService.Instance().GetRealName(item)));
-                t = t.Replace("{URL}", TeacherService.Instance().GetTeacherDetailUrl(item.ID.ToString()));
-                t = t.Replace("{title}", string.Empty);
-                sb.Append(t);
+                html = template;
+                html = html.Replace("{img}", HttpUtility.HtmlEncode(item.Photo.ToString()));
+                html = html.Replace("{userName}", HttpUtility.HtmlEncode(TeacherService.Instance().GetRealName(item)));
+                html = html.Replace("{URL}", TeacherService.Instance().GetTeacherDetailUrl(item.ID.ToString()));
+                html = html.Replace("{title}", string.Empty);
+                sb.Append(html);
             }
             ltScrollImgList.Text = sb.ToString();
         }
