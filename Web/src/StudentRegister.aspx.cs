@@ -69,8 +69,8 @@ namespace Web
             //判断用户名是否已经存在
             MIROVIA.Services.StudentService studentService = MIROVIA.Services.StudentService.Instance();
 
-            DomainModel.Entities.Student study = studentService.GetStudentByUserName(Request["UserName"].ToString());
-            if (study != null)
+            DomainModel.Entities.Student student = studentService.GetStudentByUserName(Request["UserName"].ToString());
+            if (student != null)
             {
                 Utility.Jscript.Alert("用户名已经存在！", this.Page);
                 return;
@@ -82,33 +82,33 @@ namespace Web
                 Utility.Jscript.Alert("注册的邮箱已经存在！", this.Page);
                 return;
             }
-            study = new DomainModel.Entities.Student();
+            student = new DomainModel.Entities.Student();
 
-            study.Address = string.IsNullOrEmpty(Request["Address"]) ? "" : Request["Address"].ToString();
-            study.CityID = int.Parse(MIROVIA.Services.CityService.Instance().GetCurrentCityID());
-            study.ProvinceID = int.Parse(MIROVIA.Services.ProvinceService.Instance().GetCurrentProvinceID());
-            study.CreateDate = DateTime.Now;
-            study.Email = string.IsNullOrEmpty(Request["Email"]) ? "" : Request["Email"].ToString();
+            student.Address = string.IsNullOrEmpty(Request["Address"]) ? "" : Request["Address"].ToString();
+            student.CityID = int.Parse(MIROVIA.Services.CityService.Instance().GetCurrentCityID());
+            student.ProvinceID = int.Parse(MIROVIA.Services.ProvinceService.Instance().GetCurrentProvinceID());
+            student.CreateDate = DateTime.Now;
+            student.Email = string.IsNullOrEmpty(Request["Email"]) ? "" : Request["Email"].ToString();
 
-            study.Gender = (string.IsNullOrEmpty(Request["Gender"]) || bool.Parse(Request["Gender"].ToString()));
-            study.Password = Utility.Utility.MD5(Request["Password"].ToString());
-            study.PhoneNumber = Request["PhoneNumber"];
-            study.Postcode = Request["Postcode"];
-            study.QQNumber = Request["QQNumber"];
-            study.RealName = Request["RealName"];
-            study.RegisterIP = Utility.Utility.GetUserIP;
-            study.StudentType = (MIROVIA.Enums.StudentType)Enum.Parse(typeof(MIROVIA.Enums.StudentType), rbStudentType.SelectedValue);
-            study.TelePhoneNumber = Request["TelePhoneNumber"];
-            study.UserName = Request["UserName"];
+            student.Gender = (string.IsNullOrEmpty(Request["Gender"]) || bool.Parse(Request["Gender"].ToString()));
+            student.Password = Utility.Utility.MD5(Request["Password"].ToString());
+            student.PhoneNumber = Request["PhoneNumber"];
+            student.Postcode = Request["Postcode"];
+            student.QQNumber = Request["QQNumber"];
+            student.RealName = Request["RealName"];
+            student.RegisterIP = Utility.Utility.GetUserIP;
+            student.StudentType = (MIROVIA.Enums.StudentType)Enum.Parse(typeof(MIROVIA.Enums.StudentType), rbStudentType.SelectedValue);
+            student.TelePhoneNumber = Request["TelePhoneNumber"];
+            student.UserName = Request["UserName"];
 
-            MIROVIA.Services.StudentService.Instance().Save(study);
+            MIROVIA.Services.StudentService.Instance().Save(student);
 
             MIROVIA.Services.UserService.Instance().ClearCookies();
-            MIROVIA.Services.UserService.Instance().SetUserIDCookies(study.ID.ToString());
-            MIROVIA.Services.UserService.Instance().SetUserNameCookies(study.UserName);
+            MIROVIA.Services.UserService.Instance().SetUserIDCookies(student.ID.ToString());
+            MIROVIA.Services.UserService.Instance().SetUserNameCookies(student.UserName);
 
             //站内系统信消息服务
-            MIROVIA.Services.SystemMessageService.Instance().StudentRegisterSuccess(study);
+            MIROVIA.Services.SystemMessageService.Instance().StudentRegisterSuccess(student);
 
             Utility.Jscript.AlertAndRedirect("注册成功！", "/SMember/Default.aspx");
             Response.End();
