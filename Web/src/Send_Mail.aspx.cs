@@ -70,7 +70,7 @@ namespace Web
                 Jscript.AlertAndRedirect("系统异常-Send_mail.aspx_69", "Default.aspx");
                 Response.End();
             }
-            string ReciveTeacherSarialNumber = ltTeacherNo.Text.Trim().ToString();
+            string ReciveTeacherSarialNumber = ltTeacherNo.Text.Trim();
             string UserName = Request["UserName"].ToString();
             string Gender = Request["Gender"].ToString();
             string UserEmail = Request["Email"].ToString();
