@@ -49,20 +49,20 @@ namespace Web
             province_bind();
 
             //目前的学历
-            IList<object> ls = PersistenceService.Instance().GetDataByHQL("from EducationDegree e");
-            if (ls != null)
+            IList<object> educationDegrees = PersistenceService.Instance().GetDataByHQL("from EducationDegree e");
+            if (educationDegrees != null)
             {
-                ddlEducationDegree.DataSource = ls;
+                ddlEducationDegree.DataSource = educationDegrees;
                 ddlEducationDegree.DataTextField = "EducationDegreeName";
                 ddlEducationDegree.DataValueField = "EducationDegreeName";
                 ddlEducationDegree.DataBind();
             }
             ddlEducationDegree.Items.Insert(0, new ListItem("-请选择目前学历-", ""));
 
-            IList<object> ls2 = PersistenceService.Instance().GetDataByHQL("from School s");
-            if (ls2 != null)
+            IList<object> schools = PersistenceService.Instance().GetDataByHQL("from School s");
+            if (schools != null)
             {
-                ddlSchool.DataSource = ls2;
+                ddlSchool.DataSource = schools;
                 ddlSchool.DataTextField = "SchoolName";
                 ddlSchool.DataValueField = "SchoolName";
                 ddlSchool.DataBind();
@@ -70,31 +70,31 @@ namespace Web
             ddlSchool.Items.Insert(0, new ListItem("-请选择毕业/就读学校-", ""));
 
 
-            Teacher t = (Teacher)PersistenceService.Instance().Get(typeof(Teacher), ViewState["UserID"].ToString());
-            if (t == null)
+            Teacher teacher = (Teacher)PersistenceService.Instance().Get(typeof(Teacher), ViewState["UserID"].ToString());
+            if (teacher == null)
             {
                 Jscript.Alert("系统异常-register3 78");
                 return;
             }
-            int valueStanding = (int)Enum.Parse(typeof(TeacherStanding), t.TeacherStanding.ToString());
+            int valueStanding = (int)Enum.Parse(typeof(TeacherStanding), teacher.TeacherStanding.ToString());
             UserStandin.Value = valueStanding.ToString();
             //如果是其他，就显示
-            if (valueStanding == 4)
+            if (valueStanding == (int)TeacherStanding.专业人士其它)
             {
                 standing1.Visible = false;
                 standing2.Visible = true;
                 teacherSee.Visible = false;
             }
-            else if (valueStanding == 2) //还是教师
+            else if (valueStanding == (int)TeacherStanding.专业教师) //还是教师
             {
                 standing1.Visible = true;
                 standing2.Visible = false;
                 teacherSee.Visible = true;
 
-                IList<object> ls3 = PersistenceService.Instance().GetDataByHQL("from Standing i Where i.TeacherStanding=" + valueStanding);
-                if (ls3 != null)
+                IList<object> standings = PersistenceService.Instance().GetDataByHQL("from Standing i Where i.TeacherStanding=" + valueStanding);
+                if (standings != null)
                 {
-                    ddlStanding.DataSource = ls3;
+                    ddlStanding.DataSource = standings;
                     ddlStanding.DataTextField = "StandingName";
                     ddlStanding.DataValueField = "StandingName";
                     ddlStanding.DataBind();
@@ -111,10 +111,10 @@ namespace Web
                 standing1.Visible = true;
                 standing2.Visible = false;
                 teacherSee.Visible = false;
-                IList<object> ls3 = PersistenceService.Instance().GetDataByHQL("from Standing i Where i.TeacherStanding=" + valueStanding);
-                if (ls3 != null)
+                IList<object> standings = PersistenceService.Instance().GetDataByHQL("from Standing i Where i.TeacherStanding=" + valueStanding);
+                if (standings != null)
                 {
-                    ddlStanding.DataSource = ls3;
+                    ddlStanding.DataSource = standings;
                     ddlStanding.DataTextField = "StandingName";
                     ddlStanding.DataValueField = "StandingName";
                     ddlStanding.DataBind();
@@ -301,83 +301,83 @@ namespace Web
                 Jscript.Alert("请填写通信地址"); return;
             }
 
-            Teacher t = new Teacher();
-            t = (Teacher)PersistenceService.Instance().Get(typeof(Teacher), ViewState["UserID"].ToString());
-            if (t == null)
+            Teacher teacher = new Teacher();
+            teacher = (Teacher)PersistenceService.Instance().Get(typeof(Teacher), ViewState["UserID"].ToString());
+            if (teacher == null)
             {
                 Jscript.Alert("系统异常-register3 78");
                 return;
             }
-            t.RealName = RealName.Value.Trim();
-            t.Gender = RbnGender.SelectedValue == "1" ? true : false;
-            t.Birthday = int.Parse(Birthday.Value);
-            t.IDCardNumber = IDCardNumber.Value;
-            t.PhoneNumber = PhoneNumber.Value;
-            t.TelePhoneNumber = TelePhoneNumber.Value;
-            t.QQNumber = QQNumber.Value;
-            t.Email = Email.Value;
-            t.Address = Address.Value;
-            t.Postcode = Postcode.Value;
-            t.EducationDegree = ddlEducationDegree.SelectedValue;
-            t.NativePlace = int.Parse(ddlProvince.SelectedValue);
+            teacher.RealName = RealName.Value.Trim();
+            teacher.Gender = RbnGender.SelectedValue == "1" ? true : false;
+            teacher.Birthday = int.Parse(Birthday.Value);
+            teacher.IDCardNumber = IDCardNumber.Value;
+            teacher.PhoneNumber = PhoneNumber.Value;
+            teacher.TelePhoneNumber = TelePhoneNumber.Value;
+            teacher.QQNumber = QQNumber.Value;
+            teacher.Email = Email.Value;
+            teacher.Address = Address.Value;
+            teacher.Postcode = Postcode.Value;
+            teacher.EducationDegree = ddlEducationDegree.SelectedValue;
+            teacher.NativePlace = int.Parse(ddlProvince.SelectedValue);
 
             //赋值目前身份
             if (int.Parse(UserStandin.Value) == (int)TeacherStanding.专业人士其它)
             {
-                t.Standing = "";
-                t.OtherStanding = txtStanding.Text;
+                teacher.Standing = "";
+                teacher.OtherStanding = txtStanding.Text;
             }
             else
             {
-                t.OtherStanding = "";
-                t.Standing = ddlStanding.SelectedValue;
+                teacher.OtherStanding = "";
+                teacher.Standing = ddlStanding.SelectedValue;
             }
 
             //头衔、教龄、学校类型、上一任职学校、任教学科
 
             if (int.Parse(UserStandin.Value) == (int)TeacherStanding.专业教师)
             {
-                t.ProfessionalTitle = ddlProfessionalTitle.SelectedValue.ToString();
-                t.TeachingAge = int.Parse(selTeachingAge.Value.ToString());
-                t.TeachSchoolType = ddlTeachSchoolType.SelectedValue.ToString();
-                t.LastServiceSchool = txtLastServiceSchool.Text.Trim();
-                t.TeachScience = selTeachScience.Value;
+                teacher.ProfessionalTitle = ddlProfessionalTitle.SelectedValue;
+                teacher.TeachingAge = int.Parse(selTeachingAge.Value);
+                teacher.TeachSchoolType = ddlTeachSchoolType.SelectedValue;
+                teacher.LastServiceSchool = txtLastServiceSchool.Text.Trim();
+                teacher.TeachScience = selTeachScience.Value;
             }
             else
             {
-                t.ProfessionalTitle = "";
-                t.TeachingAge = 0;
-                t.TeachSchoolType = "";
-                t.LastServiceSchool = "";
-                t.TeachScience = "";
+                teacher.ProfessionalTitle = "";
+                teacher.TeachingAge = 0;
+                teacher.TeachSchoolType = "";
+                teacher.LastServiceSchool = "";
+                teacher.TeachScience = "";
             }
-            t.School = ddlSchool.SelectedValue;
-            t.AddSchool = AddSchool.Value.Trim();
-            t.Profession = Profession.Value;
+            teacher.School = ddlSchool.SelectedValue;
+            teacher.AddSchool = AddSchool.Value.Trim();
+            teacher.Profession = Profession.Value;
 
-            t.LiveAddress = LiveAddress.Value;
-            t.WorkAddress = "";
-            t.Address = Address.Value;
-            t.CanTeachScience = "";
+            teacher.LiveAddress = LiveAddress.Value;
+            teacher.WorkAddress = "";
+            teacher.Address = Address.Value;
+            teacher.CanTeachScience = "";
 
-            t.OthersTeachScience = "";
-            t.Certification = "";
-            t.OnselfDescription = "";
-            t.CanTeachAddress = "";
+            teacher.OthersTeachScience = "";
+            teacher.Certification = "";
+            teacher.OnselfDescription = "";
+            teacher.CanTeachAddress = "";
 
-            t.CanTeachDetailsAddress = "";
+            teacher.CanTeachDetailsAddress = "";
 
-            t.TeachResume = "";
-            t.CanTeachType = "";
-            t.AskForMoney = "";
-            t.ResumeStatus = ResumeStatus.网站不公开简历;
-            t.WhereFrom = WhereFromState.其它;
-            t.IsDel = false;
+            teacher.TeachResume = "";
+            teacher.CanTeachType = "";
+            teacher.AskForMoney = "";
+            teacher.ResumeStatus = ResumeStatus.网站不公开简历;
+            teacher.WhereFrom = WhereFromState.其它;
+            teacher.IsDel = false;
 
-            PersistenceService.Instance().Update(t);
+            PersistenceService.Instance().Update(teacher);
 
             //写cookies
-            UserService.Instance().SetUserIDCookies(t.ID);
+            UserService.Instance().SetUserIDCookies(teacher.ID);
 
             Response.Redirect("Register4.aspx");
 
