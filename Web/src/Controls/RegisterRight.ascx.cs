@@ -28,28 +28,28 @@ namespace Web.Controls
         protected void BindRegisterRigth()
         {
             System.Collections.IList list = null;
-            System.Text.StringBuilder temp = null;
+            System.Text.StringBuilder newsLinks = null;
 
             list = NewsService.Instance().GetNews(7, NewsType.News);
             if (list != null && list.Count > 0)
             {
-                temp = new System.Text.StringBuilder();
+                newsLinks = new System.Text.StringBuilder();
                 foreach (News item in list)
                 {
-                    temp.AppendFormat(@"<li><a href=""/News_{0}.htm"" title=""{2}"">{1}</a></li>", item.ID, Utility.Utility.LeftStr(item.Title, 11), string.Empty);
+                    newsLinks.AppendFormat(@"<li><a href=""/News_{0}.htm"" title=""{2}"">{1}</a></li>", item.ID, Utility.Utility.LeftStr(item.Title, 11), string.Empty);
                 }
-                ltNews1.Text = temp.ToString();
+                ltNews1.Text = newsLinks.ToString();
             }
 
             list = NewsService.Instance().GetNews(4, NewsType.Notice);
             if (list != null && list.Count > 0)
             {
-                temp = new System.Text.StringBuilder();
+                newsLinks = new System.Text.StringBuilder();
                 foreach (News item in list)
                 {
-                    temp.AppendFormat(@"<li><a href=""/News_{0}.htm"" title=""{2}"">{1}</a></li>", item.ID, Utility.Utility.LeftStr(item.Title, 11), string.Empty);
+                    newsLinks.AppendFormat(@"<li><a href=""/News_{0}.htm"" title=""{2}"">{1}</a></li>", item.ID, Utility.Utility.LeftStr(item.Title, 11), string.Empty);
                 }
-                ltNews3.Text = temp.ToString();
+                ltNews3.Text = newsLinks.ToString();
             }
         }
         #endregion
