@@ -19,8 +19,7 @@ namespace Web.Ajax
             
             if (scienceType < 1)
             {
-                string str = CanTeachScienceService.Instance().GetAllCanteachSecienceList();
-                Response.Write(str);
+                Response.Write(CanTeachScienceService.Instance().GetAllCanteachSecienceList());
                 return;
             }
            
