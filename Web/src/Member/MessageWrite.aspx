@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/Member/TMaster.Master" AutoEventWireup="true" CodeBehind="MessageWrite.cs" Inherits="Web.Member.MessageWrite" %>
+<%@ Page Language="C#" MasterPageFile="~/Member/TMaster.Master" AutoEventWireup="true" CodeBehind="MessageWrite.aspx.cs" Inherits="Web.Member.MessageWrite" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <h3>写站内信</h3>
     <table>
