@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/SMember/StudentMaster.Master" AutoEventWireup="true" CodeBehind="MyOrderInfos.aspx.cs" Inherits="Web.SMember.MyOrderApplication" %>
+<%@ Page Language="C#" MasterPageFile="~/SMember/StudentMaster.Master" AutoEventWireup="true" CodeBehind="MyOrderApplication.aspx.cs" Inherits="Web.SMember.MyOrderApplication" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <script type="text/javascript" src="/js/member.js"></script>
     <h3>订单 <asp:Literal ID="ltOrderID" runat="server" /> 的教员申请</h3>
