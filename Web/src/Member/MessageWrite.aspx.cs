@@ -42,7 +42,7 @@ namespace Web.Member
                             case MessageWriteState.OnlineApplication:
                                 OnlineApplicationBind();
                                 break;
-                            case default(MessageWriteState):
+                            case MessageWriteState.Nomal:
                                 break;
                             default :
                                 BaseBind();

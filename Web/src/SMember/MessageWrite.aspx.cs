@@ -40,7 +40,7 @@ namespace Web.SMember
                             case MessageWriteState.OnlineApplication:
                                 OnlineApplicationBind();
                                 break;
-                            case default(MessageWriteState):
+                            case MessageWriteState.Nomal:
                                 break;
                             default:
                                 BaseBind();
