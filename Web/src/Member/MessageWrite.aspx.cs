@@ -62,14 +62,14 @@ namespace Web.Member
         /// </summary>
         private void BaseBind()
         {
-            string Teacherid =Request["Receiver"]==null ? string.Empty:Request["Receiver"].ToString();
-            if (string.IsNullOrEmpty(Teacherid))
+            string receiver =Request["Receiver"]==null ? string.Empty:Request["Receiver"].ToString();
+            if (string.IsNullOrEmpty(receiver))
             {
                 Utility.Jscript.Alert("接收人不能为空！");
                 Utility.Jscript.GoHistory(-1);
                 return;
             }
-            this.Receiver.Value = Teacherid;
+            this.Receiver.Value = receiver;
         }
 
         /// <summary>
