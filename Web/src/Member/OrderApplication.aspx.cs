@@ -54,9 +54,9 @@ namespace Web.Member
                 return;
             }
             System.Text.StringBuilder tmpScript = new System.Text.StringBuilder();
-            foreach (DomainModel.Entities.StudentOrderApplication list in lists)
+            foreach (DomainModel.Entities.StudentOrderApplication application in lists)
             {
-                tmpScript.Append(GetBindString(list));
+                tmpScript.Append(GetBindString(application));
             }
 
             this.ltOrderApplication.Text = tmpScript.ToString();
@@ -133,8 +133,8 @@ namespace Web.Member
             }
 
             int totalCount = 0;
-            MIROVIA.Services.StudentOrderService _MessageService = MIROVIA.Services.StudentOrderService.Instance();
-            System.Collections.IList lists = _MessageService.Find(queryString, " Order By CreateDate Desc ", currentPage, PageSize, ref totalCount);
+            MIROVIA.Services.StudentOrderService studentOrderService = MIROVIA.Services.StudentOrderService.Instance();
+            System.Collections.IList lists = studentOrderService.Find(queryString, " Order By CreateDate Desc ", currentPage, PageSize, ref totalCount);
             if (lists != null)
             {
                 this.BindList(lists);
