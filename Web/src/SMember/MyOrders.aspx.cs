@@ -39,7 +39,7 @@ namespace Web.SMember
         protected Button btnGo;
 
         protected string _Title = ConfigData.Title;
-        private StudentOrderService s_Student = StudentOrderService.Instance();
+        private StudentOrderService studentOrderService = StudentOrderService.Instance();
         private string userID = string.Empty;
         private string queryString = string.Empty;
         
@@ -192,7 +192,7 @@ namespace Web.SMember
         {
             ViewState["queryString"] = queryString;
             int recordCount = 0;
-            IList lists = s_Student.Find(queryString, " Order By RefreshTime Desc,CreateDate Desc ", currentPage, PageSize, ref recordCount);
+            IList lists = studentOrderService.Find(queryString, " Order By RefreshTime Desc,CreateDate Desc ", currentPage, PageSize, ref recordCount);
             if (lists != null)
             {
                 BindList(lists);
