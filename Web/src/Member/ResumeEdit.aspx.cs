@@ -123,32 +123,32 @@ namespace Web.Member
                 tbEmail.Text = model.Email;
                 tbAddress.Text = model.Address;
                 //添加科目
-                string str = model.CanTeachScience ?? "";
-                CanTeachScience.Value = str;
-                string[] array = str.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+                string canTeachSciences = model.CanTeachScience ?? "";
+                CanTeachScience.Value = canTeachSciences;
+                string[] sciences = canTeachSciences.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
                 this.lbCanTeachScience2.Items.Clear();
-                for (int i = 0; i < array.Length; i++)
+                for (int i = 0; i < sciences.Length; i++)
                 {
-                    this.lbCanTeachScience2.Items.Add(new ListItem(array[i], array[i]));
+                    this.lbCanTeachScience2.Items.Add(new ListItem(sciences[i], sciences[i]));
                 }
                 tbOthersTeachScience.Text = model.OthersTeachScience;
                 tbCertification.Text = model.Certification;
                 tbOnselfDescription.Text = model.OnselfDescription;
                 //更新行政区域
-                string str2 = model.CanTeachAddress ?? "";
-                CanTeachAddress.Value = str2;
-                string[] array2 = str2.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+                string canTeachAddresses = model.CanTeachAddress ?? "";
+                CanTeachAddress.Value = canTeachAddresses;
+                string[] addresses = canTeachAddresses.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
                 this.lbCanTeachAddress2.Items.Clear();
-                for (int i = 0; i < array2.Length; i++)
+                for (int i = 0; i < addresses.Length; i++)
                 {
-                    this.lbCanTeachAddress2.Items.Add(new ListItem(array2[i], array2[i]));
+                    this.lbCanTeachAddress2.Items.Add(new ListItem(addresses[i], addresses[i]));
                 }
                 tbCanTeachDetailsAddress.Text = model.CanTeachDetailsAddress;
                 //家教类型
                 if (!string.IsNullOrEmpty(model.CanTeachType))
                 {
-                    string[] array3 = model.CanTeachType.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
-                    foreach (string item in array3)
+                    string[] teachTypes = model.CanTeachType.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+                    foreach (string item in teachTypes)
                     {
                         for (int i = 0; i < cblCanTeachType.Items.Count; i++)
                         {
