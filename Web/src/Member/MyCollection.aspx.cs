@@ -33,8 +33,8 @@ namespace Web.Member
         /// <param name="currentPage"></param>
         private void DataFill(int currentPage)
         {
-            DomainModel.Entities.Teacher std = TeacherService.Instance().GetCurrentUser();
-            if (std == null)
+            DomainModel.Entities.Teacher teacher = TeacherService.Instance().GetCurrentUser();
+            if (teacher == null)
             {
                 Jscript.AlertAndRedirect("您未登录，请重新登录", UserService.Instance().GetGoToLoginUrl(this.Request.Url.ToString()));
             }

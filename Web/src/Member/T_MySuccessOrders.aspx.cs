@@ -33,19 +33,19 @@ namespace Web.Member
 
         private void DataFill(int currentPage)
         {
-            Teacher ct = TeacherService.Instance().GetCurrentUser();
-            if (ct == null)
+            Teacher teacher = TeacherService.Instance().GetCurrentUser();
+            if (teacher == null)
             {
                 Jscript.AlertAndRedirect("您未登录，请重新登录", UserService.Instance().GetGoToLoginUrl(Request.Url.ToString()));
                 return;
             }
 
             int records = 0;
-            StudentOrderService os = StudentOrderService.Instance();
-            IList ls = os.Find(" From StudentOrder o Where 1=1 and o.OrderState = 2 and o.StudentOrderApplication.TeacherSerialNo='" + ("" + ct.SarialNumber).Replace("'", "''") + "' ", " Order By o.CreateDate Desc ", currentPage, PageSize, ref  records);
-            if (ls != null)
+            StudentOrderService orderService = StudentOrderService.Instance();
+            IList orders = orderService.Find(" From StudentOrder o Where 1=1 and o.OrderState = 2 and o.StudentOrderApplication.TeacherSerialNo='" + ("" + teacher.SarialNumber).Replace("'", "''") + "' ", " Order By o.CreateDate Desc ", currentPage, PageSize, ref  records);
+            if (orders != null)
             {
-                rptStudentOrders.DataSource = ls;
+                rptStudentOrders.DataSource = orders;
                 rptStudentOrders.DataBind();
                 lblTotalRecord.Text = records.ToString();
                 lblPageInfo.Text = Math.Ceiling((double)records / (double)PageSize).ToString();

@@ -39,28 +39,28 @@ namespace Web.Member
                     ltLastLoginTime.Text = logD.CreateDate.ToString();
                 }
                 ltLoginCount.Text = LoginDetailService.Instance().GetCurrentLoginCount();
-                Teacher std = TeacherService.Instance().CheckAndGetTeacherUser();
-                if (!string.IsNullOrEmpty(std.Photo))
+                Teacher teacher = TeacherService.Instance().CheckAndGetTeacherUser();
+                if (!string.IsNullOrEmpty(teacher.Photo))
                 {
-                    photoStr = std.Photo.ToString();
+                    photoStr = teacher.Photo.ToString();
                 }
                 else
                 {
                     photoStr = "../images/user_poto.jpg";
                 }
-                ltUserName.Text = std.UserName;
-                ltSNo.Text = std.SarialNumber;
-                ltApplicationCount.Text = StudentOrderService.Instance().GetApplicationCount(std.SarialNumber).ToString();
-                ltSeccessApplicationCount.Text = StudentOrderService.Instance().GetSuccessApplicationCount(std.SarialNumber).ToString();
+                ltUserName.Text = teacher.UserName;
+                ltSNo.Text = teacher.SarialNumber;
+                ltApplicationCount.Text = StudentOrderService.Instance().GetApplicationCount(teacher.SarialNumber).ToString();
+                ltSeccessApplicationCount.Text = StudentOrderService.Instance().GetSuccessApplicationCount(teacher.SarialNumber).ToString();
 
-                ltResumeSeeCount.Text = SeeUserInfoCountService.Instance().GetResumeSeeCount(std.ID).ToString();
-                ltAttestationState.Text = AttestationStateHelper.GetStateName(std.AttestationState);
-                if (std.AttestationState == AttestationState.Nomal || std.AttestationState == AttestationState.UnChecked)
+                ltResumeSeeCount.Text = SeeUserInfoCountService.Instance().GetResumeSeeCount(teacher.ID).ToString();
+                ltAttestationState.Text = AttestationStateHelper.GetStateName(teacher.AttestationState);
+                if (teacher.AttestationState == AttestationState.Nomal || teacher.AttestationState == AttestationState.UnChecked)
                 {
                     AttestationDiv1.Visible = true;
                     AttestationDiv2.Visible = true;
                 }
-                else if (std.AttestationState == AttestationState.Checked || std.AttestationState == AttestationState.WaitCheck)
+                else if (teacher.AttestationState == AttestationState.Checked || teacher.AttestationState == AttestationState.WaitCheck)
                 {
                     AttestationDiv1.Visible = false;
                     AttestationDiv2.Visible = true;
@@ -74,7 +74,7 @@ namespace Web.Member
                 {
                     ltNewsMessagesCount.Text = "";
                 }
-                string no = std.SarialNumber;
+                string no = teacher.SarialNumber;
                 if (!string.IsNullOrEmpty(no))
                 {
                     thisUrl = HyperLink1.Text = this.Request.Url.Host + "/TeacherDetail.aspx?SNo=" + no;
@@ -82,7 +82,7 @@ namespace Web.Member
                     HyperLink1.Target = "_blank";
                 }
                 no = null;
-                std = null;
+                teacher = null;
             }
             catch (Exception ex)
             {
