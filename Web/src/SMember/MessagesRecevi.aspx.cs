@@ -33,14 +33,14 @@ namespace Web.SMember
         {
             if (Utility.IsNum(this.txtJumpTo.Text.Trim()))
             {
-                int num = Convert.ToInt32(this.txtJumpTo.Text.Trim());
-                if ((num > Convert.ToInt32(this.lblPageInfo.Text)) || (num <= 0))
+                int pageIndex = Convert.ToInt32(this.txtJumpTo.Text.Trim());
+                if ((pageIndex > Convert.ToInt32(this.lblPageInfo.Text)) || (pageIndex <= 0))
                 {
                     this.txtJumpTo.Text = this.lblCurrentPage.Text;
                 }
                 else
                 {
-                    this.DataFill(num);
+                    this.DataFill(pageIndex);
                 }
             }
             else
@@ -63,7 +63,7 @@ namespace Web.SMember
             {
                 this.ltMessages.Text = MessageService.Instance().BindList(receivMessages);
                 this.lblTotalRecord.Text = count.ToString();
-                this.lblPageInfo.Text = Math.Ceiling((double)(((double)count) / ((double)this.PageSize))).ToString();
+                this.lblPageInfo.Text = Math.Ceiling((double)count / (double)this.PageSize).ToString();
                 this.lblCurrentPage.Text = currentPage.ToString();
                 this.txtJumpTo.Text = this.lblCurrentPage.Text;
                 if (this.lblPageInfo.Text == "1")

@@ -29,15 +29,15 @@ namespace Web.SMember
         }
         private void DataFill(int currentPage)
         {
-            int toTalRecordCount = 0;
-            System.Collections.IList list = TeacherService.Instance().Find(currentPage, PageSize, ref toTalRecordCount, " ", " Order By RegisterDate Desc ");
+            int totalRecordCount = 0;
+            System.Collections.IList list = TeacherService.Instance().Find(currentPage, PageSize, ref totalRecordCount, " ", " Order By RegisterDate Desc ");
 
             if (list != null)
             {
                 rptTeacherList.DataSource = list;
                 rptTeacherList.DataBind();
-                this.lblTotalRecord.Text = toTalRecordCount.ToString();
-                lblPageInfo.Text = Math.Ceiling((double)((double)toTalRecordCount / (double)PageSize)).ToString();
+                this.lblTotalRecord.Text = totalRecordCount.ToString();
+                lblPageInfo.Text = Math.Ceiling((double)totalRecordCount / (double)PageSize).ToString();
                 this.lblCurrentPage.Text = currentPage.ToString();
                 this.txtJumpTo.Text = this.lblCurrentPage.Text;
                 if (rptTeacherList.Items.Count == 0 || lblPageInfo.Text == "1")
@@ -67,19 +67,19 @@ namespace Web.SMember
         }
         protected void lnkbtnUpPage_Click(object sender, EventArgs e)
         {
-            int i = Convert.ToInt32(this.lblCurrentPage.Text);
-            if (i == 1)
+            int currentPage = Convert.ToInt32(this.lblCurrentPage.Text);
+            if (currentPage == 1)
                 DataFill(1);
             else
-                DataFill(i - 1);
+                DataFill(currentPage - 1);
         }
         protected void lnkbtnNextPage_Click(object sender, EventArgs e)
         {
-            int i = Convert.ToInt32(this.lblCurrentPage.Text);
-            if (i == Convert.ToInt32(lblPageInfo.Text))
-                DataFill(i);
+            int currentPage = Convert.ToInt32(this.lblCurrentPage.Text);
+            if (currentPage == Convert.ToInt32(lblPageInfo.Text))
+                DataFill(currentPage);
             else
-                DataFill(i + 1);
+                DataFill(currentPage + 1);
         }
         protected void lnkbtnLastPage_Click(object sender, EventArgs e)
         {
@@ -92,13 +92,13 @@ namespace Web.SMember
                 DataFill(1);
                 return;
             }
-            int j = Convert.ToInt32(this.txtJumpTo.Text.Trim());
-            if (j > Convert.ToInt32(lblPageInfo.Text) || j <= 0)
+            int pageIndex = Convert.ToInt32(this.txtJumpTo.Text.Trim());
+            if (pageIndex > Convert.ToInt32(lblPageInfo.Text) || pageIndex <= 0)
             {
                 this.txtJumpTo.Text = lblCurrentPage.Text;
                 return;
             }
-            DataFill(j);
+            DataFill(pageIndex);
         }
         protected void Button1_Click(object sender, EventArgs e)
         {
