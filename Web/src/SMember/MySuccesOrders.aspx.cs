@@ -48,10 +48,10 @@ namespace Web.SMember
 
             int RecordCount = 0;
             StudentOrderService ser = StudentOrderService.Instance();
-            IList oders = ser.Find(" From StudentOrder Where UserID='" + (userID ?? string.Empty).Replace("'", "''") + "' and OrderState=2 ", " Order By CreateDate Desc ", currentPage, PageSize, ref RecordCount);
-            if (oders != null)
+            IList orders = ser.Find(" From StudentOrder Where UserID='" + (userID ?? string.Empty).Replace("'", "''") + "' and OrderState=2 ", " Order By CreateDate Desc ", currentPage, PageSize, ref RecordCount);
+            if (orders != null)
             {
-                this.rptStudentOrders.DataSource = oders;
+                this.rptStudentOrders.DataSource = orders;
                 this.rptStudentOrders.DataBind();
                 lblTotalRecord.Text = RecordCount.ToString();
                 lblPageInfo.Text = Math.Ceiling((Double)RecordCount / (double)PageSize).ToString();
