@@ -45,7 +45,7 @@ namespace Web.Member
                 {
                     if (File.Exists(HttpContext.Current.Server.MapPath("~" + model.IDCardPhoto)))
                     {
-                        photoStr = model.IDCardPhoto.ToString();
+                        photoStr = model.IDCardPhoto;
                     }
                     if (model.AttestationState == AttestationState.Checked)
                     {
@@ -176,7 +176,7 @@ namespace Web.Member
                 Jscript.AlertAndRedirect("不存在此用户！", "/Default.aspx");
                 return;
             }
-            model.RealName = tbRealName.Text.ToString().Trim();
+            model.RealName = tbRealName.Text.Trim();
             model.IDCardPhoto = BigPath.Replace("~", "") + NPicUrl;
             model.IDCardType = (IDCardType)Enum.Parse(typeof(IDCardType), ddlIDCardType.SelectedValue);
             model.IDCardNumber = IDCardNumber.Text.Trim();

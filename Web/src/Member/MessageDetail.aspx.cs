@@ -20,9 +20,9 @@ namespace Web.Member
             {
                 if (Request["ID"] != null)
                 {
-                    if (!string.IsNullOrEmpty(Request["ID"].ToString()))
+                    if (!string.IsNullOrEmpty(Request["ID"]))
                     {
-                        Bind(Request["ID"].ToString());
+                        Bind(Request["ID"]);
                     }
                     else
                     {

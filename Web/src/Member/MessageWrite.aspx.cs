@@ -26,11 +26,11 @@ namespace Web.Member
         {
             if ((!this.IsPostBack))
             {
-                if (Request["MessageWriteState"] != null && !string.IsNullOrEmpty(Request["MessageWriteState"].ToString()))
+                if (Request["MessageWriteState"] != null && !string.IsNullOrEmpty(Request["MessageWriteState"]))
                 {
                     try
                     {
-                        messageWriteState = (MessageWriteState)Enum.Parse(typeof(MessageWriteState), Request["MessageWriteState"].ToString());
+                        messageWriteState = (MessageWriteState)Enum.Parse(typeof(MessageWriteState), Request["MessageWriteState"]);
                         switch (messageWriteState)
                         {
                             case MessageWriteState.New:
@@ -62,7 +62,7 @@ namespace Web.Member
         /// </summary>
         private void BaseBind()
         {
-            string receiver =Request["Receiver"]==null ? string.Empty:Request["Receiver"].ToString();
+            string receiver =Request["Receiver"]==null ? string.Empty:Request["Receiver"];
             if (string.IsNullOrEmpty(receiver))
             {
                 Utility.Jscript.Alert("接收人不能为空！");
@@ -84,13 +84,13 @@ namespace Web.Member
                 return;
             }
 
-            if (string.IsNullOrEmpty(Request["ReplayToMessageID"].ToString()))
+            if (string.IsNullOrEmpty(Request["ReplayToMessageID"]))
             {
                 Utility.Jscript.Alert("回复信件不可以为空！");
                 Utility.Jscript.GoHistory(-1);
                 return;
             }
-            string ReplayToMessageID = Request["ReplayToMessageID"].ToString();
+            string ReplayToMessageID = Request["ReplayToMessageID"];
             MessageService ser = MessageService.Instance ();
             Message msg = ser.Get(ReplayToMessageID);
 
@@ -154,9 +154,9 @@ namespace Web.Member
             sub = this.subject.Value.Trim();
             mail = this.body.Value.Trim();
 
-            if (Request["iscopy"] != null && !string.IsNullOrEmpty(Request["iscopy"].ToString()))
+            if (Request["iscopy"] != null && !string.IsNullOrEmpty(Request["iscopy"]))
             {
-                iscopy = Request["iscopy"].ToString();
+                iscopy = Request["iscopy"];
             }
 
             if (string.IsNullOrEmpty(receiver))

@@ -14,7 +14,7 @@ namespace Web.Member
         {
             if (Request["ID"] != null && !string.IsNullOrEmpty(Request["ID"]))
             {
-                string id = Request["ID"].ToString();
+                string id = Request["ID"];
                 StudentOrderApplication model = StudentOrderApplicationService.Instance().Get(id);
                 StudentOrder order = model == null ? null : StudentOrderService.Instance().GetStudentOrderByOrderID(model.OrderID);
                 if (model != null && (model.UserID == UserService.Instance().GetUserIDCookies() || (order != null && order.UserID == UserService.Instance().GetUserIDCookies())))

@@ -32,7 +32,7 @@ namespace Web.Member
 
                 if (!string.IsNullOrEmpty(t.Photo) && File.Exists(Server.MapPath("~" + t.Photo)))
                 {
-                    photoStr = t.Photo.ToString();
+                    photoStr = t.Photo;
                 }
                 t = null;
             }

@@ -29,7 +29,7 @@ namespace Web.Member
                 Teacher model = TeacherService.Instance().CheckAndGetTeacherUser();
                 if (!string.IsNullOrEmpty(model.Photo))
                 {
-                    photoStr = model.Photo.ToString();
+                    photoStr = model.Photo;
                     ltPhotoSubmitState.Text = "已上传";
                 }
                 else

@@ -42,7 +42,7 @@ namespace Web.Member
                 Teacher teacher = TeacherService.Instance().CheckAndGetTeacherUser();
                 if (!string.IsNullOrEmpty(teacher.Photo))
                 {
-                    photoStr = teacher.Photo.ToString();
+                    photoStr = teacher.Photo;
                 }
                 else
                 {

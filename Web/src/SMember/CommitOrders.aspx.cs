@@ -58,7 +58,7 @@ namespace Web.SMember
                         }
                         return;
                     }
-                    if (Request.QueryString["F"].ToString() == "Edit")
+                    if (Request.QueryString["F"] == "Edit")
                     {
 
                         if (Request.QueryString["OrderID"] == null)
@@ -68,8 +68,8 @@ namespace Web.SMember
                         }
                         else
                         {
-                            ViewState["OrderID"] = Request.QueryString["OrderID"].ToString();
-                            string OrderID = Request.QueryString["OrderID"].ToString();
+                            ViewState["OrderID"] = Request.QueryString["OrderID"];
+                            string OrderID = Request.QueryString["OrderID"];
                             StudentOrder so = StudentOrderService.Instance().GetStudentOrderByOrderID(OrderID);
                             if (so == null)
                             {
@@ -171,12 +171,12 @@ namespace Web.SMember
             sorder.UserName = student.UserName;
             sorder.UserSarialNumber = student.SarialNumber;
 
-            sorder.Tel = Tel.Value.ToString();
-            sorder.Grade = (GradeState)Enum.Parse(typeof(GradeState), Grade.Value.ToString());
-            sorder.Science = Science.Value.ToString();
-            sorder.Price = decimal.Parse(Price.Value.ToString());
-            sorder.Others = Others.Value == null ? "" : Others.Value.ToString().Length > 400 ? Others.Value.ToString().Substring(0, 400) : Others.Value.ToString();
-            sorder.Address = Address.Value == null ? "" : Address.Value.ToString();
+            sorder.Tel = Tel.Value;
+            sorder.Grade = (GradeState)Enum.Parse(typeof(GradeState), Grade.Value);
+            sorder.Science = Science.Value;
+            sorder.Price = decimal.Parse(Price.Value);
+            sorder.Others = Others.Value == null ? "" : Others.Value.Length > 400 ? Others.Value.Substring(0, 400) : Others.Value;
+            sorder.Address = Address.Value == null ? "" : Address.Value;
             sorder.ProvinceID = CheckCookieService.Instance().GetProvinceID();
             sorder.CityID = CheckCookieService.Instance().GetCityID();
             sorder.IsReal = true;
@@ -199,7 +199,7 @@ namespace Web.SMember
                 return;
             }
 
-            if (Request.QueryString["F"].ToString() == "Edit")
+            if (Request.QueryString["F"] == "Edit")
             {
                 Jscript.AlertAndRedirect("修改成功，请您等待我们的教员主动跟您联系。或您还可以直接给教员发预约。", "MyOrders.aspx");
             }

@@ -66,8 +66,8 @@ namespace Web.SMember
             var reService = StudentService.Instance();
             DomainModel.Entities.Student std = reService.GetCurrentUser();
             if (std == null) return;
-            std.Address = string.IsNullOrEmpty(Address.Value) ? "" : Address.Value.ToString();
-            std.Email = string.IsNullOrEmpty(Email.Value) ? "" : Email.Value.ToString();
+            std.Address = string.IsNullOrEmpty(Address.Value) ? "" : Address.Value;
+            std.Email = string.IsNullOrEmpty(Email.Value) ? "" : Email.Value;
             std.Gender = Gender1.Checked ? true : false;
             std.IsDel = false;
             std.IsPublic = true;

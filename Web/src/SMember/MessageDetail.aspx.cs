@@ -18,9 +18,9 @@ namespace Web.SMember
             {
                 if (Request["ID"] != null)
                 {
-                    if (!String.IsNullOrEmpty(Request["ID"].ToString()))
+                    if (!String.IsNullOrEmpty(Request["ID"]))
                     {
-                        this.Bind(Request["ID"].ToString());
+                        this.Bind(Request["ID"]);
                     }
                     else
                     {

@@ -24,11 +24,11 @@ namespace Web.SMember
         {
             if (!this.IsPostBack)
             {
-                if (Request["MessageWriteState"] != null && !string.IsNullOrEmpty(Request["MessageWriteState"].ToString()))
+                if (Request["MessageWriteState"] != null && !string.IsNullOrEmpty(Request["MessageWriteState"]))
                 {
                     try
                     {
-                        messageWriteState = (MessageWriteState)Enum.Parse(typeof(MessageWriteState), Request["MessageWriteState"].ToString());
+                        messageWriteState = (MessageWriteState)Enum.Parse(typeof(MessageWriteState), Request["MessageWriteState"]);
                         switch (messageWriteState)
                         {
                             case MessageWriteState.New:
@@ -60,7 +60,7 @@ namespace Web.SMember
         /// </summary>
         private void BaseBind()
         {
-            string receiver = Request["Receiver"] == null ? string.Empty : Request["Receiver"].ToString();
+            string receiver = Request["Receiver"] == null ? string.Empty : Request["Receiver"];
             if (string.IsNullOrEmpty(receiver))
             {
                 Utility.Jscript.Alert("接收人不能为空！");
@@ -82,13 +82,13 @@ namespace Web.SMember
                 return;
             }
 
-            if (string.IsNullOrEmpty(Request["ReplayToMessageID"].ToString()))
+            if (string.IsNullOrEmpty(Request["ReplayToMessageID"]))
             {
                 Utility.Jscript.Alert("回复信件不可以为空！");
                 Utility.Jscript.GoHistory(-1);
                 return;
             }
-            string ReplayToMessageID = Request["ReplayToMessageID"].ToString();
+            string ReplayToMessageID = Request["ReplayToMessageID"];
             MessageService ser = MessageService.Instance();
             Message msg = ser.Get(ReplayToMessageID);
 
@@ -144,7 +144,7 @@ namespace Web.SMember
                 return;
             }
 
-            if (string.IsNullOrEmpty(Request["TeacherID"].ToString()))
+            if (string.IsNullOrEmpty(Request["TeacherID"]))
             {
                 Utility.Jscript.Alert("您申请的教员不能为空！");
                 Utility.Jscript.GoHistory(-1);
@@ -152,7 +152,7 @@ namespace Web.SMember
             }
 
 
-            string TeacherID = Request["TeacherID"].ToString();
+            string TeacherID = Request["TeacherID"];
             //判断是否是学生，只有学生身份才可以直接申请，其他身份不可以在线申请
 
             if (UserService.Instance().GetCurrentUserMemberType() != MemberType.S)
@@ -170,7 +170,7 @@ namespace Web.SMember
                 return;
             }
 
-            Teacher teacher = (Teacher)TeacherService.Instance().GetModelByID(TeacherID.ToString());
+            Teacher teacher = TeacherService.Instance().GetModelByID(TeacherID);
             if (teacher == null)
             {
                 Utility.Jscript.Alert("您申请的教员不存在！");
@@ -197,9 +197,9 @@ namespace Web.SMember
             sub = this.subject.Value.Trim();
             mail = this.body.Value.Trim();
 
-            if (Request["iscopy"] != null && !string.IsNullOrEmpty(Request["iscopy"].ToString()))
+            if (Request["iscopy"] != null && !string.IsNullOrEmpty(Request["iscopy"]))
             {
-                iscopy = Request["iscopy"].ToString();
+                iscopy = Request["iscopy"];
             }
 
             if (string.IsNullOrEmpty(receiver))
