@@ -28,13 +28,13 @@ namespace Web.Member
             try
             {
 
-                Teacher t = TeacherService.Instance().CheckAndGetTeacherUser();
+                Teacher teacher = TeacherService.Instance().CheckAndGetTeacherUser();
 
-                if (!string.IsNullOrEmpty(t.Photo) && File.Exists(Server.MapPath("~" + t.Photo)))
+                if (!string.IsNullOrEmpty(teacher.Photo) && File.Exists(Server.MapPath("~" + teacher.Photo)))
                 {
-                    photoStr = t.Photo;
+                    photoStr = teacher.Photo;
                 }
-                t = null;
+                teacher = null;
             }
             catch (Exception e)
             {
@@ -113,17 +113,17 @@ namespace Web.Member
                 Jscript.AlertAndRedirect("您未登录或长时间不在线，请重新登录！", "/Login.aspx"); return;
             }
 
-            Teacher t = (Teacher)PersistenceService.Instance().Get(typeof(Teacher), userID);
-            if (t == null)
+            Teacher teacher = (Teacher)PersistenceService.Instance().Get(typeof(Teacher), userID);
+            if (teacher == null)
             {
                 Jscript.AlertAndRedirect("不存在此用户！", "/Default.aspx"); return;
             }
 
-            t.Photo = savePath2.Replace("~", "") + fileName;
-            t.TeacherPhotoState = MIROVIA.Enums.TeacherPhotoState.WaitCheck;
+            teacher.Photo = savePath2.Replace("~", "") + fileName;
+            teacher.TeacherPhotoState = MIROVIA.Enums.TeacherPhotoState.WaitCheck;
 
-            PersistenceService.Instance().Update(t);
-            t = null;
+            PersistenceService.Instance().Update(teacher);
+            teacher = null;
 
             Jscript.AlertAndRedirect("添加成功！", "/member/T_Photo.aspx");
 
