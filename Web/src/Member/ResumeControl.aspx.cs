@@ -16,10 +16,10 @@ namespace Web.Member
                 TeacherService service = TeacherService.Instance();
                 Teacher model = service.GetModelByID(UserService.Instance().GetUserIDCookies());
 
-                string[] sts = Enum.GetNames(typeof(ResumeStatus));
-                foreach (string st in sts)
+                string[] statusNames = Enum.GetNames(typeof(ResumeStatus));
+                foreach (string statusName in statusNames)
                 {
-                    rblResumeStatus.Items.Add(new System.Web.UI.WebControls.ListItem(st, st));
+                    rblResumeStatus.Items.Add(new System.Web.UI.WebControls.ListItem(statusName, statusName));
                 }
                 if (model != null) rblResumeStatus.SelectedValue = model.ResumeStatus.ToString();
              }

@@ -360,9 +360,9 @@ namespace Web.Member
         /// </summary>
         private void province_bind()
         {
-            AreaService cs = AreaService.Instance();
+            AreaService areaService = AreaService.Instance();
             string sql = "select provinceID,province from Area_province";
-            System.Data.DataSet ds = cs.GetDataSet(sql);
+            System.Data.DataSet ds = areaService.GetDataSet(sql);
             ddlProvince.AppendDataBoundItems = true;
             ddlProvince.DataSource = ds;
             ddlProvince.DataValueField = "provinceID";
