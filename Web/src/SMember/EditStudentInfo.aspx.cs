@@ -63,8 +63,8 @@ namespace Web.SMember
                 Email.Focus();
                 return;
             }
-            var reService = StudentService.Instance();
-            DomainModel.Entities.Student std = reService.GetCurrentUser();
+            var studentService = StudentService.Instance();
+            DomainModel.Entities.Student std = studentService.GetCurrentUser();
             if (std == null) return;
             std.Address = string.IsNullOrEmpty(Address.Value) ? "" : Address.Value;
             std.Email = string.IsNullOrEmpty(Email.Value) ? "" : Email.Value;
