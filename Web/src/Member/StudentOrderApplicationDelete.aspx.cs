@@ -20,11 +20,11 @@ namespace Web.Member
                 return;
             }
             TeacherService teacherService = TeacherService.Instance();
-            string teacherId = teacherService.GetTeacherSerialNo();
+            string teacherSerialNo = teacherService.GetTeacherSerialNo();
 
-            string studentId = Request["SerialNo"];
-            StudentOrderApplicationService Instance = StudentOrderApplicationService.Instance();
-            Instance.Del(studentId, teacherId);
+            string serialNo = Request["SerialNo"];
+            StudentOrderApplicationService applicationService = StudentOrderApplicationService.Instance();
+            applicationService.Del(serialNo, teacherSerialNo);
             Jscript.AlertAndRedirect("撤消成功", "/member/OrderApplication.aspx");
         }
 
