@@ -63,11 +63,11 @@ namespace Web.SMember
                 Email.Focus();
                 return;
             }
-            var reService = StudentService.Instance();
-            DomainModel.Entities.Student std = reService.GetCurrentUser();
+            var studentService = StudentService.Instance();
+            DomainModel.Entities.Student std = studentService.GetCurrentUser();
             if (std == null) return;
-            std.Address = string.IsNullOrEmpty(Address.Value) ? "" : Address.Value.ToString();
-            std.Email = string.IsNullOrEmpty(Email.Value) ? "" : Email.Value.ToString();
+            std.Address = string.IsNullOrEmpty(Address.Value) ? "" : Address.Value;
+            std.Email = string.IsNullOrEmpty(Email.Value) ? "" : Email.Value;
             std.Gender = Gender1.Checked ? true : false;
             std.IsDel = false;
             std.IsPublic = true;
