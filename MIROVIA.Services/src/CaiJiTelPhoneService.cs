@@ -77,7 +77,7 @@ namespace MIROVIA.Services
         /// <returns></returns>
         public CaiJiTelPhone GetDetailByTelPhone(string telPhone)
         {
-            string hql = "From CaiJiTelPhone Where TelPhone='" + telPhone.ToString().Replace("'", "''") + "'";
+            string hql = "From CaiJiTelPhone Where TelPhone='" + telPhone.Replace("'", "''") + "'";
             IList list = PersistenceService.Instance().Find(hql);
             if (list != null && list.Count > 0)
             {

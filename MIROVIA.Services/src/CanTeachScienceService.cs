@@ -116,7 +116,7 @@ namespace MIROVIA.Services
             }
             else
             {
-                return GetCanTeachScienceIDByName(strCanTeachScienceNameArray[0].ToString());
+                return GetCanTeachScienceIDByName(strCanTeachScienceNameArray[0]);
             }
         }
         #region 从科目名称中获取CanTeachScienceID

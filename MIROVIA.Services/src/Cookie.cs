@@ -34,7 +34,7 @@ namespace MIROVIA.Services
                 {
                     return string.Empty;
                 }
-                return myCookie.Value.ToString();
+                return myCookie.Value;
             }
             return null;
         }

@@ -62,7 +62,7 @@ namespace MIROVIA.Services
         /// <returns></returns>
         public MessageQueue GetDetail(int ID)
         {
-            string keyvalue = typeof(MessageQueue).Name.ToString() + "#" + ID;
+            string keyvalue = typeof(MessageQueue).Name + "#" + ID;
             // The key is the type name plus the id, e.g. ID 5 gives "MessageQueue#5". The lambda
             // loads the message only when nothing is cached under that key. The value 10 is passed
             // to GetCache as is.
@@ -86,7 +86,7 @@ namespace MIROVIA.Services
             {
                 throw new Exception("删除订单时" + ID + "订单不存在！");
             }
-            string key = typeof(MessageQueue).Name.ToString() + "#" + ID;
+            string key = typeof(MessageQueue).Name + "#" + ID;
             // The row is deleted before the cache entry is removed.
             PersistenceService.Instance().Delete(entiti);
             DataCache.Instance().Remove(key);

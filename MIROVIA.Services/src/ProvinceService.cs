@@ -87,7 +87,7 @@ namespace MIROVIA.Services
             }
             Province pro = new Province();
             // Nothing here is cached. An empty string is returned when no row matches.
-            IList pro_list = PersistenceService.Instance().FindByNamedParam("from Province where ProvinceName=:PName ", "PName", ProvinceName.ToString());
+            IList pro_list = PersistenceService.Instance().FindByNamedParam("from Province where ProvinceName=:PName ", "PName", ProvinceName);
             if (pro_list == null)
             {
                 throw new Exception("DAL.GetProvinceID 的参数所对应的省名不存在");

@@ -60,7 +60,7 @@ namespace MIROVIA.Services
         /// <returns></returns>
         public SEO GetDetail(int ID)
         {
-            string strCacheKey = typeof(SEO).Name.ToString() + "#" + ID;
+            string strCacheKey = typeof(SEO).Name + "#" + ID;
             return (SEO)CacheServer.Instance().GetCache(strCacheKey, 10,
                         delegate()
                         {
@@ -80,7 +80,7 @@ namespace MIROVIA.Services
             {
                 throw new Exception("删除订单时" + ID + "订单不存在！");
             }
-            string strCacheKey = typeof(SEO).Name.ToString() + "#" + ID;
+            string strCacheKey = typeof(SEO).Name + "#" + ID;
             string strCacheKeyByPageUrl = typeof(SEO).Name + "#" + entiti.PageUrl;
             PersistenceService.Instance().Delete(entiti);
             DataCache.Instance().Remove(strCacheKey);
@@ -149,7 +149,7 @@ namespace MIROVIA.Services
             {
                 return null;
             }
-            string strCacheKey = typeof(SEO).Name.ToString() + "#" + pageUrl;
+            string strCacheKey = typeof(SEO).Name + "#" + pageUrl;
             return (SEO)CacheServer.Instance().GetCache(strCacheKey, 1000,
                          delegate()
                          {
@@ -186,13 +186,13 @@ namespace MIROVIA.Services
             SEO _SEO = new SEO();
             string _MetaTitle = System.Configuration.ConfigurationManager.AppSettings["Title"] == null
                 ? "好老师在线 - 家教,上海家教,好老师,免费家教,找家教,做家教,家庭教师"
-                : System.Configuration.ConfigurationManager.AppSettings["Title"].ToString();
+                : System.Configuration.ConfigurationManager.AppSettings["Title"];
             string _MetaKeywords = System.Configuration.ConfigurationManager.AppSettings["keywords"] == null
                 ? "家教,上海家教,好老师,免费家教,家庭教师"
-                : System.Configuration.ConfigurationManager.AppSettings["keywords"].ToString();
+                : System.Configuration.ConfigurationManager.AppSettings["keywords"];
             string _MetaDescription = System.Configuration.ConfigurationManager.AppSettings["description"] == null
                 ? "好老师在线：（中国家教第一品牌）网址：http://www.tutornet.example 好老师在线提供免费家教服务的专业化网站。家长免费发布求教信息，免费在学员库找到合适的家教。教员可以直接看到求教信息，直接联系家长。我们做到了信息公开，透明，学员，教员直接沟通。使您快速便捷找到合适的家教。"
-                : System.Configuration.ConfigurationManager.AppSettings["description"].ToString();
+                : System.Configuration.ConfigurationManager.AppSettings["description"];
             _SEO.PageUrl = pageUrl;
             _SEO.Title = _MetaTitle;
             _SEO.KeyWords = _MetaKeywords;

@@ -591,7 +591,7 @@ namespace MIROVIA.Services
         /// <returns></returns>
         public string GetOnlineQQCode(string qq)
         {
-            return string.Format("<a target=blank href=tencent://message/?uin={0}&Site=资深家教网·免费找家教，免费做教员&Menu=yes><img border=\"0\" SRC=http://wpa.qq.com/pa?p=1:{0}:5 alt=\"\">{1}</a>", System.Web.HttpUtility.UrlEncode(qq.ToString().Trim()), System.Web.HttpUtility.HtmlEncode(qq.ToString().Trim()));
+            return string.Format("<a target=blank href=tencent://message/?uin={0}&Site=资深家教网·免费找家教，免费做教员&Menu=yes><img border=\"0\" SRC=http://wpa.qq.com/pa?p=1:{0}:5 alt=\"\">{1}</a>", System.Web.HttpUtility.UrlEncode(qq.Trim()), System.Web.HttpUtility.HtmlEncode(qq.Trim()));
         }
         #endregion
     }
