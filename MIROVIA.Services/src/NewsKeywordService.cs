@@ -81,7 +81,7 @@ namespace MIROVIA.Services
         {
             // Newest keywords come first, so they are linked before older ones.
             string hql = "From NewsKeyword Order By CreateDate desc ";
-            return (T)(object)PersistenceService.Instance().Find(hql);
+            return (T)PersistenceService.Instance().Find(hql);
         }
 
         /// <summary>

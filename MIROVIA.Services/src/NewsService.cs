@@ -59,8 +59,7 @@ namespace MIROVIA.Services
         }
         public T GetNullCacheDo<T>(int id)
         {
-            // The cast goes through object so the generic T can take whatever GetObject returns.
-            return (T)(object)PersistenceService.Instance().GetObject<T>(id);
+            return PersistenceService.Instance().GetObject<T>(id);
         }
 
         /// <summary>
