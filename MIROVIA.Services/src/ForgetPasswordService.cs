@@ -78,8 +78,7 @@ namespace MIROVIA.Services
             forgetPasswordUrl = forgetPasswordUrl.Replace("{1}", userName);
             forgetPasswordUrl = forgetPasswordUrl.Replace("{2}", MD5key);
             forgetPasswordUrl = forgetPasswordUrl.Replace("{3}", modelFpw.ID.ToString());
-            bool flags = Send(model.Email, forgetPasswordUrl);
-            return flags;
+            return Send(model.Email, forgetPasswordUrl);
         }
 
         /// <summary>
@@ -102,14 +101,12 @@ namespace MIROVIA.Services
             forgetPasswordUrl = forgetPasswordUrl.Replace("{1}", userName);
             forgetPasswordUrl = forgetPasswordUrl.Replace("{2}", MD5key);
             forgetPasswordUrl = forgetPasswordUrl.Replace("{3}", modelFpw.ID.ToString());
-            bool flags = Send(model.Email, forgetPasswordUrl);
-            return flags;
+            return Send(model.Email, forgetPasswordUrl);
         }
 
         private bool Send(string ToEmail, string forgetPasswordUrl)
         {
-            bool flags9 = EmailService.Instance().SendMailUseZj("noreply@tutor-site.example", ToEmail, ToEmail, "示例家教网 密码找回", forgetPasswordUrl);
-            return flags9;
+            return EmailService.Instance().SendMailUseZj("noreply@tutor-site.example", ToEmail, ToEmail, "示例家教网 密码找回", forgetPasswordUrl);
         }
     }
 }

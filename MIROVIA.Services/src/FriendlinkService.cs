@@ -39,9 +39,8 @@ namespace MIROVIA.Services
             }
             else
             {
-                Friendlink f=(Friendlink)PersistenceService.Instance().Get(
+                return (Friendlink)PersistenceService.Instance().Get(
                     typeof(Friendlink), id);
-                return f;
             }
         }
         

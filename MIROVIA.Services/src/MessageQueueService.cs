@@ -66,12 +66,10 @@ namespace MIROVIA.Services
             // The key is the type name plus the id, e.g. ID 5 gives "MessageQueue#5". The lambda
             // loads the message only when nothing is cached under that key. The value 10 is passed
             // to GetCache as is.
-            MessageQueue time = (MessageQueue)CacheServer.Instance().GetCache(keyvalue, 10, () =>
+            return (MessageQueue)CacheServer.Instance().GetCache(keyvalue, 10, () =>
             {
-                MessageQueue m = (MessageQueue)PersistenceService.Instance().Get(typeof(MessageQueue), ID);
-                return m;
+                return (MessageQueue)PersistenceService.Instance().Get(typeof(MessageQueue), ID);
             });
-            return time;
         }
         
         /// <summary>

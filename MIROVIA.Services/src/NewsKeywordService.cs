@@ -74,8 +74,7 @@ namespace MIROVIA.Services
             string keyValue = "NewsKeyword#GetAllNewsKeyword";
             // All keywords are cached for a day under one fixed key. Save does not clear this key,
             // so new or changed keywords appear only after it expires.
-            IList locaCache = DataCache.Instance().GetCache<IList>(keyValue, DateTime.Now.AddDays(1), GetNullNesKeyWord<IList>);
-            return locaCache;
+            return DataCache.Instance().GetCache<IList>(keyValue, DateTime.Now.AddDays(1), GetNullNesKeyWord<IList>);
         }
         public T GetNullNesKeyWord<T>()
         {

@@ -54,8 +54,7 @@ namespace MIROVIA.Services
             // Each news item is cached under its own key, e.g. id 42 gives "News#42", and the
             // entry expires one day after it is stored. GetNullCacheDo is passed in as the loader
             // for that id.
-            News model = DataCache.Instance().GetCache<News>(id, key, DateTime.Now.AddDays(1), GetNullCacheDo<News>);
-            return model;
+            return DataCache.Instance().GetCache<News>(id, key, DateTime.Now.AddDays(1), GetNullCacheDo<News>);
         }
         public T GetNullCacheDo<T>(int id)
         {

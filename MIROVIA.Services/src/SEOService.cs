@@ -64,8 +64,7 @@ namespace MIROVIA.Services
             return (SEO)CacheServer.Instance().GetCache(strCacheKey, 10,
                         delegate()
                         {
-                            SEO _SEODetail = (SEO)PersistenceService.Instance().Get(typeof(SEO), ID);
-                            return _SEODetail;
+                            return (SEO)PersistenceService.Instance().Get(typeof(SEO), ID);
                         }
                         );
         }

@@ -48,8 +48,7 @@ namespace MIROVIA.Services
 
         public IList GetModelByUserName(string username)
         {
-            IList list;
-            return list = PersistenceService.Instance().Find("from SystemAdmin Where UserName='" + SqlEscape(username) + "'");
+            return PersistenceService.Instance().Find("from SystemAdmin Where UserName='" + SqlEscape(username) + "'");
         }
 
         /// <summary>
@@ -57,21 +56,18 @@ namespace MIROVIA.Services
         /// </summary>
         public IList<SystemAdmin> GetModelByUserName2(string username)
         {
-            IList<SystemAdmin> list;
-            return list = (IList<SystemAdmin>)PersistenceService.Instance().Find("from SystemAdmin Where UserName='" + SqlEscape(username) + "'");
+            return (IList<SystemAdmin>)PersistenceService.Instance().Find("from SystemAdmin Where UserName='" + SqlEscape(username) + "'");
         }
         /// <summary>
         /// 获取
         /// </summary>
         public IList<SystemAdmin> GetModelByUserName3(string username)
         {
-            IList<SystemAdmin> list;
-            return list = (IList<SystemAdmin>)PersistenceService.Instance().Find("from SystemAdmin Where UserName='" + SqlEscape(username) + "'");
+            return (IList<SystemAdmin>)PersistenceService.Instance().Find("from SystemAdmin Where UserName='" + SqlEscape(username) + "'");
         }
         public IList<SystemAdmin> GetModelByLikeUserName(string username)
         {
-            IList<SystemAdmin> list;
-            return list = (IList<SystemAdmin>)PersistenceService.Instance().Find("from SystemAdmin Where UserName='" + SqlEscape(username) + "'");
+            return (IList<SystemAdmin>)PersistenceService.Instance().Find("from SystemAdmin Where UserName='" + SqlEscape(username) + "'");
         }
 
         /// <summary>

@@ -127,8 +127,7 @@ namespace MIROVIA.Services
             try
             {
                 IList list = PersistenceService.Instance().Find("from Teacher where UserName='" + (userinfo.UserName ?? "").Replace("'", "''") + "'");
-                long count = list.Count;
-                if (count < 1L)
+                if (list.Count < 1)
                 {
                     PersistenceService.Instance().Save(userinfo);
                     return userinfo.ID.ToString();
@@ -215,15 +214,13 @@ namespace MIROVIA.Services
         public IList Find(int currentPage, int pageSize, ref int PageCount, string sqlComnaind, string OrderByStr)
         {
             string strhql = "from Teacher where IsDel=0 " + sqlComnaind + " ";
-            IList list = PersistenceService.Instance().Find(currentPage, pageSize, ref PageCount, strhql, null, OrderByStr);
-            return list;
+            return PersistenceService.Instance().Find(currentPage, pageSize, ref PageCount, strhql, null, OrderByStr);
         }
 
         public IList Find(int currentPage, int pageSize, ref int PageCount, string sqlComnaind, string OrderByStr, string[] values)
         {
             string strhql = "from Teacher U where U.IsDel=0 " + sqlComnaind + " ";
-            IList list = PersistenceService.Instance().Find(currentPage, pageSize, ref PageCount, strhql, values, OrderByStr);
-            return list;
+            return PersistenceService.Instance().Find(currentPage, pageSize, ref PageCount, strhql, values, OrderByStr);
         }
 
         public string GetRealName(Teacher model)
