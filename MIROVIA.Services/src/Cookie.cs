@@ -5,17 +5,17 @@ namespace MIROVIA.Services
 
     public sealed class Cookie
     {
-        public bool setCookie(string strName, string strValue, int strDay)
+        public bool setCookie(string strName, string strValue, int days)
         {
             bool isSetCookie;
             try
             {
-                HttpCookie testCookie = new HttpCookie(strName);
-                testCookie.Expires = DateTime.Now.AddDays(strDay);
-                testCookie.Value = strValue;
-                HttpContext.Current.Response.Cookies.Add(testCookie);
+                HttpCookie cookie = new HttpCookie(strName);
+                cookie.Expires = DateTime.Now.AddDays(days);
+                cookie.Value = strValue;
+                HttpContext.Current.Response.Cookies.Add(cookie);
                 // The request sees the new value at once, as on .NET (Mono does not copy it over)
-                HttpContext.Current.Request.Cookies.Set(testCookie);
+                HttpContext.Current.Request.Cookies.Set(cookie);
                 isSetCookie = true;
             }
             catch
@@ -44,9 +44,9 @@ namespace MIROVIA.Services
             bool isSetCookie;
             try
             {
-                HttpCookie testCookie = new HttpCookie(strName);
-                testCookie.Expires = DateTime.Now.AddDays(-1.0);
-                HttpContext.Current.Response.Cookies.Add(testCookie);
+                HttpCookie cookie = new HttpCookie(strName);
+                cookie.Expires = DateTime.Now.AddDays(-1.0);
+                HttpContext.Current.Response.Cookies.Add(cookie);
                 isSetCookie = true;
             }
             catch

@@ -180,12 +180,12 @@ namespace MIROVIA.Services
             if (HttpContext.Current.Session["power"] != null)
             {
                 string power = HttpContext.Current.Session["power"].ToString();
-                int num = (int)apt;
-                if (num-1 < power.Length)
+                int position = (int)apt;
+                if (position-1 < power.Length)
                 {
                     try
                     {
-                        if (power.Substring(num-1, 1) == "1")
+                        if (power.Substring(position-1, 1) == "1")
                         {
                             return true;
                         }
@@ -216,13 +216,13 @@ namespace MIROVIA.Services
         /// <summary>
         /// 判断某个权限字符串的某个位是否为True
         /// </summary>
-        public static bool Power(string str,int num)
+        public static bool Power(string power,int position)
         {
-            if (num - 1 < str.Length)
+            if (position - 1 < power.Length)
             {
                 try
                 {
-                    if (str.Substring(num-1, 1) == "1")
+                    if (power.Substring(position-1, 1) == "1")
                     {
                         return true;
                     }
