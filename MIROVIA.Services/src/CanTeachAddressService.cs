@@ -54,13 +54,13 @@ namespace MIROVIA.Services
                 {
                     foreach (Area area in list)
                     {
-                        CanTeachAddress newAdd2 = new CanTeachAddress();
-                        newAdd2.CanTeachAddressName = area.AreaName;
-                        newAdd2.CityID = cID;
-                        newAdd2.ProvinceID = pID;
-                        newAdd2.Columns = 1;
-                        newAdd2.Orders = 1;
-                        PersistenceService.Instance().SaveOrUpdate(newAdd2);
+                        CanTeachAddress areaAddress = new CanTeachAddress();
+                        areaAddress.CanTeachAddressName = area.AreaName;
+                        areaAddress.CityID = cID;
+                        areaAddress.ProvinceID = pID;
+                        areaAddress.Columns = 1;
+                        areaAddress.Orders = 1;
+                        PersistenceService.Instance().SaveOrUpdate(areaAddress);
                     }
                 }
             }

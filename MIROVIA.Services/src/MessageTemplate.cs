@@ -102,8 +102,8 @@ namespace MIROVIA.Services
             {
                 return false;
             }
-            int temp = 0;
-            bool temp2 = false;
+            int templateID = 0;
+            bool isClosed = false;
             bool result = false;
 
             System.Xml.XmlDocument xdoc = new System.Xml.XmlDocument();
@@ -118,14 +118,14 @@ namespace MIROVIA.Services
                 // Only the first MessageTemplate element whose id text parses to this ID is used;
                 // later duplicates are ignored. A matching element missing info, title, content or
                 // isClose makes SelectSingleNode return null and throws.
-                if (node.Name == "MessageTemplate" && int.TryParse(node.SelectSingleNode("id").InnerText, out temp) && temp == this._id)
+                if (node.Name == "MessageTemplate" && int.TryParse(node.SelectSingleNode("id").InnerText, out templateID) && templateID == this._id)
                 {
                     this._info = node.SelectSingleNode("info").InnerText;
                     this._title = node.SelectSingleNode("title").InnerText;
                     this._content = node.SelectSingleNode("content").InnerText;
                     // Any isClose text that bool.TryParse rejects, such as "1" or "yes", is read
                     // as false, so the template counts as active.
-                    this._isclose = bool.TryParse(node.SelectSingleNode("isClose").InnerText, out temp2) ? temp2 : false;
+                    this._isclose = bool.TryParse(node.SelectSingleNode("isClose").InnerText, out isClosed) ? isClosed : false;
                     result = true;
                     break;
                 }

@@ -31,7 +31,7 @@ namespace MIROVIA.Services
             string[] teacherStandingType;
             //教员类型
             teacherStandingType = Enum.GetNames(typeof(TeacherStanding));
-            IList item = new List<object[]>();
+            IList standingsByType = new List<object[]>();
             object[] standings;
             IList standingInfo;
             foreach(string ts in teacherStandingType)
@@ -39,13 +39,13 @@ namespace MIROVIA.Services
                 standings = new object[2];
                 standings[0] = ts;
                 //获取枚举的值，即父ID
-                int num =(int)(TeacherStanding) Enum.Parse(typeof(TeacherStanding),ts);
+                int fatherID =(int)(TeacherStanding) Enum.Parse(typeof(TeacherStanding),ts);
                 //根据父ID加载对应的子职称
-                standingInfo = GetStandingByFatherID(num);
+                standingInfo = GetStandingByFatherID(fatherID);
                 standings[1] = standingInfo;
-                item.Add(standings);
+                standingsByType.Add(standings);
             }
-            return item;
+            return standingsByType;
         }
 
 

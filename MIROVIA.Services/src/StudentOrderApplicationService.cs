@@ -268,11 +268,11 @@ namespace MIROVIA.Services
             string orderApplyKey = StudentOrder.GetCacheKey() + so.ID;
             DataCache.Instance().Remove(orderApplyKey);
             //更新此申请缓存
-            string Key11 = StudentOrderApplication.GetCacheKey() + soa.SerialNo;
-            DataCache.Instance().Remove(Key11);
+            string applicationKey = StudentOrderApplication.GetCacheKey() + soa.SerialNo;
+            DataCache.Instance().Remove(applicationKey);
             //更新此订单指定教员缓存
-            string Key13 = StudentOrderApplication.GetCacheKey() + orderID + TeacherSarialNumber;
-            DataCache.Instance().Remove(Key13);
+            string orderTeacherKey = StudentOrderApplication.GetCacheKey() + orderID + TeacherSarialNumber;
+            DataCache.Instance().Remove(orderTeacherKey);
             return true;
         }
 
@@ -300,8 +300,8 @@ namespace MIROVIA.Services
             Instance().Save(soa);
             StudentOrderService.Instance().Save(studentOrder);
             //更新此申请缓存
-            string Key11 = StudentOrderApplication.GetCacheKey() + soa.SerialNo;
-            DataCache.Instance().Remove(Key11);
+            string applicationKey = StudentOrderApplication.GetCacheKey() + soa.SerialNo;
+            DataCache.Instance().Remove(applicationKey);
             //更新此订单缓存
             string orderApplyKey = StudentOrder.GetCacheKey() + studentOrder.ID;
             DataCache.Instance().Remove(orderApplyKey);
@@ -317,8 +317,8 @@ namespace MIROVIA.Services
             soa.LastModified = System.DateTime.Now;
             //保存此申请
             Instance().Save(soa);
-            string Key11 = StudentOrderApplication.GetCacheKey() + soa.SerialNo;
-            DataCache.Instance().Remove(Key11);
+            string applicationKey = StudentOrderApplication.GetCacheKey() + soa.SerialNo;
+            DataCache.Instance().Remove(applicationKey);
         }
         
     }

@@ -173,14 +173,14 @@ namespace MIROVIA.Services
 
             if (DataCache.Instance().Get(CacheKey) == null)
             {
-                int CardNewsCount = 0;
-                string CardNewsQueryString = "select count(s) from StudentOrder s";
-                ArrayList Values = PersistenceService.Instance().Enumerable(CardNewsQueryString);
-                if (!int.TryParse(Values[0].ToString(), out CardNewsCount))
+                int count = 0;
+                string countQuery = "select count(s) from StudentOrder s";
+                ArrayList Values = PersistenceService.Instance().Enumerable(countQuery);
+                if (!int.TryParse(Values[0].ToString(), out count))
                 {
                     throw new Exception("获取订单总数失败");
                 }
-                DataCache.Instance().Set(CacheKey, CardNewsCount, DateTime.Now.AddMinutes(1));
+                DataCache.Instance().Set(CacheKey, count, DateTime.Now.AddMinutes(1));
             }
             return (int)DataCache.Instance().Get(CacheKey);
         }
@@ -194,14 +194,14 @@ namespace MIROVIA.Services
             string CacheKey = "StudentOrder#GetTedayCount";
             if (DataCache.Instance().Get(CacheKey) == null)
             {
-                int CardNewsCount = 0;
-                string CardNewsQueryString = "select count(s) from StudentOrder s Where s.CreateDate>='" + DateTime.Now.ToString("yyyy-MM-dd") + " 00:00:00' and s.CreateDate<='" + DateTime.Now.ToString("yyyy-MM-dd") + " 23:59:59'";
-                ArrayList Values = PersistenceService.Instance().Enumerable(CardNewsQueryString);
-                if (!int.TryParse(Values[0].ToString(), out CardNewsCount))
+                int count = 0;
+                string countQuery = "select count(s) from StudentOrder s Where s.CreateDate>='" + DateTime.Now.ToString("yyyy-MM-dd") + " 00:00:00' and s.CreateDate<='" + DateTime.Now.ToString("yyyy-MM-dd") + " 23:59:59'";
+                ArrayList Values = PersistenceService.Instance().Enumerable(countQuery);
+                if (!int.TryParse(Values[0].ToString(), out count))
                 {
                     throw new Exception("获取当日订单总数失败");
                 }
-                DataCache.Instance().Set(CacheKey, CardNewsCount, DateTime.Now.AddMinutes(1));
+                DataCache.Instance().Set(CacheKey, count, DateTime.Now.AddMinutes(1));
             }
             return (int)DataCache.Instance().Get(CacheKey);
         }

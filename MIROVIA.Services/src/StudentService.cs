@@ -228,17 +228,17 @@ namespace MIROVIA.Services
         public IList GetStudentList(ref int PageCount)
         {
             string cachekey = "GetStudentList";
-            string CouponResultCountcachekey = "GetStudentListCount";
-            if (DataCache.Instance().Get(cachekey) == null || DataCache.Instance().Get(CouponResultCountcachekey) == null)
+            string countCacheKey = "GetStudentListCount";
+            if (DataCache.Instance().Get(cachekey) == null || DataCache.Instance().Get(countCacheKey) == null)
             {
                 //查询
                 IList s = PersistenceService.Instance().Find(1, 5, ref PageCount,
                 "From StudentOrder Where UserName!='' and Science!='' ", null, null, " Order By RefreshTime desc, CreateDate Desc ");
 
                 DataCache.Instance().Set(cachekey, s, DateTime.Now.AddMinutes(10));
-                DataCache.Instance().Set(CouponResultCountcachekey, PageCount, DateTime.Now.AddMinutes(10));
+                DataCache.Instance().Set(countCacheKey, PageCount, DateTime.Now.AddMinutes(10));
             }
-            PageCount = (int)DataCache.Instance().Get(CouponResultCountcachekey);
+            PageCount = (int)DataCache.Instance().Get(countCacheKey);
             return (IList)DataCache.Instance().Get(cachekey);
         }
 
@@ -272,14 +272,14 @@ namespace MIROVIA.Services
 
             if (DataCache.Instance().Get(CacheKey) == null)
             {
-                int CardNewsCount = 0;
-                string CardNewsQueryString = "select count(s) from Student s";
-                ArrayList Values = PersistenceService.Instance().Enumerable(CardNewsQueryString);
-                if (!int.TryParse(Values[0].ToString(), out CardNewsCount))
+                int count = 0;
+                string countQuery = "select count(s) from Student s";
+                ArrayList Values = PersistenceService.Instance().Enumerable(countQuery);
+                if (!int.TryParse(Values[0].ToString(), out count))
                 {
                     throw new Exception("获取总数失败");
                 }
-                DataCache.Instance().Set(CacheKey, CardNewsCount, DateTime.Now.AddMinutes(1));
+                DataCache.Instance().Set(CacheKey, count, DateTime.Now.AddMinutes(1));
             }
             return (int)DataCache.Instance().Get(CacheKey);
         }
@@ -293,14 +293,14 @@ namespace MIROVIA.Services
             string CacheKey = "STUDENT#GetTedayCount";
             if (DataCache.Instance().Get(CacheKey) == null)
             {
-                int CardNewsCount = 0;
-                string CardNewsQueryString = "select count(s) from Student s Where s.CreateDate>='" + DateTime.Now.ToString("yyyy-MM-dd") + " 00:00:00' and s.CreateDate<='" + DateTime.Now.ToString("yyyy-MM-dd") + " 23:59:59'";
-                ArrayList Values = PersistenceService.Instance().Enumerable(CardNewsQueryString);
-                if (!int.TryParse(Values[0].ToString(), out CardNewsCount))
+                int count = 0;
+                string countQuery = "select count(s) from Student s Where s.CreateDate>='" + DateTime.Now.ToString("yyyy-MM-dd") + " 00:00:00' and s.CreateDate<='" + DateTime.Now.ToString("yyyy-MM-dd") + " 23:59:59'";
+                ArrayList Values = PersistenceService.Instance().Enumerable(countQuery);
+                if (!int.TryParse(Values[0].ToString(), out count))
                 {
                     throw new Exception("获取当日注册总数失败");
                 }
-                DataCache.Instance().Set(CacheKey, CardNewsCount, DateTime.Now.AddMinutes(1));
+                DataCache.Instance().Set(CacheKey, count, DateTime.Now.AddMinutes(1));
             }
             return (int)DataCache.Instance().Get(CacheKey);
         }

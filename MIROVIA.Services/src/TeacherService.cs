@@ -99,12 +99,12 @@ namespace MIROVIA.Services
 
         public string GetTeacherSerialNo()
         {
-            Teacher modelByID = (TeacherService.Instance()).GetModelByID(UserService.Instance().GetUserIDCookies());
-            if (modelByID == null)
+            Teacher teacher = (TeacherService.Instance()).GetModelByID(UserService.Instance().GetUserIDCookies());
+            if (teacher == null)
             {
                 throw new Exception("不存在此用户信息");
             }
-            return modelByID.SarialNumber;
+            return teacher.SarialNumber;
         }
 
         public Teacher Add(string UserName, string PWd, TeacherStanding the_userstanding, int provinceID, int the_City, out string result)

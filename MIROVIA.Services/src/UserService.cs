@@ -507,16 +507,16 @@ namespace MIROVIA.Services
         {
             string returnValue = string.Empty;
 
-            string hastable = "UserServiceGetUserID";
+            string cacheKey = "UserServiceGetUserID";
 
 
-            if (DataCache.Instance().Get(hastable) == null)
+            if (DataCache.Instance().Get(cacheKey) == null)
             {
                 Hashtable usernamelist = new Hashtable();
-                DataCache.Instance().Set(hastable, usernamelist, System.DateTime.Now.AddDays(1));
+                DataCache.Instance().Set(cacheKey, usernamelist, System.DateTime.Now.AddDays(1));
             }
 
-            Hashtable UserNameUserID = (Hashtable)DataCache.Instance().Get(hastable);
+            Hashtable UserNameUserID = (Hashtable)DataCache.Instance().Get(cacheKey);
             if (UserNameUserID.ContainsKey(userName))
             {
                 returnValue = UserNameUserID[userName].ToString();
@@ -536,7 +536,7 @@ namespace MIROVIA.Services
                         if (!UserNameUserID.ContainsKey(((Teacher)teachers[0]).UserName))
                         {
                             UserNameUserID.Add(((Teacher)teachers[0]).UserName, ((Teacher)teachers[0]).ID.ToString()); ;
-                            DataCache.Instance().Set(hastable, UserNameUserID, System.DateTime.Now.AddDays(1));
+                            DataCache.Instance().Set(cacheKey, UserNameUserID, System.DateTime.Now.AddDays(1));
                         }
                         returnValue = ((Teacher)teachers[0]).ID.ToString();
                     }
@@ -551,7 +551,7 @@ namespace MIROVIA.Services
                         if (!UserNameUserID.ContainsKey(((Student)students[0]).UserName))
                         {
                             UserNameUserID.Add(((Student)students[0]).UserName, ((Student)students[0]).ID.ToString()); ;
-                            DataCache.Instance().Set(hastable, UserNameUserID, System.DateTime.Now.AddDays(1));
+                            DataCache.Instance().Set(cacheKey, UserNameUserID, System.DateTime.Now.AddDays(1));
                         }
                         returnValue = ((Student)students[0]).ID.ToString();
                     }
