@@ -64,8 +64,8 @@ namespace MIROVIA.Services
         {
             string keyvalue = typeof(MessageQueue).Name + "#" + ID;
             // The key is the type name plus the id, e.g. ID 5 gives "MessageQueue#5". The lambda
-            // loads the message only when nothing is cached under that key. The value 10 is passed
-            // to GetCache as is.
+            // loads the message only when nothing is cached under that key, and a loaded message is
+            // kept for 10 minutes.
             return (MessageQueue)CacheServer.Instance().GetCache(keyvalue, 10, () =>
             {
                 return (MessageQueue)PersistenceService.Instance().Get(typeof(MessageQueue), ID);

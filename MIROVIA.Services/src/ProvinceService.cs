@@ -225,7 +225,7 @@ namespace MIROVIA.Services
         /// <returns></returns>
         public IList GetOpenProvinceList()
         {
-            // IsOpen is compared with the string 'true' in this HQL.
+            // IsOpen is compared with 1 in this HQL.
             string hqlQuery = "From Province p where p.IsOpen=1";
             return PersistenceService.Instance().Find(hqlQuery);
         }
