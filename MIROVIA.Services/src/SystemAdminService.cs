@@ -121,7 +121,7 @@ namespace MIROVIA.Services
                 if (result < 1)
                 {
                     PersistenceService.Instance().Save(systemAdmin);
-                    ID = int.Parse(systemAdmin.ID.ToString());
+                    ID = systemAdmin.ID;
                 }
                 else
                 {
