@@ -64,7 +64,7 @@ namespace MIROVIA.Services
         {
             if (string.IsNullOrEmpty(ID)) throw new Exception("ID 不能不于0");
             SendMail entiti = GetSendMail(ID);
-            if (entiti == null) throw new Exception("编号为" + ID.ToString() + "的预约信息异常");
+            if (entiti == null) throw new Exception("编号为" + ID + "的预约信息异常");
             entiti.IsRead = true;
             entiti.ReadDate = DateTime.Now;
             Save(entiti);
@@ -75,7 +75,7 @@ namespace MIROVIA.Services
         {
             if (string.IsNullOrEmpty(ID)) throw new Exception("ID 不能不于0");
             SendMail entiti = GetSendMail(ID);
-            if (entiti == null) throw new Exception("编号为" + ID.ToString() + "的预约信息异常");
+            if (entiti == null) throw new Exception("编号为" + ID + "的预约信息异常");
             entiti.IsDel = true;
             Save(entiti);
         }
