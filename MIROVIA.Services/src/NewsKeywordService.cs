@@ -74,14 +74,13 @@ namespace MIROVIA.Services
             string keyValue = "NewsKeyword#GetAllNewsKeyword";
             // All keywords are cached for a day under one fixed key. Save does not clear this key,
             // so new or changed keywords appear only after it expires.
-            IList locaCache = DataCache.Instance().GetCache<IList>(keyValue, DateTime.Now.AddDays(1), GetNullNesKeyWord<IList>);
-            return locaCache;
+            return DataCache.Instance().GetCache<IList>(keyValue, DateTime.Now.AddDays(1), GetNullNesKeyWord<IList>);
         }
         public T GetNullNesKeyWord<T>()
         {
             // Newest keywords come first, so they are linked before older ones.
             string hql = "From NewsKeyword Order By CreateDate desc ";
-            return (T)(object)PersistenceService.Instance().Find(hql);
+            return (T)PersistenceService.Instance().Find(hql);
         }
 
         /// <summary>

@@ -87,7 +87,7 @@ namespace MIROVIA.Services
             }
             Province pro = new Province();
             // Nothing here is cached. An empty string is returned when no row matches.
-            IList pro_list = PersistenceService.Instance().FindByNamedParam("from Province where ProvinceName=:PName ", "PName", ProvinceName.ToString());
+            IList pro_list = PersistenceService.Instance().FindByNamedParam("from Province where ProvinceName=:PName ", "PName", ProvinceName);
             if (pro_list == null)
             {
                 throw new Exception("DAL.GetProvinceID 的参数所对应的省名不存在");
@@ -225,7 +225,7 @@ namespace MIROVIA.Services
         /// <returns></returns>
         public IList GetOpenProvinceList()
         {
-            // IsOpen is compared with the string 'true' in this HQL.
+            // IsOpen is compared with 1 in this HQL.
             string hqlQuery = "From Province p where p.IsOpen=1";
             return PersistenceService.Instance().Find(hqlQuery);
         }

@@ -48,8 +48,7 @@ namespace MIROVIA.Services
 
         public IList GetModelByUserName(string username)
         {
-            IList list;
-            return list = PersistenceService.Instance().Find("from SystemAdmin Where UserName='" + SqlEscape(username) + "'");
+            return PersistenceService.Instance().Find("from SystemAdmin Where UserName='" + SqlEscape(username) + "'");
         }
 
         /// <summary>
@@ -57,21 +56,18 @@ namespace MIROVIA.Services
         /// </summary>
         public IList<SystemAdmin> GetModelByUserName2(string username)
         {
-            IList<SystemAdmin> list;
-            return list = (IList<SystemAdmin>)PersistenceService.Instance().Find("from SystemAdmin Where UserName='" + SqlEscape(username) + "'");
+            return (IList<SystemAdmin>)PersistenceService.Instance().Find("from SystemAdmin Where UserName='" + SqlEscape(username) + "'");
         }
         /// <summary>
         /// 获取
         /// </summary>
         public IList<SystemAdmin> GetModelByUserName3(string username)
         {
-            IList<SystemAdmin> list;
-            return list = (IList<SystemAdmin>)PersistenceService.Instance().Find("from SystemAdmin Where UserName='" + SqlEscape(username) + "'");
+            return (IList<SystemAdmin>)PersistenceService.Instance().Find("from SystemAdmin Where UserName='" + SqlEscape(username) + "'");
         }
         public IList<SystemAdmin> GetModelByLikeUserName(string username)
         {
-            IList<SystemAdmin> list;
-            return list = (IList<SystemAdmin>)PersistenceService.Instance().Find("from SystemAdmin Where UserName='" + SqlEscape(username) + "'");
+            return (IList<SystemAdmin>)PersistenceService.Instance().Find("from SystemAdmin Where UserName='" + SqlEscape(username) + "'");
         }
 
         /// <summary>
@@ -125,7 +121,7 @@ namespace MIROVIA.Services
                 if (result < 1)
                 {
                     PersistenceService.Instance().Save(systemAdmin);
-                    ID = int.Parse(systemAdmin.ID.ToString());
+                    ID = systemAdmin.ID;
                 }
                 else
                 {
@@ -184,12 +180,12 @@ namespace MIROVIA.Services
             if (HttpContext.Current.Session["power"] != null)
             {
                 string power = HttpContext.Current.Session["power"].ToString();
-                int num = (int)apt;
-                if (num-1 < power.Length)
+                int position = (int)apt;
+                if (position-1 < power.Length)
                 {
                     try
                     {
-                        if (power.Substring(num-1, 1) == "1")
+                        if (power.Substring(position-1, 1) == "1")
                         {
                             return true;
                         }
@@ -220,13 +216,13 @@ namespace MIROVIA.Services
         /// <summary>
         /// 判断某个权限字符串的某个位是否为True
         /// </summary>
-        public static bool Power(string str,int num)
+        public static bool Power(string power,int position)
         {
-            if (num - 1 < str.Length)
+            if (position - 1 < power.Length)
             {
                 try
                 {
-                    if (str.Substring(num-1, 1) == "1")
+                    if (power.Substring(position-1, 1) == "1")
                     {
                         return true;
                     }
