@@ -95,10 +95,10 @@ public partial class Lanletia_SystemAdmin_Add : System.Web.UI.Page
         switch (this.ddlTypeID.SelectedValue.Trim())
         {
             case "超级管理员":
-                piTypeID = 2;
+                piTypeID = (int)MIROVIA.Enums.SystemAdminType.超级管理员;
                 break;
             case "普通管理员":
-                piTypeID = 1;
+                piTypeID = (int)MIROVIA.Enums.SystemAdminType.普通管理员;
                 break;
             default:
                 piTypeID = 0;
@@ -126,9 +126,9 @@ public partial class Lanletia_SystemAdmin_Add : System.Web.UI.Page
         {
             if (this.chklsPower.Items[i].Selected == true)
             {
-                int temp = (int)Enum.Parse(typeof(MIROVIA.Enums.AdminPowerType), this.chklsPower.Items[i].Value);
-                psPower = psPower.Remove(temp - 1, 1);
-                psPower = psPower.Insert(temp - 1, "1");
+                int position = (int)Enum.Parse(typeof(MIROVIA.Enums.AdminPowerType), this.chklsPower.Items[i].Value);
+                psPower = psPower.Remove(position - 1, 1);
+                psPower = psPower.Insert(position - 1, "1");
             }
         }
 

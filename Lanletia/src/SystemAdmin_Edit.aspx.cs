@@ -118,10 +118,10 @@ public partial class Lanletia_SystemAdmin_Edit : System.Web.UI.Page
         switch (this.ddlTypeID.SelectedValue.Trim())
         {
             case "超级管理员":
-                PassTypeID = 2;
+                PassTypeID = (int)MIROVIA.Enums.SystemAdminType.超级管理员;
                 break;
             case "普通管理员":
-                PassTypeID = 1;
+                PassTypeID = (int)MIROVIA.Enums.SystemAdminType.普通管理员;
                 break;
             case "0":
                 PassTypeID = 0;
