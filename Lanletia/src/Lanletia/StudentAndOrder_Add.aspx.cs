@@ -77,7 +77,7 @@ namespace Lanletia
 
             }
             ddlOrderState.Items.Insert(0, new ListItem("请选择订单状态", "0"));
-            ddlOrderState.SelectedValue = 1.ToString();
+            ddlOrderState.SelectedValue = ((int)MIROVIA.Enums.OrderState.Ongoing).ToString();
 
         }
 
