@@ -53,7 +53,7 @@ namespace Web
             int curProvince = 0;
             curProvince = int.Parse(ProvinceService.Instance().GetCurrentProvinceID());
             int curCity = int.Parse(CityService.Instance().GetCurrentCityID());
-            TeacherStanding standing = (TeacherStanding)Enum.Parse(typeof(TeacherStanding), rbnUserStanding.SelectedValue.ToString());
+            TeacherStanding standing = (TeacherStanding)Enum.Parse(typeof(TeacherStanding), rbnUserStanding.SelectedValue);
             //校验
             string strUserID = string.Empty;
             Teacher t = ts.Add(UserName.Value, Utility.Utility.MD5(LoginPassword.Value), standing, curProvince, curCity, out  strUserID);
